@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.Exceptions;
 using Pridevex.ZWave.Logging;
 using System.Resources;
 using System.Reflection;

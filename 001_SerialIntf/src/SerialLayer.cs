@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.Exceptions;
 using Pridevex.ZWave.Logging;
 using System.Resources;
 using System.Threading;

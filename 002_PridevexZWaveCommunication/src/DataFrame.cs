@@ -203,7 +203,24 @@ namespace Pridevex.ZWave.Communication
 			CmdZWaveGetVirtualNodes = 0xA5,
 			/// <summary> Is virtual node</summary>
 			CmdZWaveIsVirtualNode = 0xA6,
-			CmdZWaveSetPromiscuousMode = 0xD0
+			CmdZWaveSetPromiscuousMode = 0xD0,
+			// names the PC controller uses; the wake-up queue tags are aliases of the commands that carry them out
+			APPLICATION_UPDATE = CmdApplicationControllerUpdate,
+			SEND_DATA = CmdZWaveSendData,
+			SEND_DATA_MULTI = CmdZWaveSendDataMulti,
+			ASSIGN_RETURN_ROUTE = CmdZWaveAssignReturnRoute,
+			DELETE_RETURN_ROUTE = CmdZWaveDeleteReturnRoute,
+			REQUEST_NODE_INFO = CmdZWaveRequestNodeInfo,
+			REMOVE_ASSOCIATION = 0xEE,
+			SET_ASSOCIATION = 0xEF,
+			NODE_ASSOCIATION_REMOVE = REMOVE_ASSOCIATION,
+			NODE_ASSOCIATION_SET = SET_ASSOCIATION,
+			CONFIG = SEND_DATA,
+			COMMAND_COMMON = SEND_DATA,
+			CmdTypeBasic = SEND_DATA,
+			CmdTypeReportCapabilities = SEND_DATA,
+			CmdTypeRequestNodeInfoFrame = REQUEST_NODE_INFO,
+			CmdTypeAssignSUCRoute = CmdZWaveAssignSucReturnRoute
 		}
 
 		

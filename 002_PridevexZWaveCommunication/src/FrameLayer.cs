@@ -308,7 +308,7 @@ namespace Pridevex.ZWave.Communication
 
         private void TransmitACK()
         {
-            log.Write(resourceManager.GetString("TransmitAcknowledge"));
+            log.Write(resourceManager.GetString("TransmitAckowledge"));
             byte[] data = { 0x06 };
             transportLayer.Write(data);
             lock (stats)
@@ -458,7 +458,7 @@ namespace Pridevex.ZWave.Communication
 
                 case FrameReceiveState.FRS_TYPE:
                     currentDataFrame.Type = (DataFrame.FrameType)buffer;
-                    if (currentDataFrame.Type == DataFrame.FrameType.Command ||
+                    if (currentDataFrame.Type == DataFrame.FrameType.Request ||
                         currentDataFrame.Type == DataFrame.FrameType.Response)
                     {
                         parserState = FrameReceiveState.FRS_COMMAND;

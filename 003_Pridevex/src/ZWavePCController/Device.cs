@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Pridevex.ZWave.Utility;
 using Pridevex.ZWave.Communication;
 using Pridevex.ZCmdClass;
 using System.Globalization;

@@ -17,9 +17,7 @@ namespace ZWavePCController
     using Microsoft.Win32;
     using Pridevex.ZWave;
     using Pridevex.ZWave.Communication;
-    using Pridevex.ZWave.Communication.Command;
     using Pridevex.ZCmdClass;
-    using Pridevex.Remote.ZWaveMonitor;
 
     #endregion
 
@@ -818,7 +816,7 @@ namespace ZWavePCController
                 if (!listBoxSrc.Items.Contains(node.Id.ToString("000", CultureInfo.CurrentCulture)))
                     listBoxSrc.Items.Add(node.Id.ToString("000", CultureInfo.CurrentCulture));
 
-                if (SupportedClasses.IsSupported(node.Id, (byte)CmdClass.COMMAND_CLASS_ASSOCIATION))
+                if (SupportedClasses.IsSupported(node.Id, (byte)cmdClass.COMMAND_CLASS_ASSOCIATION))
                 {
                     if (!listBoxAssocSup.Items.Contains(node.Id.ToString("000", CultureInfo.CurrentCulture)))
                         listBoxAssocSup.Items.Add(node.Id.ToString("000", CultureInfo.CurrentCulture));

@@ -12,7 +12,6 @@ using System.Globalization;
 using Pridevex.ZWave;
 using Pridevex.ZWave.Communication;
 using ZWaveCmdClass.ZW_cmd_classes;
-using Pridevex.ZWave.CommandClasses;
 using Pridevex.ZCmdClass;
 
 namespace ZWavePCController
@@ -136,7 +135,7 @@ namespace ZWavePCController
                 EnableButtons(false, true);
                 for (int i = 0; i < nodeList.Count; i++)
                 {
-                    Node node = this.applicationLayer.GetNode((byte)nodeList[i]);
+                    Node node = applicationLayer.GetNode((byte)nodeList[i]);
                     // A node that is not listening would not receive a direct send, so the Get is
                     // parked in the wake-up queue instead of being transmitted.
                     if (!node.IsNodeListening())
@@ -148,7 +147,7 @@ namespace ZWavePCController
                     }
                     else
                     {
-                        TXStatus s = this.applicationLayer.ZWaveSendData((byte)nodeList[i], ZW_class.ZW_BasicGetFrame(), TXOption.AUTO_ROUTE | TXOption.ACK);
+                        TXStatus s = applicationLayer.ZWaveSendData((byte)nodeList[i], ZW_class.ZW_BasicGetFrame(), TXOption.AUTO_ROUTE | TXOption.ACK);
                         this.ThreadSafe_labelStatusFieldText = s.ToString();
                         // RouteError is not recorded as a failure. Any other non-success status
                         // marks this node in failednode, and a later failure overwrites an earlier
@@ -214,7 +213,7 @@ namespace ZWavePCController
             Node pNode = applicationLayer.GetNode(node);
             // Only sleeping routing slaves have the request queued for wake-up. A sleeping node of
             // any other basic class still goes through the direct request below.
-            if (!pNode.IsNodeListening() && pNode.Basic == (byte)DeviceClassBasic.RoutingSlave)
+            if (!pNode.IsNodeListening() && pNode.Basic == (byte)DeviceClass.BASIC_TYPE_ROUTING_SLAVE)
             {
                 CommandClass cmdCls = new CommandClass(DataFrame.CommandType.CmdTypeRequestNodeInfoFrame, new byte[0]);
                 this.AddCommand(node, cmdCls);
@@ -244,7 +243,7 @@ namespace ZWavePCController
             EnableButtons(false, false);
             for(int i = 0; i < applicationLayer.NodeList.Length; i++)
             {
-                if (applicationLayer.NodeList[i].Basic == (byte)DeviceClassBasic.RoutingSlave)
+                if (applicationLayer.NodeList[i].Basic == (byte)DeviceClass.BASIC_TYPE_ROUTING_SLAVE)
                 {
                     // The id is added to LastSUCRouteTo before the send, so a node whose
                     // assignment fails is not retried by this method.
@@ -270,7 +269,7 @@ namespace ZWavePCController
                         }
                     }
                 }
-                else if (applicationLayer.NodeList[i].Basic == (byte)DeviceClassBasic.StaticController)
+                else if (applicationLayer.NodeList[i].Basic == (byte)DeviceClass.BASIC_TYPE_STATIC_CONTROLLER)
                 {
                     if (!LastSUCRouteTo.Contains(applicationLayer.NodeList[i].Id))
                     {
@@ -311,7 +310,7 @@ namespace ZWavePCController
             foreach (ListViewItem item in items)
             {
                 byte nodeId = Convert.ToByte(item.Text, CultureInfo.CurrentCulture);
-                Node node = this.applicationLayer.GetNode(nodeId);
+                Node node = applicationLayer.GetNode(nodeId);
 
                 // Is it assumed that the user wants to replace a failed node by selection one in the view
                 if (!node.IsNodeListening() && MessageBox.Show("Continuing will replace the non listening node even though it is not failing.", "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
@@ -320,7 +319,7 @@ namespace ZWavePCController
                 // Each selected node starts its own replace call in turn. The next call is made
                 // without waiting for the previous node's callback.
                 EnableButtons(false, true);
-                bool ret = this.applicationLayer.ZWaveReplaceFailedNode(nodeId);
+                bool ret = applicationLayer.ZWaveReplaceFailedNode(nodeId);
                 if (!ret)
                 {
                     ThreadSafe_labelStatusFieldText = "Invalid response";
@@ -441,7 +440,7 @@ namespace ZWavePCController
             foreach (ListViewItem item in items)
             {
                 byte nodeId = Convert.ToByte(item.Text, CultureInfo.CurrentCulture);
-                Node node = this.applicationLayer.GetNode(nodeId);
+                Node node = applicationLayer.GetNode(nodeId);
                 // Is it assumed that the user wants to replace a failed node by selection one in the view
                 if (!node.IsNodeListening() && MessageBox.Show("Continuing will replace the non-listening node even"
                     + " though it is not failing", "Warning", MessageBoxButtons.OKCancel,
@@ -452,7 +451,7 @@ namespace ZWavePCController
                 // res[0] carries the start result. res[1], when present, carries the final status.
                 // If res[1] is missing, the catch shows a box and status keeps its previous value,
                 // which is 0 for the first node.
-                DataPacket[] res = this.applicationLayer.ZWaveRemoveFailedNodeId(nodeId);
+                DataPacket[] res = applicationLayer.ZWaveRemoveFailedNodeId(nodeId);
                 byte ret = res[0].GetPayload()[0];
                 switch (ret)
                 {
@@ -550,7 +549,7 @@ namespace ZWavePCController
 
             this.ThreadSafe_labelStatusFieldText = "Resetting Controller";
             this._framesToSend.Clear();
-            this.applicationLayer.ZWaveSetDefault();
+            applicationLayer.ZWaveSetDefault();
             UpdateSucSisFlag();
             this.SupportedClasses.ClearEEPROMData();
             this.LoadData("Controller reset");
@@ -652,10 +651,10 @@ namespace ZWavePCController
                         {
                             for (int i = 0; i < nodeList.Count; i++)
                             {
-                                Node node = this.applicationLayer.GetNode((byte)nodeList[i]);
+                                Node node = applicationLayer.GetNode((byte)nodeList[i]);
                                 if (node.IsNodeListening())
                                 {
-                                    TXStatus retst = this.applicationLayer.ZWaveSendData((byte)nodeList[i], command, TXOption.AUTO_ROUTE | TXOption.ACK);
+                                    TXStatus retst = applicationLayer.ZWaveSendData((byte)nodeList[i], command, TXOption.AUTO_ROUTE | TXOption.ACK);
 
                                     // CmdSend is raised for every direct send, whether it succeeds
                                     // or fails, before the status is looked at.
@@ -815,10 +814,10 @@ namespace ZWavePCController
                 EnableButtons(false, false);
                 for (int i = 0; i < nodeList.Count; i++)
                 {
-                    Node node = this.applicationLayer.GetNode((byte)nodeList[i]);
+                    Node node = applicationLayer.GetNode((byte)nodeList[i]);
                     if (node.IsNodeListening())
                     {
-                        TXStatus retst = this.applicationLayer.ZWaveSendData((byte)nodeList[i], command, TXOption.AUTO_ROUTE | TXOption.ACK);
+                        TXStatus retst = applicationLayer.ZWaveSendData((byte)nodeList[i], command, TXOption.AUTO_ROUTE | TXOption.ACK);
 
                         CmdSend = true;
                         if (retst == TXStatus.Success)
@@ -867,9 +866,9 @@ namespace ZWavePCController
             // controller sends while in learn mode reflects it. Failure re-enables the buttons,
             // and success waits for the learn callback.
             this.EnableButtons(false, true);
-            this.applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
             this.ThreadSafe_labelStatusFieldText = "Replication receive started";
-            bool valid = this.applicationLayer.ZWaveSetLearnMode(true);
+            bool valid = applicationLayer.ZWaveSetLearnMode(true);
             if (!valid)
             {
                 this.ThreadSafe_labelStatusFieldText = "Replication Receive Failed";
@@ -883,7 +882,7 @@ namespace ZWavePCController
             this.ThreadSafe_labelStatusFieldText = "Replication send started";
             // Replication send is started by adding a controller. Only INCL_STATUS_LEARN_READY
             // counts as started, and any other status re-enables the buttons.
-            NodeStatus status = this.applicationLayer.ZWaveAddNodeToNetwork(Mode.AddNodeController);
+            NodeStatus status = applicationLayer.ZWaveAddNodeToNetwork(Mode.AddNodeController);
             if (status != NodeStatus.INCL_STATUS_LEARN_READY)
             {
                 this.ThreadSafe_labelStatusFieldText = "Replication Send Failed";
@@ -894,7 +893,7 @@ namespace ZWavePCController
         {
             this.EnableButtons(false, true);
             this.ThreadSafe_labelStatusFieldText = "Making a new primary";
-            NodeStatus status = this.applicationLayer.ZWaveCreateNewPrimaryCtrl(CreateNewPrimaryControllerMode.StartFunction);
+            NodeStatus status = applicationLayer.ZWaveCreateNewPrimaryCtrl(CreateNewPrimaryControllerMode.Start);
             if (status != NodeStatus.INCL_STATUS_LEARN_READY)
             {
                 this.ThreadSafe_labelStatusFieldText = "New Primary Failed";
@@ -906,10 +905,10 @@ namespace ZWavePCController
             this.EnableButtons(false, true);
             // As with replication receive, the node information is set before the controller
             // change starts.
-            this.applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
 
             this.ThreadSafe_labelStatusFieldText = "Making a controller shift";
-            NodeStatus status = this.applicationLayer.ZWaveControllerChange(ControllerChangeMode.StartFunction);
+            NodeStatus status = applicationLayer.ZWaveControllerChange(ControllerChangeMode.Start);
             if (status != NodeStatus.INCL_STATUS_LEARN_READY)
             {
                 this.ThreadSafe_labelStatusFieldText = "Controller Shift Failed";

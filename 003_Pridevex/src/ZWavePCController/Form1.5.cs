@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Resources;
 using Pridevex.ZCmdClass;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.Devices;
 using ITransportLayer = Pridevex.ZWave.Communication.ITransportLayer;
-using Pridevex.ZWave.CommandClasses;
 
 namespace ZWavePCController
 {
@@ -73,7 +71,7 @@ namespace ZWavePCController
 		public TXStatus RemoveAssociation(byte selectedAssociationSource, byte selectedAssociationGroup) {
 			EnableButtons(false, true);
 			TXStatus res;
-			if (this.chkAssignRoutes.Checked && node.Basic == (byte)BasicType.BASIC_TYPE_ROUTING_SLAVE) {
+			if (this.chkAssignRoutes.Checked && node.Basic == (byte)DeviceClass.BASIC_TYPE_ROUTING_SLAVE) {
 				res = applicationLayer.ZWaveDeleteReturnRoute(selectedAssociationSource);
 				if (res != TXStatus.OK) {
 					this.ThreadSafe_labelStatusFieldText = "Problem removing routes on: " + selectedAssociationSource.ToString("000", CultureInfo.CurrentCulture);
@@ -157,7 +155,7 @@ namespace ZWavePCController
 				throw new ArgumentNullException("associationGroupMembers");
 			}
 			if (this.chkAssignRoutes.Checked) {
-				if (node.Basic == (byte)BasicType.BASIC_TYPE_ROUTING_SLAVE) {
+				if (node.Basic == (byte)DeviceClass.BASIC_TYPE_ROUTING_SLAVE) {
 				// Delete routes before assigning routes :
 					res = applicationLayer.ZWaveDeleteReturnRoute(selectedAssociationSource);
 					if ( res == TXStatus.OK)	{

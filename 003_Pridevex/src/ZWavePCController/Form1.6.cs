@@ -6,17 +6,13 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Pridevex.ZWave;
-using Pridevex.ZWave.SerialAPI;
 using Pridevex.ZWave.Communication;
 
-using Pridevex.ZCmdClass.ApplicationCommandHandler.Cmd;
-using Pridevex.ZCmdClass.ApplicationCommandHandler.CmdHandler;
 
 using Pridevex.ZCmdClass;
 
 using Pridevex.ZWave.Logging;
 
-using SupportedCommands;
 
 namespace ZWavePCController
 {

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using Instruments.Meter;
 using Pridevex.ZWave;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.USB_Serial;
-using Pridevex.ZCmdClass.cmd_Handling;
 using Pridevex.ZCmdClass;
 using ZWaveCmdClass.ZW_cmd_classes;
 
@@ -341,7 +338,7 @@ namespace ZWavePCController
 			if (this.custclscmd == null) {
 				return;
 			}
-			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdMultilevelSensor.COMMAND_CLASS_SENSOR_MULTILEVEL);
+			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL);
 			if (!this.custclscmd.ContainsKey(MY_CLASS.cmdClassName)) {
 				return;
 			}
@@ -361,7 +358,7 @@ namespace ZWavePCController
 			if (this.custclscmd == null) {
 				return;
 			}
-			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdMeter.COMMAND_CLASS_METER);
+			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_METER);
 			if (!this.custclscmd.ContainsKey(MY_CLASS.cmdClassName)) {
 				return;
 			}

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Pridevex.ZCmdClass;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.Communication.DataFrame;
-using InstrumentClasses;
+
 using SerialIntf;
 using ZWave;
 

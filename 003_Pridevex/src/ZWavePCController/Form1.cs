@@ -264,11 +264,11 @@ namespace ZWavePCController {
         private bool _cmdSend = false;
         private bool _cmdSendMeter = false;
         private byte cmdInQueue = 0;
-        private bool meterUseTinyTicks;
+        private static bool meterUseTinyTicks;
         /// <summary>
         /// When true, the analog meter range follows the readings instead of staying fixed.
         /// </summary>
-        private bool meterRangeDynamic = true;
+        private static bool meterRangeDynamic = true;
 
         private ResourceManager resourceFormManager = new ResourceManager("ZWavePCController.Properties.Resources", typeof(Form1).Assembly);
 

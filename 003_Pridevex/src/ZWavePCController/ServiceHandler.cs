@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Pridevex.ZWave.Communication;
-using Pridevex.ZWave.Utility;
 using Pridevex.ZCmdClass;
 
 namespace ZWavePCController
