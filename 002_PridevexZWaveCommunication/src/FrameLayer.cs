@@ -168,12 +168,17 @@ namespace Pridevex.ZWave.Communication
         {
             // Stop receive thread
             active = false;
+            // Under the lock, so a retransmission timer callback either has finished or sees
+            // active false and leaves the disposed timer and closed transport alone.
+            lock (this)
+            {
+                if (retransmissionTimeoutTimer != null)
+                    retransmissionTimeoutTimer.Dispose();
+            }
             // Aborting the pending transaction before Close lets a blocked Read return, so the
             // Join below can finish once active is false.
             transportLayer.AbortTransaction();
             transportLayer.Close();
-            if (retransmissionTimeoutTimer != null)
-                retransmissionTimeoutTimer.Dispose();
             // Join waits for the receive thread to leave its loop; it relies on the transport Read
             // returning after Close.
             receiveThread.Join();
@@ -303,7 +308,11 @@ namespace Pridevex.ZWave.Communication
             log.Write(resourceManager.GetString("Retransmission"));
             // Passing true counts this as a retry, so a frame that times out repeatedly is dropped
             // after MAX_RETRANSMISSION tries.
-            CheckRetransmission(true);
+            lock (this)
+            {
+                if (active)
+                    CheckRetransmission(true);
+            }
         }
 
         private void TransmitACK()
@@ -517,9 +526,6 @@ namespace Pridevex.ZWave.Communication
                         {
                             stats.receivedFrames++;
                         } // lock (stats)
-                        // After a valid frame the top pending frame, if any, is resent and counted
-                        // as a retry.
-                        CheckRetransmission(true);
                     }
                     else
                     {

@@ -71,15 +71,15 @@ namespace Pridevex.ZWave.Communication
 			//Reset sequence number to 1 at start.
 			sequenceNumber = 0x01;
 
-			// The frame layer must be stored before SetCallbackHandler, because FrameReceived may
-			// run as soon as the callback is registered.
+			// The frame layer, queue and statistics must exist before the callback is registered,
+			// and the callback before the frame layer starts receiving, because FrameReceived may
+			// run at once. Calling any request method or GetStatistics before Open fails on a null
+			// reference.
 			this.frameLayer = frameLayer;
-			frameLayer.Open(transportLayer, connectionString);
-			frameLayer.SetCallbackHandler(this);
-			// The queue and statistics are created only here, so calling any request method or
-			// GetStatistics before Open fails on a null reference.
 			queue = new DataPacketQueue();
 			stats = new SessionStatistics();
+			frameLayer.SetCallbackHandler(this);
+			frameLayer.Open(transportLayer, connectionString);
 		}
 
 		/// <summary>
