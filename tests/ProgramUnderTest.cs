@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZWavePCController.Tests
+{
+	/// <summary>
+	/// The program as a user runs it: the module stand-in (stubs/ZWaveModule) on its pseudo-terminal,
+	/// and Form1 on a thread of its own, started as Main starts it. Controls are pressed and read by
+	/// their field names. Message boxes are answered with OK and their texts kept in Messages.
+	/// </summary>
+	public sealed class ProgramUnderTest : IDisposable
+	{
+		public static readonly string Root = FindRoot();
+		private Process module;
+		private readonly List<string> moduleLines = new List<string>();
+		private int mark;
+		private Thread uiThread;
+		private Thread boxCloser;
+		private volatile bool closing;
+		public Form1 Form;
+		public string ServicePort;
+		public readonly List<string> Messages = new List<string>();
+
+		public static ProgramUnderTest Start(string arguments = "")
+		{
+			ProgramUnderTest p = new ProgramUnderTest();
+			p.StartModule(arguments);
+			p.StartForm();
+			return p;
+		}
+
+		static string FindRoot()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "ZWavePCController.sln")))
+				dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+			return dir;
+		}
+
+		void StartModule(string arguments)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("mono", Path.Combine(Root, "stubs/ZWaveModule/bin/Debug/net48/ZWaveModule.exe") + " " + arguments);
+			info.UseShellExecute = false;
+			info.RedirectStandardInput = true;
+			info.RedirectStandardOutput = true;
+			info.EnvironmentVariables.Remove("LD_PRELOAD");
+			module = Process.Start(info);
+			module.OutputDataReceived += (s, e) => { if (e.Data != null) lock (moduleLines) { moduleLines.Add(e.Data); Monitor.PulseAll(moduleLines); } };
+			module.BeginOutputReadLine();
+			string ready = WaitModule("READY", 20000);
+			ServicePort = ready.Substring(ready.IndexOf("service=") + 8).Trim();
+		}
+
+		void StartForm()
+		{
+			// The program reads its own file version and the library's from the working folder.
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			ManualResetEvent created = new ManualResetEvent(false);
+			uiThread = new Thread(() =>
+			{
+				Form = new Form1();
+				Form.Shown += (s, e) => created.Set();
+				Application.Run(Form);
+			});
+			uiThread.SetApartmentState(ApartmentState.STA);
+			uiThread.IsBackground = true;
+			uiThread.Start();
+			boxCloser = new Thread(CloseMessageBoxes) { IsBackground = true };
+			boxCloser.Start();
+			Assert.True(created.WaitOne(60000), "the main window did not open");
+			WaitStatus("ZWave successfully loaded");
+		}
+
+		/// <summary>Answers each message box with its default button and keeps its text.</summary>
+		void CloseMessageBoxes()
+		{
+			while (!closing)
+			{
+				Thread.Sleep(200);
+				foreach (Form f in OpenForms())
+				{
+					if (!f.GetType().FullName.Contains("MessageBox"))
+						continue;
+					string text = "";
+					foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+						if (fi.FieldType == typeof(string))
+							text += fi.GetValue(f) + " ";
+					lock (Messages)
+						Messages.Add(text);
+					try { f.BeginInvoke((Action)(() => f.Close())); }
+					catch (Exception) { }
+				}
+			}
+		}
+
+		List<Form> OpenForms()
+		{
+			List<Form> forms = new List<Form>();
+			try
+			{
+				if (Form != null && Form.IsHandleCreated)
+					Form.Invoke((Action)(() => { foreach (Form f in Application.OpenForms) forms.Add(f); }));
+			}
+			catch (Exception) { }
+			return forms;
+		}
+
+		/// <summary>Types a line at the module stand-in (acting at the devices).</summary>
+		public void Module(string line)
+		{
+			lock (moduleLines)
+				mark = moduleLines.Count;
+			module.StandardInput.WriteLine(line);
+			module.StandardInput.Flush();
+		}
+
+		/// <summary>Waits for a line of the stand-in, after the last line typed, that holds the text.</summary>
+		public string WaitModule(string text, int timeout = 15000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(timeout);
+			lock (moduleLines)
+			{
+				while (true)
+				{
+					for (int i = mark; i < moduleLines.Count; i++)
+						if (moduleLines[i].Contains(text))
+							return moduleLines[i];
+					int left = (int)(end - DateTime.Now).TotalMilliseconds;
+					Assert.True(left > 0, "the module stand-in did not say: " + text);
+					Monitor.Wait(moduleLines, left);
+				}
+			}
+		}
+
+		/// <summary>Runs on the form's thread and returns the result.</summary>
+		public T Ui<T>(Func<T> f)
+		{
+			return (T)Form.Invoke(f);
+		}
+
+		public void Ui(Action a)
+		{
+			Form.Invoke(a);
+		}
+
+		public T Get<T>(string field)
+		{
+			FieldInfo fi = typeof(Form1).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+			return (T)fi.GetValue(fi.IsStatic ? null : Form);
+		}
+
+		public string Text(string control)
+		{
+			return Ui(() => Get<Control>(control).Text);
+		}
+
+		public void SetText(string control, string text)
+		{
+			Ui(() => { Get<Control>(control).Text = text; });
+		}
+
+		/// <summary>Shows the tab that holds the control, as a user does, and presses it.</summary>
+		public void Click(string control)
+		{
+			Ui(() =>
+			{
+				Control c = Get<Control>(control);
+				for (Control p = c.Parent; p != null; p = p.Parent)
+					if (p is TabPage && p.Parent is TabControl)
+						((TabControl)p.Parent).SelectedTab = (TabPage)p;
+				if (c is CheckBox)
+					((CheckBox)c).Checked = !((CheckBox)c).Checked;
+				else if (c is RadioButton)
+					((RadioButton)c).PerformClick();
+				else
+					((Button)c).PerformClick();
+			});
+		}
+
+		/// <summary>Picks a menu entry.</summary>
+		public void ClickMenu(string menuItem)
+		{
+			Ui(() => Get<MenuItem>(menuItem).PerformClick());
+		}
+
+		/// <summary>Selects the nodes in the node list by id.</summary>
+		public void SelectNodes(params int[] ids)
+		{
+			Ui(() =>
+			{
+				ListView list = Get<ListView>("listViewNodes");
+				foreach (ListViewItem item in list.Items)
+					item.Selected = Array.IndexOf(ids, int.Parse(item.Text)) >= 0;
+			});
+		}
+
+		public string Status
+		{
+			get { return Text("labelStatusField"); }
+		}
+
+		/// <summary>Waits until the status line shows the text.</summary>
+		public void WaitStatus(string text, int timeout = 20000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(timeout);
+			while (!Status.Contains(text))
+			{
+				Assert.True(DateTime.Now < end, "status is \"" + Status + "\", not \"" + text + "\"; messages: " + string.Join(" | ", Messages));
+				Thread.Sleep(100);
+			}
+		}
+
+		public void Dispose()
+		{
+			closing = true;
+			try
+			{
+				if (Form != null && Form.IsHandleCreated)
+					Form.Invoke((Action)(() => Form.Close()));
+				uiThread.Join(10000);
+			}
+			catch (Exception) { }
+			try
+			{
+				module.StandardInput.WriteLine("quit");
+				if (!module.WaitForExit(5000))
+					module.Kill();
+			}
+			catch (Exception) { }
+		}
+	}
+}
