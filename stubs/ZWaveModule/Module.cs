@@ -51,6 +51,8 @@ namespace ZWaveModule
 
 		static int quitting;
 
+		public static bool Quitting { get { return quitting != 0; } }
+
 		public static void Quit()
 		{
 			if (Interlocked.Exchange(ref quitting, 1) == 1)
@@ -60,10 +62,19 @@ namespace ZWaveModule
 			Environment.Exit(0);
 		}
 
+		/// <summary>Prints a line; a closed standard output (the reader gone) is ignored.</summary>
 		public static void Log(string text)
 		{
 			lock (typeof(Program))
-				Console.WriteLine(text);
+			{
+				try
+				{
+					Console.WriteLine(text);
+				}
+				catch (IOException)
+				{
+				}
+			}
 		}
 	}
 
@@ -92,7 +103,7 @@ namespace ZWaveModule
 				File.Delete(l);
 			string pair = "socat pty,raw,echo=0,link={0} pty,raw,echo=0,link={1} & ";
 			ProcessStartInfo si = new ProcessStartInfo("/bin/sh", "-c \"" + string.Format(pair, ModuleEnd, HostEnd)
-				+ "a=$!; " + string.Format(pair, ServiceEnd, TerminalEnd) + "b=$!; read x; kill $a $b; wait\"");
+				+ "a=$!; " + string.Format(pair, ServiceEnd, TerminalEnd) + "b=$!; read x; kill $a $b 2>/dev/null; wait\"");
 			si.UseShellExecute = false;
 			si.RedirectStandardInput = true;
 			socat = Process.Start(si);
@@ -231,7 +242,8 @@ namespace ZWaveModule
 			}
 			catch (Exception e)
 			{
-				Program.Log("port closed: " + e.Message);
+				if (!Program.Quitting)
+					Program.Log("port closed: " + e.Message);
 				Program.Quit();
 			}
 		}

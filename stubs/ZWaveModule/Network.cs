@@ -82,9 +82,9 @@ namespace ZWaveModule
 		readonly SortedDictionary<byte, Dev> nodes = new SortedDictionary<byte, Dev>();
 		readonly List<Dev> pool = new List<Dev>();
 		readonly byte[] memory = new byte[0x10000];
-		uint home = 0xC0DE0001, otherHome = 0xC0DE8000;
+		uint home = 0xC0DE0001, ownHome = 0xC0DE0001, otherHome = 0xC0DE8000;
 		byte own = 1, sucId, sucCaps;
-		bool secondary, joined;
+		bool secondary, joined, sucEnabled;
 		Op op;
 		byte opFn, opF, opNode, opFailed;
 		bool opDone;
@@ -122,7 +122,7 @@ namespace ZWaveModule
 			functions[0x4D] = p => Operation(0x4D, p);
 			functions[0x50] = LearnMode;
 			functions[0x51] = p => Route(0x51, p[0], 0, p[1]);
-			functions[0x52] = p => { sucCaps = p[1]; Res(0x52, 1); };
+			functions[0x52] = p => { sucEnabled = p[0] != 0; sucCaps = p[1]; Res(0x52, 1); };
 			functions[0x53] = RequestNetworkUpdate;
 			functions[0x54] = SetSucNodeId;
 			functions[0x56] = p => Res(0x56, sucId);
@@ -221,11 +221,11 @@ namespace ZWaveModule
 				foreach (Dev d in nodes.Values.Where(d => d != self).ToList())
 					Orphan(d);
 				nodes.Clear();
-				home++;
+				home = ++ownHome;
 				own = 1;
 				Put(self, 1);
 				sucId = 0;
-				secondary = joined = false;
+				secondary = joined = sucEnabled = false;
 				op = Op.Idle;
 				Program.Log("network reset: home " + home.ToString("X8") + ", node 1 only");
 				Cb(0x42, p[0]);
@@ -313,20 +313,17 @@ namespace ZWaveModule
 		void SetSucNodeId(byte[] p)
 		{
 			Dev d = p[0] == own ? self : Node(p[0]);
-			Res(0x54, 1);
-			worker.At(50, () =>
+			bool ok = d != null && d.Kind == Kind.Controller && d.Reachable;
+			if (ok && p[1] != 0)
 			{
-				bool ok = d != null && d.Kind == Kind.Controller && d.Reachable;
-				if (ok && p[1] != 0)
-				{
-					sucId = p[0];
-					sucCaps = p[3];
-				}
-				else if (ok && sucId == p[0])
-					sucId = 0;
-				Program.Log("suc=" + sucId + " caps=" + Caps().ToString("X2"));
-				Cb(0x54, p[4], (byte)(ok ? 0x05 : 0x06));
-			});
+				sucId = p[0];
+				sucCaps = p[3];
+			}
+			else if (ok && sucId == p[0])
+				sucId = 0;
+			Program.Log("suc=" + sucId + " caps=" + Caps().ToString("X2"));
+			Res(0x54, 1);
+			worker.At(50, () => Cb(0x54, p[4], (byte)(ok ? 0x05 : 0x06)));
 		}
 
 		void RequestNetworkUpdate(byte[] p)
@@ -434,7 +431,7 @@ namespace ZWaveModule
 				case Op.Add:
 				case Op.Primary:
 				case Op.Shift:
-					if (opDone || nodes.ContainsKey(id))
+					if (opDone || (op == Op.Add && nodes.ContainsKey(id)))
 					{
 						Program.Log(opDone ? "already added node " + opNode : "node " + id + " is already in the network");
 						return;
@@ -500,7 +497,10 @@ namespace ZWaveModule
 			return d;
 		}
 
-		/// <summary>Learn mode done: this controller is node 3 of the other controller's network.</summary>
+		/// <summary>
+		/// Learn mode done: this controller is node 3 of the other controller's network, whose SUC is
+		/// its primary (node 1), or this controller if SUC assignment was enabled here.
+		/// </summary>
 		void Joined(byte f)
 		{
 			foreach (Dev d in nodes.Values.Where(d => d != self).ToList())
@@ -511,7 +511,7 @@ namespace ZWaveModule
 			Put(new Dev(Kind.Switch), 2);
 			own = 3;
 			Put(self, 3);
-			sucId = 1;
+			sucId = sucEnabled ? own : (byte)1;
 			secondary = joined = true;
 			op = Op.Idle;
 			Program.Log("network joined: home " + home.ToString("X8") + ", this controller is node 3");
