@@ -216,6 +216,12 @@ namespace ZWavePCController.Tests
 			}
 		}
 
+		/// <summary>Waits for the program's window thread to end.</summary>
+		public bool WaitClosed()
+		{
+			return uiThread.Join(10000);
+		}
+
 		public void Dispose()
 		{
 			closing = true;
