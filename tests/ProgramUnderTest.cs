@@ -25,6 +25,8 @@ namespace ZWavePCController.Tests
 		private volatile bool closing;
 		public Form1 Form;
 		public string ServicePort;
+		/// <summary>The program's end of the stand-in's serial line.</summary>
+		public string Port;
 		public readonly List<string> Messages = new List<string>();
 
 		public static ProgramUnderTest Start(string arguments = "")
@@ -32,6 +34,14 @@ namespace ZWavePCController.Tests
 			ProgramUnderTest p = new ProgramUnderTest();
 			p.StartModule(arguments);
 			p.StartForm();
+			return p;
+		}
+
+		/// <summary>Starts the module stand-in alone, for tests of the layers under the form.</summary>
+		public static ProgramUnderTest StartModuleOnly()
+		{
+			ProgramUnderTest p = new ProgramUnderTest();
+			p.StartModule("");
 			return p;
 		}
 
@@ -55,6 +65,7 @@ namespace ZWavePCController.Tests
 			module.BeginOutputReadLine();
 			string ready = WaitModule("READY", 20000);
 			ServicePort = ready.Substring(ready.IndexOf("service=") + 8).Trim();
+			Port = ready.Substring(ready.IndexOf("port=") + 5).Split(' ')[0];
 		}
 
 		void StartForm()
