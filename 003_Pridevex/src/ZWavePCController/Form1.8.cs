@@ -126,8 +126,7 @@ namespace ZWavePCController
         }
 
         /// <summary>
-        /// Maps the combo text to minutes. Any unlisted text, including the first entry, falls back
-        /// to 1 minute.
+        /// Maps the combo text to minutes. Any unlisted text falls back to 1 minute.
         /// </summary>
         private void thermostatWakeUp_Click(object sender, EventArgs e)
         {
@@ -148,7 +147,7 @@ namespace ZWavePCController
             {
                 wakeupInterval = 30;
             }
-            else if ((string)wakeupIntervalThermostatComboBox.SelectedItem == "1 h")
+            else if ((string)wakeupIntervalThermostatComboBox.SelectedItem == "1h")
             {
                 wakeupInterval = 60;
             }
