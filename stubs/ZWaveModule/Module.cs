@@ -203,7 +203,8 @@ namespace ZWaveModule
 
 	/// <summary>
 	/// The host protocol's link: frames SOF, length, type, function, payload, checksum; ACK at once
-	/// (NAK on a bad checksum); a byte-identical repeat within 250 ms is acknowledged and dropped;
+	/// (NAK on a bad checksum); a byte-identical repeat within 250 ms, before its answer, is
+	/// acknowledged and dropped;
 	/// own frames are retransmitted up to 3 times when no ACK comes in 1500 ms. Nothing is sent
 	/// before the host's first request.
 	/// </summary>
@@ -213,7 +214,7 @@ namespace ZWaveModule
 		readonly FileStream rd, wr;
 		readonly Worker worker;
 		readonly AutoResetEvent acked = new AutoResetEvent(false);
-		volatile bool ackOk, hostSeen;
+		volatile bool ackOk, hostSeen, answered;
 		byte[] last;
 		DateTime lastTime, frameStart;
 		readonly List<byte> frame = new List<byte>();
@@ -284,7 +285,8 @@ namespace ZWaveModule
 			}
 			Write(ACK);
 			DateTime now = DateTime.UtcNow;
-			bool repeat = last != null && (now - lastTime).TotalMilliseconds < 250 && Hex(last) == Hex(f);
+			bool repeat = last != null && !answered && (now - lastTime).TotalMilliseconds < 250 && Hex(last) == Hex(f);
+			answered = false;
 			last = f;
 			lastTime = now;
 			if (repeat)
@@ -328,6 +330,7 @@ namespace ZWaveModule
 			for (int i = 1; i < f.Length - 1; i++)
 				sum ^= f[i];
 			f[f.Length - 1] = sum;
+			answered |= type == 0x01;
 			for (int t = 0; t < 4; t++)
 			{
 				acked.Reset();

@@ -586,7 +586,7 @@ namespace ZWavePCController
 					if (sendMulti)
 					{
 						data = this.sendOrAddToMultiCmd(nodeId, null, data);
-						data = this.sendOrAddToMultiCmd(nodeId, null, ZW_class.ZW_WakeUpNoMoreFrame());
+						data = this.sendOrAddToMultiCmd(nodeId, data, ZW_class.ZW_WakeUpNoMoreFrame());
 						txStatus = applicationLayer.ZWaveSendData(nodeId, data, TXOption.ACK | TXOption.AUTO_ROUTE);
 					}
 					else

@@ -878,6 +878,10 @@ namespace ZWavePCController
                             applicationLayer.ZWaveDeleteReturnRoute(key);
                             SetTimer();
                             break;
+                        case DataFrame.CommandType.CmdTypeAssignSUCRoute:
+                            applicationLayer.ZWaveAssignSucReturnRoute(key);
+                            SetTimer();
+                            break;
                         case DataFrame.CommandType.REQUEST_NODE_INFO:
                             applicationLayer.ZWaveRequestNodeInfo(key);
                             SetTimer();
