@@ -880,6 +880,7 @@ namespace ZWavePCController
                             break;
                         case DataFrame.CommandType.CmdTypeAssignSUCRoute:
                             applicationLayer.ZWaveAssignSucReturnRoute(key);
+                            SetTimer();
                             break;
                         case DataFrame.CommandType.REQUEST_NODE_INFO:
                             applicationLayer.ZWaveRequestNodeInfo(key);
