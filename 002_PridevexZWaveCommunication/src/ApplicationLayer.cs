@@ -213,7 +213,7 @@ namespace Pridevex.ZWave.Communication
 			return nodes;
 		}
 
-		/// <summary>The supported function ids, by name where they have one, joined by commas.</summary>
+		/// <summary>The supported function ids, by protocol name (Cmd..., not an alias) where they have one, joined by commas.</summary>
 		public string ZWaveSupportedSerialCmds()
 		{
 			if (apiCaps == null)
@@ -223,7 +223,7 @@ namespace Pridevex.ZWave.Communication
 			for (int id = 1; id <= (c.Length - 8) * 8; id++)
 			{
 				if (Bit(c, 8, id))
-					names.Add(Enum.IsDefined(typeof(DataFrame.CommandType), id) ? ((DataFrame.CommandType)id).ToString() : "0x" + id.ToString("X2"));
+					names.Add(Array.Find(Enum.GetNames(typeof(DataFrame.CommandType)), n => n.StartsWith("Cmd") && !n.StartsWith("CmdType") && (int)Enum.Parse(typeof(DataFrame.CommandType), n) == id) ?? "0x" + id.ToString("X2"));
 			}
 			return string.Join(",", names.ToArray());
 		}
