@@ -1016,7 +1016,7 @@ namespace ZWavePCController
 			// 
 			this.deviceInfoAddLabel.Location = new System.Drawing.Point(89, 60);
 			this.deviceInfoAddLabel.Name = "deviceInfoAddLabel";
-			this.deviceInfoAddLabel.Size = new System.Drawing.Size(210, 27);
+			this.deviceInfoAddLabel.Size = new System.Drawing.Size(210, 32);
 			this.deviceInfoAddLabel.TabIndex = 14;
 			// 
 			// deviceInfoButton
@@ -1033,14 +1033,14 @@ namespace ZWavePCController
 			// 
 			this.deviceInfoLabel.Location = new System.Drawing.Point(89, 43);
 			this.deviceInfoLabel.Name = "deviceInfoLabel";
-			this.deviceInfoLabel.Size = new System.Drawing.Size(210, 13);
+			this.deviceInfoLabel.Size = new System.Drawing.Size(210, 16);
 			this.deviceInfoLabel.TabIndex = 12;
 			// 
 			// firmwareInfoLabel
 			// 
 			this.firmwareInfoLabel.Location = new System.Drawing.Point(89, 18);
 			this.firmwareInfoLabel.Name = "firmwareInfoLabel";
-			this.firmwareInfoLabel.Size = new System.Drawing.Size(210, 13);
+			this.firmwareInfoLabel.Size = new System.Drawing.Size(210, 16);
 			this.firmwareInfoLabel.TabIndex = 11;
 			// 
 			// label18
@@ -1075,7 +1075,7 @@ namespace ZWavePCController
 			// 
 			this.firmwareUpdateStatusLabel.Location = new System.Drawing.Point(4, 166);
 			this.firmwareUpdateStatusLabel.Name = "firmwareUpdateStatusLabel";
-			this.firmwareUpdateStatusLabel.Size = new System.Drawing.Size(376, 27);
+			this.firmwareUpdateStatusLabel.Size = new System.Drawing.Size(376, 32);
 			this.firmwareUpdateStatusLabel.TabIndex = 7;
 			this.firmwareUpdateStatusLabel.Text = "Please select a firmware file";
 			// 
