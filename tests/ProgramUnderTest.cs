@@ -25,13 +25,17 @@ namespace ZWavePCController.Tests
 		private volatile bool closing;
 		public Form1 Form;
 		public string ServicePort;
+		/// <summary>The stand-in's port as the program lists it.</summary>
+		public string Port;
 		public readonly List<string> Messages = new List<string>();
 
-		public static ProgramUnderTest Start(string arguments = "")
+		/// <summary>Starts a stand-in and, unless form is false (a second module), the program.</summary>
+		public static ProgramUnderTest Start(string arguments = "", bool form = true)
 		{
 			ProgramUnderTest p = new ProgramUnderTest();
 			p.StartModule(arguments);
-			p.StartForm();
+			if (form)
+				p.StartForm();
 			return p;
 		}
 
@@ -55,12 +59,15 @@ namespace ZWavePCController.Tests
 			module.BeginOutputReadLine();
 			string ready = WaitModule("READY", 20000);
 			ServicePort = ready.Substring(ready.IndexOf("service=") + 8).Trim();
+			Port = ready.Substring(ready.IndexOf("port=") + 5).Split(' ')[0];
 		}
 
 		void StartForm()
 		{
 			// The program reads its own file version and the library's from the working folder.
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// A new process: no port chosen yet.
+			typeof(Form1).GetField("portName", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			ManualResetEvent created = new ManualResetEvent(false);
 			uiThread = new Thread(() =>
 			{
@@ -71,8 +78,11 @@ namespace ZWavePCController.Tests
 			uiThread.SetApartmentState(ApartmentState.STA);
 			uiThread.IsBackground = true;
 			uiThread.Start();
-			boxCloser = new Thread(CloseMessageBoxes) { IsBackground = true };
-			boxCloser.Start();
+			if (boxCloser == null)
+			{
+				boxCloser = new Thread(CloseMessageBoxes) { IsBackground = true };
+				boxCloser.Start();
+			}
 			Assert.True(created.WaitOne(60000), "the main window did not open");
 			WaitStatus("ZWave successfully loaded");
 		}
@@ -214,6 +224,14 @@ namespace ZWavePCController.Tests
 				Assert.True(DateTime.Now < end, "status is \"" + Status + "\", not \"" + text + "\"; messages: " + string.Join(" | ", Messages));
 				Thread.Sleep(100);
 			}
+		}
+
+		/// <summary>Ends the program and starts it again against the same stand-in.</summary>
+		public void Restart()
+		{
+			Form.Invoke((Action)(() => Form.Close()));
+			uiThread.Join(10000);
+			StartForm();
 		}
 
 		public void Dispose()
