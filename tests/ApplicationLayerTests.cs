@@ -18,7 +18,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void OpenCachesTheModuleDataAndNodeList()
 		{
-			using (ProgramUnderTest p = ProgramUnderTest.StartModuleOnly())
+			using (ProgramUnderTest p = ProgramUnderTest.Start(form: false))
 			{
 				ApplicationLayer layer = Open(p);
 				Assert.Equal(new[] { 1, 2, 3, 4 }, layer.NodeList.Select(n => (int)n.Id));
@@ -43,7 +43,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void MemoryPutBufferIsReadBackAndKeepsTheClassTable()
 		{
-			using (ProgramUnderTest p = ProgramUnderTest.StartModuleOnly())
+			using (ProgramUnderTest p = ProgramUnderTest.Start(form: false))
 			{
 				ApplicationLayer layer = Open(p);
 				Assert.True(layer.ZWaveMemoryPutBuffer(0x400, new byte[] { 1, 2, 3, 4 }, 3));
@@ -60,7 +60,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void SendDataGivesTheCallbackStatus()
 		{
-			using (ProgramUnderTest p = ProgramUnderTest.StartModuleOnly())
+			using (ProgramUnderTest p = ProgramUnderTest.Start(form: false))
 			{
 				ApplicationLayer layer = Open(p);
 				TXOption opt = TXOption.ACK | TXOption.AUTO_ROUTE;
@@ -91,7 +91,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void RequestsAfterTheModuleStoppedAnsweringFail()
 		{
-			using (ProgramUnderTest p = ProgramUnderTest.StartModuleOnly())
+			using (ProgramUnderTest p = ProgramUnderTest.Start(form: false))
 			{
 				ApplicationLayer layer = Open(p);
 				p.Module("quit");
@@ -107,7 +107,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void RefusedRequestFailsAtOnce()
 		{
-			using (ProgramUnderTest p = ProgramUnderTest.StartModuleOnly())
+			using (ProgramUnderTest p = ProgramUnderTest.Start(form: false))
 			{
 				ApplicationLayer layer = Open(p);
 				// No other SUC in the network: the module refuses the update (RES 0) and sends no callback.

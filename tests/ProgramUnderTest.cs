@@ -25,23 +25,17 @@ namespace ZWavePCController.Tests
 		private volatile bool closing;
 		public Form1 Form;
 		public string ServicePort;
-		/// <summary>The program's end of the stand-in's serial line.</summary>
+		/// <summary>The program's end of the stand-in's serial line, as the program lists it.</summary>
 		public string Port;
 		public readonly List<string> Messages = new List<string>();
 
-		public static ProgramUnderTest Start(string arguments = "")
+		/// <summary>Starts a stand-in and, unless form is false (a second module, or the layers tested alone), the program.</summary>
+		public static ProgramUnderTest Start(string arguments = "", bool form = true)
 		{
 			ProgramUnderTest p = new ProgramUnderTest();
 			p.StartModule(arguments);
-			p.StartForm();
-			return p;
-		}
-
-		/// <summary>Starts the module stand-in alone, for tests of the layers under the form.</summary>
-		public static ProgramUnderTest StartModuleOnly()
-		{
-			ProgramUnderTest p = new ProgramUnderTest();
-			p.StartModule("");
+			if (form)
+				p.StartForm();
 			return p;
 		}
 
@@ -72,6 +66,8 @@ namespace ZWavePCController.Tests
 		{
 			// The program reads its own file version and the library's from the working folder.
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// A new process: no port chosen yet.
+			typeof(Form1).GetField("portName", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			ManualResetEvent created = new ManualResetEvent(false);
 			uiThread = new Thread(() =>
 			{
@@ -82,8 +78,11 @@ namespace ZWavePCController.Tests
 			uiThread.SetApartmentState(ApartmentState.STA);
 			uiThread.IsBackground = true;
 			uiThread.Start();
-			boxCloser = new Thread(CloseMessageBoxes) { IsBackground = true };
-			boxCloser.Start();
+			if (boxCloser == null)
+			{
+				boxCloser = new Thread(CloseMessageBoxes) { IsBackground = true };
+				boxCloser.Start();
+			}
 			Assert.True(created.WaitOne(60000), "the main window did not open");
 			WaitStatus("ZWave successfully loaded");
 		}
@@ -231,6 +230,14 @@ namespace ZWavePCController.Tests
 		public bool WaitClosed()
 		{
 			return uiThread.Join(10000);
+		}
+
+		/// <summary>Ends the program and starts it again against the same stand-in.</summary>
+		public void Restart()
+		{
+			Form.Invoke((Action)(() => Form.Close()));
+			WaitClosed();
+			StartForm();
 		}
 
 		public void Dispose()
