@@ -203,9 +203,9 @@ namespace ZWaveModule
 
 	/// <summary>
 	/// The host protocol's link: frames SOF, length, type, function, payload, checksum; ACK at once
-	/// (NAK on a bad checksum); a byte-identical repeat within 250 ms is acknowledged and dropped;
-	/// own frames are retransmitted up to 3 times when no ACK comes in 1500 ms. Nothing is sent
-	/// before the host's first request.
+	/// (NAK on a bad checksum); a byte-identical repeat within 250 ms, with no frame sent since, is
+	/// acknowledged and dropped; own frames are retransmitted up to 3 times when no ACK comes in
+	/// 1500 ms. Nothing is sent before the host's first request.
 	/// </summary>
 	class Link
 	{
@@ -214,7 +214,7 @@ namespace ZWaveModule
 		readonly Worker worker;
 		readonly AutoResetEvent acked = new AutoResetEvent(false);
 		volatile bool ackOk, hostSeen;
-		byte[] last;
+		volatile byte[] last;
 		DateTime lastTime, frameStart;
 		readonly List<byte> frame = new List<byte>();
 		public Action<byte, byte[]> Request;
@@ -328,6 +328,7 @@ namespace ZWaveModule
 			for (int i = 1; i < f.Length - 1; i++)
 				sum ^= f[i];
 			f[f.Length - 1] = sum;
+			last = null;
 			for (int t = 0; t < 4; t++)
 			{
 				acked.Reset();

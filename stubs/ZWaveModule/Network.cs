@@ -1,7 +1,8 @@
 // Stand-in for the controller module's network (node 1) and its radio nodes: every answer is
 // computed from the state kept here. Nodes at start: 1 this controller, 2 a binary switch that
 // meters power, 3 a sleeping multilevel sensor, 4 a sleeping thermostat. Excluded or orphaned
-// devices wait in a pool under their last id and can be included again with "press <id>".
+// devices wait in a pool under their last id and can be included again with "press <id>";
+// "press <id> mains" includes a new mains-powered (listening) multilevel sensor instead of a switch.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +19,7 @@ namespace ZWaveModule
 		public Kind Kind;
 		public byte Id;
 		public byte[] Info;
-		public bool Dead, Failed, Awake, SleepAsked;
+		public bool Dead, Failed, Awake, SleepAsked, Mains;
 		public int AwakeGen;
 		public byte Level, Battery, Target = 1, OvType, OvState = 0x7F, Clock, Minute, Counter, NewCounter;
 		public byte FwMajor = 1, FwMinor, NewMajor, NewMinor;
@@ -54,7 +55,7 @@ namespace ZWaveModule
 			}
 		}
 
-		public bool Listening { get { return Kind == Kind.Controller || Kind == Kind.Switch; } }
+		public bool Listening { get { return Kind == Kind.Controller || Kind == Kind.Switch || Mains; } }
 		public bool Reachable { get { return !Dead && (Listening || Awake); } }
 		public double Power { get { return Level != 0 ? Load : 0; } }
 
@@ -423,7 +424,7 @@ namespace ZWaveModule
 		}
 
 		/// <summary>A device's button while an operation waits for one.</summary>
-		void Press(byte id)
+		void Press(byte id, bool mains)
 		{
 			Dev d;
 			switch (op)
@@ -436,7 +437,7 @@ namespace ZWaveModule
 						Program.Log(opDone ? "already added node " + opNode : "node " + id + " is already in the network");
 						return;
 					}
-					d = op == Op.Add ? FromPool(id) : new Dev(Kind.Controller);
+					d = op == Op.Add ? FromPool(id, mains) : new Dev(Kind.Controller);
 					Cb(opFn, opF, 0x02, 0, 0);
 					byte newId = 2;
 					while (nodes.ContainsKey(newId))
@@ -472,7 +473,7 @@ namespace ZWaveModule
 					Cb(0x4B, opF, 0x06, gone, 0);
 					break;
 				case Op.Replace:
-					d = FromPool(id);
+					d = FromPool(id, mains);
 					nodes.Remove(opFailed);
 					Put(d, opFailed);
 					op = Op.Idle;
@@ -490,9 +491,9 @@ namespace ZWaveModule
 			}
 		}
 
-		Dev FromPool(byte id)
+		Dev FromPool(byte id, bool mains)
 		{
-			Dev d = pool.LastOrDefault(x => x.Id == id) ?? new Dev(Kind.Switch);
+			Dev d = pool.LastOrDefault(x => x.Id == id) ?? new Dev(mains ? Kind.Sensor : Kind.Switch) { Mains = mains };
 			pool.Remove(d);
 			return d;
 		}
@@ -814,12 +815,12 @@ namespace ZWaveModule
 			}
 			if (w.Length < 2 || !byte.TryParse(w[1], out id) || !"press wake fail alive report".Split(' ').Contains(w[0]))
 			{
-				Program.Log("commands: press <id>, wake <id>, fail <id>, alive <id>, report <id>, state, quit");
+				Program.Log("commands: press <id> [mains], wake <id>, fail <id>, alive <id>, report <id>, state, quit");
 				return;
 			}
 			if (w[0] == "press" && op != Op.Idle)
 			{
-				Press(id);
+				Press(id, w.Length > 2 && w[2] == "mains");
 				return;
 			}
 			Dev d = Node(id);

@@ -82,7 +82,7 @@ namespace ZWavePCController
 			// Sending member 0 in the remove frame covers the whole group, and the local table
 			// entry is dropped before the send, whatever its result.
 			byte[] data = ZW_class.ZW_AssociationRemoveFrame(selectedAssociationGroup, 0);
-			associationTable.RemoveGroup(0, selectedAssociationGroup);
+			associationTable.RemoveGroup(selectedAssociationSource, (byte)(selectedAssociationGroup - 1));
 			res = applicationLayer.ZWaveSendData(selectedAssociationSource, data, TXOption.ACK | TXOption.AUTO_ROUTE);
 			if (res == TXStatus.OK)	{
 				listBoxAssociationInGroup.Items.Clear();		

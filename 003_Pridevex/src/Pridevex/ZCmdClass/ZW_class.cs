@@ -505,7 +505,7 @@ namespace Pridevex.ZCmdClass
 			// Only the low 8 bits of parmValue are used as the parameter number, for example
 			// 0x0134 gives 0x34.
 			byte parmNumber = (byte)parmValue;
-			if (setValue > 4967296)
+			if (setValue > 0xFFFF)
 			{
 				// The size byte tells the receiver how many value bytes follow, and it has to
 				// match the number of bytes actually appended.
@@ -521,7 +521,7 @@ namespace Pridevex.ZCmdClass
 					size, cVal1, cVal2, cVal3, cVal4 });
 			}
 
-			else if (setValue > 0x00010000)
+			else if (setValue > 0xFF)
 				{
 				byte size = 2;
 				byte cVal2 = (byte)((setValue >> 8) &0xFF);  //MSB-1
