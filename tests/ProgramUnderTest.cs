@@ -142,7 +142,7 @@ namespace ZWavePCController.Tests
 						if (moduleLines[i].Contains(text))
 							return moduleLines[i];
 					int left = (int)(end - DateTime.Now).TotalMilliseconds;
-					Assert.True(left > 0, "the module stand-in did not say: " + text);
+					Assert.True(left > 0, "the module stand-in did not say: " + text + "\n" + string.Join("\n", moduleLines.GetRange(mark, moduleLines.Count - mark)));
 					Monitor.Wait(moduleLines, left);
 				}
 			}

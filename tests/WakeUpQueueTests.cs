@@ -121,5 +121,34 @@ namespace ZWavePCController.Tests
 				WaitText(p, "NumberOfNodesQueued", "0");
 			}
 		}
+
+		[Fact]
+		public void QueuedAssociationAssignsItsRoutesAtWakeUp()
+		{
+			using (ProgramUnderTest p = ProgramUnderTest.Start())
+			{
+				p.ClickMenu("menuAdvanced");
+				p.SelectNodes(3);
+				p.Click("buttonGetNodeInfo");
+				Wake(p, 3);
+				ListBox sources = p.Get<ListBox>("listBoxAssocSup");
+				Until(p, () => sources.Items.Contains("003"), () => "node 3 is no association source");
+				Select(p, "listBoxAssocSup", "003");
+				p.Click("buttonGetAssociation");
+				Wake(p, 3);
+				ListBox groups = p.Get<ListBox>("listBoxAssociationGroups");
+				Until(p, () => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
+				p.Click("chkAssignRoutes");
+				p.SelectNodes(2);
+				Select(p, "listBoxAssociationGroups", "001");
+				p.Click("buttonAddAssociation");
+				Assert.Equal("Sensor will Create Association when it wakes up", p.Status);
+
+				string node = Wake(p, 3);
+				Assert.Contains("routes=2 ", node);
+				Assert.Contains("group1=2 ", node);
+				Assert.Equal("0", p.Text("NumberOfNodesQueued"));
+			}
+		}
 	}
 }

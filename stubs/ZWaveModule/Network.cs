@@ -283,7 +283,9 @@ namespace ZWaveModule
 		{
 			Dev d = p[0] == own ? self : Node(p[0]);
 			Res(0x60, 1);
-			worker.At(50, () => Cb(0x49, d != null && d.Reachable ? NodeInfo(0x84, d.Id, d) : new byte[] { 0x81, 0, 0 }));
+			// The request goes out at once: the node answers if it is awake now.
+			byte[] info = d != null && d.Reachable ? NodeInfo(0x84, d.Id, d) : new byte[] { 0x81, 0, 0 };
+			worker.At(50, () => Cb(0x49, info));
 		}
 
 		/// <summary>Assign (0x46) / delete (0x47) return routes, assign SUC route (0x51), send SUC id (0x57).</summary>

@@ -164,9 +164,8 @@ namespace ZWavePCController
 						res = applicationLayer.ZWaveSendData(selectedAssociationSource, data, TXOption.ACK | TXOption.AUTO_ROUTE);
 						// The association removal frame is sent straight to the node here, so a
 						// command already waiting for this node is dropped from its queue and the
-						// pending count is lowered to match. Dequeue throws if that queue is
-						// empty.
-						if (this._framesToSend.Contains(selectedAssociationSource))
+						// pending count is lowered to match.
+						if (this._framesToSend.Contains(selectedAssociationSource) && ((Queue)this._framesToSend[selectedAssociationSource]).Count > 0)
 						{
 							Queue framesToSend_Q = (Queue)this._framesToSend[selectedAssociationSource];
 							framesToSend_Q.Dequeue();

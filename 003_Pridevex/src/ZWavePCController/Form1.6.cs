@@ -896,11 +896,10 @@ namespace ZWavePCController
                             RemoveAssociation(cmdClass.Data[0], cmdClass.Data[1]);
                             break;
                         case DataFrame.CommandType.SET_ASSOCIATION:
-                            // Data is [tx status, node, group, target]; only the target byte is
-                            // copied, into a 5-byte buffer whose other bytes stay 0.
+                            // Data is [tx status, node, group, target]; the target is copied.
                             if (cmdClass.Data.Length == 4)
                             {
-                                byte[] data = new byte[5];
+                                byte[] data = new byte[cmdClass.Data.Length - 3];
                                 int cnt = 0;
                                 for (int i = 3; i < cmdClass.Data.Length; i++)
                                 {
