@@ -855,7 +855,7 @@ namespace ZWavePCController
 			// 
 			this.meterCalibrateButton.Location = new System.Drawing.Point(11, 152);
 			this.meterCalibrateButton.Name = "meterCalibrateButton";
-			this.meterCalibrateButton.Size = new System.Drawing.Size(60, 21);
+			this.meterCalibrateButton.Size = new System.Drawing.Size(60, 23);
 			this.meterCalibrateButton.TabIndex = 12;
 			this.meterCalibrateButton.Text = "Calibrate";
 			this.meterCalibrateButton.UseVisualStyleBackColor = true;
@@ -865,7 +865,7 @@ namespace ZWavePCController
 			// 
 			this.resetMeterButton.Location = new System.Drawing.Point(320, 48);
 			this.resetMeterButton.Name = "resetMeterButton";
-			this.resetMeterButton.Size = new System.Drawing.Size(60, 21);
+			this.resetMeterButton.Size = new System.Drawing.Size(60, 23);
 			this.resetMeterButton.TabIndex = 11;
 			this.resetMeterButton.Text = "Reset";
 			this.resetMeterButton.UseVisualStyleBackColor = true;
@@ -875,7 +875,7 @@ namespace ZWavePCController
 			// 
 			this.meterOffButton.Location = new System.Drawing.Point(320, 126);
 			this.meterOffButton.Name = "meterOffButton";
-			this.meterOffButton.Size = new System.Drawing.Size(60, 21);
+			this.meterOffButton.Size = new System.Drawing.Size(60, 23);
 			this.meterOffButton.TabIndex = 10;
 			this.meterOffButton.Text = "Off";
 			this.meterOffButton.UseVisualStyleBackColor = true;
@@ -885,7 +885,7 @@ namespace ZWavePCController
 			// 
 			this.meterOnButton.Location = new System.Drawing.Point(254, 126);
 			this.meterOnButton.Name = "meterOnButton";
-			this.meterOnButton.Size = new System.Drawing.Size(60, 21);
+			this.meterOnButton.Size = new System.Drawing.Size(60, 23);
 			this.meterOnButton.TabIndex = 9;
 			this.meterOnButton.Text = "On";
 			this.meterOnButton.UseVisualStyleBackColor = true;
@@ -896,7 +896,7 @@ namespace ZWavePCController
 			this.stopMeterTimerButton.Enabled = false;
 			this.stopMeterTimerButton.Location = new System.Drawing.Point(320, 74);
 			this.stopMeterTimerButton.Name = "stopMeterTimerButton";
-			this.stopMeterTimerButton.Size = new System.Drawing.Size(60, 21);
+			this.stopMeterTimerButton.Size = new System.Drawing.Size(60, 23);
 			this.stopMeterTimerButton.TabIndex = 8;
 			this.stopMeterTimerButton.Text = "Stop";
 			this.stopMeterTimerButton.UseVisualStyleBackColor = true;
@@ -906,7 +906,7 @@ namespace ZWavePCController
 			// 
 			this.startMeterTimerButton.Location = new System.Drawing.Point(254, 74);
 			this.startMeterTimerButton.Name = "startMeterTimerButton";
-			this.startMeterTimerButton.Size = new System.Drawing.Size(60, 21);
+			this.startMeterTimerButton.Size = new System.Drawing.Size(60, 23);
 			this.startMeterTimerButton.TabIndex = 7;
 			this.startMeterTimerButton.Text = "Start";
 			this.startMeterTimerButton.UseVisualStyleBackColor = true;
@@ -916,7 +916,7 @@ namespace ZWavePCController
 			// 
 			this.updateMeterButton.Location = new System.Drawing.Point(254, 47);
 			this.updateMeterButton.Name = "updateMeterButton";
-			this.updateMeterButton.Size = new System.Drawing.Size(60, 21);
+			this.updateMeterButton.Size = new System.Drawing.Size(60, 23);
 			this.updateMeterButton.TabIndex = 6;
 			this.updateMeterButton.Text = "Update";
 			this.updateMeterButton.UseVisualStyleBackColor = true;
@@ -935,7 +935,7 @@ namespace ZWavePCController
 			// 
 			this.wattHoursMeterLabel.Location = new System.Drawing.Point(249, 30);
 			this.wattHoursMeterLabel.Name = "wattHoursMeterLabel";
-			this.wattHoursMeterLabel.Size = new System.Drawing.Size(80, 13);
+			this.wattHoursMeterLabel.Size = new System.Drawing.Size(80, 16);
 			this.wattHoursMeterLabel.TabIndex = 3;
 			this.wattHoursMeterLabel.Text = "0";
 			this.wattHoursMeterLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -953,7 +953,7 @@ namespace ZWavePCController
 			// 
 			this.wattMeterLabel.Location = new System.Drawing.Point(249, 12);
 			this.wattMeterLabel.Name = "wattMeterLabel";
-			this.wattMeterLabel.Size = new System.Drawing.Size(80, 13);
+			this.wattMeterLabel.Size = new System.Drawing.Size(80, 16);
 			this.wattMeterLabel.TabIndex = 1;
 			this.wattMeterLabel.Text = "0";
 			this.wattMeterLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -2203,7 +2203,7 @@ namespace ZWavePCController
 			// 
 			this.meterLogFileBrowse.Location = new System.Drawing.Point(320, 177);
 			this.meterLogFileBrowse.Name = "meterLogFileBrowse";
-			this.meterLogFileBrowse.Size = new System.Drawing.Size(60, 21);
+			this.meterLogFileBrowse.Size = new System.Drawing.Size(60, 23);
 			this.meterLogFileBrowse.TabIndex = 23;
 			this.meterLogFileBrowse.Text = "Browse...";
 			this.meterLogFileBrowse.UseVisualStyleBackColor = true;
