@@ -253,7 +253,7 @@ namespace ZWavePCController.Tests
 			try
 			{
 				module.StandardInput.WriteLine("quit");
-				if (!module.WaitForExit(5000))
+				if (!module.WaitForExit(8000))
 					module.Kill();
 			}
 			catch (Exception) { }
