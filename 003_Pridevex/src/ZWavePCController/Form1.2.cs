@@ -575,7 +575,7 @@ namespace ZWavePCController
 			// 
 			this.thermostatStatus.Location = new System.Drawing.Point(7, 185);
 			this.thermostatStatus.Name = "thermostatStatus";
-			this.thermostatStatus.Size = new System.Drawing.Size(381, 13);
+			this.thermostatStatus.Size = new System.Drawing.Size(381, 16);
 			this.thermostatStatus.TabIndex = 26;
 			// 
 			// groupBox1
