@@ -24,7 +24,6 @@ namespace Pridevex.ZWave.Communication
 		FrameNotSent = CompleteFail,
 		RoutingNotIdle = 0x03,
 		RouteError = 0x04,
-		NoRoute = RouteError,
 		CompleteVerified = 0x05,
 		TRANSMIT_COMPLETE_VERIFIED = CompleteVerified,
 		/// <summary>No answer from the module in time.</summary>
@@ -45,7 +44,6 @@ namespace Pridevex.ZWave.Communication
 		None = 0x00,
 		ACK = 0x01,
 		TRANSMIT_OPTION_ACK = ACK,
-		LOW_POWER = 0x02,
 		AUTO_ROUTE = 0x04,
 		TRANSMIT_OPTION_AUTO_ROUTE = AUTO_ROUTE
 	}
@@ -114,8 +112,6 @@ namespace Pridevex.ZWave.Communication
 	public enum ReceiveStatus : byte
 	{
 		Types_SingleCast = 0x00,
-		RoutedBusy = 0x01,
-		LowPower = 0x02,
 		Types_Broadcast = 0x04,
 		Types_Multicast = 0x08,
 		Types_Mask = 0x0C
