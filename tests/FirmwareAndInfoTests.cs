@@ -41,13 +41,6 @@ namespace ZWavePCController.Tests
 			return p;
 		}
 
-		static void WaitText(ProgramUnderTest p, string control, string text)
-		{
-			for (int i = 0; i < 200 && !p.Text(control).Contains(text); i++)
-				Thread.Sleep(100);
-			Assert.Contains(text, p.Text(control));
-		}
-
 		/// <summary>The labels are tall enough to show all their lines.</summary>
 		static void AssertShown(ProgramUnderTest p, params string[] labels)
 		{
@@ -76,9 +69,9 @@ namespace ZWavePCController.Tests
 			using (ProgramUnderTest p = StartAdvanced())
 			{
 				p.Click("firmwareInfoButton");
-				WaitText(p, "firmwareInfoLabel", "MID: 8E, FWID: 1.0, ChkSum: 0");
+				p.WaitText("firmwareInfoLabel", "MID: 8E, FWID: 1.0, ChkSum: 0");
 				p.Click("deviceInfoButton");
-				WaitText(p, "deviceInfoLabel", "MID: 8E, Prod: 1.1, PID: 1.1");
+				p.WaitText("deviceInfoLabel", "MID: 8E, Prod: 1.1, PID: 1.1");
 				Assert.Equal("Jalsarix - Binary Power Switch - European Plug Schuko V1", p.Text("deviceInfoAddLabel"));
 				AssertShown(p, "firmwareInfoLabel", "deviceInfoLabel", "deviceInfoAddLabel");
 			}
@@ -106,15 +99,15 @@ namespace ZWavePCController.Tests
 					((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fd)).Text = file;
 					((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fd)).PerformClick();
 				});
-				WaitText(p, "firmwareUpdateStatusLabel", "Firmware file: MID: 8E, PID: 1.1, FWID: 2.0");
+				p.WaitText("firmwareUpdateStatusLabel", "Firmware file: MID: 8E, PID: 1.1, FWID: 2.0");
 				Assert.Equal(file, p.Text("firmwareFileBox"));
 				AssertShown(p, "firmwareUpdateStatusLabel");
 				p.Click("firmwareUpdateButton");
-				WaitText(p, "firmwareUpdateStatusLabel", "Firmware successfully transmitted");
+				p.WaitText("firmwareUpdateStatusLabel", "Firmware successfully transmitted");
 				p.WaitModule("node 2 firmware 2.0 stored: 100 bytes, sum " + (image.Sum(b => (int)b) & 0xFFFF));
 				Assert.Equal(100, p.Ui(() => p.Get<ProgressBar>("firmwareUpgradeProgressBar").Value));
 				p.Click("firmwareInfoButton");
-				WaitText(p, "firmwareInfoLabel", "FWID: 2.0, ChkSum: " + (image.Sum(b => (int)b) & 0xFFFF));
+				p.WaitText("firmwareInfoLabel", "FWID: 2.0, ChkSum: " + (image.Sum(b => (int)b) & 0xFFFF));
 			}
 		}
 
@@ -148,7 +141,7 @@ namespace ZWavePCController.Tests
 				p.SetText("firmwareFileBox", file);
 				p.Click("firmwareUpdateOffset");
 				p.Click("firmwareUpdateButton");
-				WaitText(p, "firmwareUpdateStatusLabel", "Firmware successfully transmitted");
+				p.WaitText("firmwareUpdateStatusLabel", "Firmware successfully transmitted");
 				p.WaitModule("node 2 firmware 1.5 stored: " + image.Length + " bytes, sum " + (image.Sum(b => (int)b) & 0xFFFF));
 			}
 		}
@@ -188,7 +181,7 @@ namespace ZWavePCController.Tests
 					Thread.Sleep(500);
 					int before = trace.Count;
 					p.Click("firmwareInfoButton");
-					WaitText(p, "firmwareInfoLabel", "FWID: 1.0");
+					p.WaitText("firmwareInfoLabel", "FWID: 1.0");
 					Assert.Equal(before, trace.Count);
 				}
 			}

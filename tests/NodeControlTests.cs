@@ -14,11 +14,6 @@ namespace ZWavePCController.Tests
 			return p.Ui(() => p.Get<ListView>("listViewNodes").Items.Cast<ListViewItem>().First(i => int.Parse(i.Text) == id).SubItems[2].Text);
 		}
 
-		static void Select(ProgramUnderTest p, string listBox, string item)
-		{
-			p.Ui(() => { p.Get<ListBox>(listBox).SelectedItem = item; });
-		}
-
 		/// <summary>J14 On / Off and J16 Get Report on the switch; the group checks.</summary>
 		[Fact]
 		public void OnOffSwitchesTheSelectedNodesAndGetReportReadsTheLevel()
@@ -128,7 +123,7 @@ namespace ZWavePCController.Tests
 				p.Ui(() => { cmd.SelectedItem = "SWITCH_BINARY_GET"; });
 				p.Click("buttonSendCmd");
 				p.WaitModule("node 2 got 25 02");
-				WaitText(p, "labelCmdClassRxed", "From Id:002 - 0x25, 0x03, 0xFF");
+				p.WaitText("labelCmdClassRxed", "From Id:002 - 0x25, 0x03, 0xFF");
 			}
 		}
 
@@ -145,7 +140,7 @@ namespace ZWavePCController.Tests
 				p.SetText("textBoxSerialTxed", "VAS?");
 				p.Click("buttonSendMeterCmd");
 				p.WaitModule("node 2 got 9F 01 56 41 53 3F 0A");
-				WaitText(p, "richTextBoxSerialRxed", ">AU3=230.0 AI1=0.000 Watt=0.00");
+				p.WaitText("richTextBoxSerialRxed", ">AU3=230.0 AI1=0.000 Watt=0.00");
 				p.Click("buttonClear");
 				Assert.Equal("", p.Text("richTextBoxSerialRxed"));
 			}
@@ -215,7 +210,7 @@ namespace ZWavePCController.Tests
 				p.Click("buttonWakeUpSet");
 				p.WaitStatus("3 - Command Sent");
 				p.WaitModule("node 3 interval=300");
-				WaitText(p, "labelWakeUpTimeField", "for Node Id 3 is 5 minutes");
+				p.WaitText("labelWakeUpTimeField", "for Node Id 3 is 5 minutes");
 			}
 		}
 
@@ -257,7 +252,7 @@ namespace ZWavePCController.Tests
 				IncludeListeningSensor(p);
 				p.Click("buttonGetAssociation");
 				p.WaitStatus("Please select a Source Node");
-				Select(p, "listBoxAssocSup", "005");
+				p.Select("listBoxAssocSup", "005");
 				p.Click("buttonGetAssociation");
 				p.WaitStatus("Association Get Done");
 				WaitItems(p, "listBoxAssociationGroups", "001", "002");
@@ -265,7 +260,7 @@ namespace ZWavePCController.Tests
 				p.SelectNodes(2);
 				p.Click("buttonAddAssociation");
 				p.WaitStatus("Please select destination group");
-				Select(p, "listBoxAssociationGroups", "002");
+				p.Select("listBoxAssociationGroups", "002");
 				p.SelectNodes();
 				p.Click("buttonAddAssociation");
 				p.WaitStatus("Please select Destination Nodes");
@@ -276,7 +271,7 @@ namespace ZWavePCController.Tests
 				WaitItems(p, "listBoxAssociationInGroup", "002", "004");
 
 				p.Click("chkAssignRoutes");
-				Select(p, "listBoxAssociationGroups", "001");
+				p.Select("listBoxAssociationGroups", "001");
 				p.SelectNodes(2);
 				p.Click("buttonAddAssociation");
 				p.WaitStatus("Assigned Association to: 005");
@@ -284,19 +279,19 @@ namespace ZWavePCController.Tests
 				p.WaitModule("node 5 group 1=2");
 				p.Click("chkAssignRoutes");
 
-				Select(p, "listBoxAssociationGroups", "002");
+				p.Select("listBoxAssociationGroups", "002");
 				p.Click("buttonGetAssociation");
 				p.WaitStatus("Association Get Initiated");
-				WaitText(p, "labelAssociationInGroup", "(Max: 5)");
+				p.WaitText("labelAssociationInGroup", "(Max: 5)");
 				WaitItems(p, "listBoxAssociationInGroup", "002", "004");
 				p.Click("buttonRemoveAssociation");
 				p.WaitStatus("Association Remove Done");
 				p.Module("state");
 				Assert.Contains(" group1=2 group2= ", p.WaitModule("NODE 5 "));
 				Assert.Empty(Items(p, "listBoxAssociationInGroup"));
-				Select(p, "listBoxAssociationGroups", "001");
+				p.Select("listBoxAssociationGroups", "001");
 				Assert.Equal(new[] { "002" }, Items(p, "listBoxAssociationInGroup"));
-				Select(p, "listBoxAssociationGroups", "002");
+				p.Select("listBoxAssociationGroups", "002");
 				Assert.Empty(Items(p, "listBoxAssociationInGroup"));
 			}
 		}
@@ -310,10 +305,10 @@ namespace ZWavePCController.Tests
 				IncludeListeningSensor(p);
 				p.Click("buttonAssignRoute");
 				p.WaitStatus("Please select a Source Node");
-				Select(p, "listBoxSrc", "005");
+				p.Select("listBoxSrc", "005");
 				p.Click("buttonAssignRoute");
 				p.WaitStatus("Please select a Destination Node");
-				Select(p, "listBoxDst", "002");
+				p.Select("listBoxDst", "002");
 				p.Click("buttonAssignRoute");
 				p.WaitStatus("Assigning Route Completed");
 				p.WaitModule("node 5 routes=2");
@@ -321,20 +316,11 @@ namespace ZWavePCController.Tests
 				p.WaitStatus("Delete Route Completed");
 				p.Module("state");
 				Assert.Contains(" routes= ", p.WaitModule("NODE 5 "));
-				Select(p, "listBoxSrc", "003");
+				p.Select("listBoxSrc", "003");
 				p.Click("buttonAssignRoute");
 				p.WaitStatus("Assign Route when Node Id 3 awakes");
 			}
 		}
 
-		static void WaitText(ProgramUnderTest p, string control, string text)
-		{
-			DateTime end = DateTime.Now.AddSeconds(15);
-			while (!p.Text(control).Contains(text))
-			{
-				Assert.True(DateTime.Now < end, control + " is \"" + p.Text(control) + "\", not \"" + text + "\"; status " + p.Status);
-				Thread.Sleep(100);
-			}
-		}
 	}
 }

@@ -175,6 +175,28 @@ namespace ZWavePCController.Tests
 			Ui(() => { Get<Control>(control).Text = text; });
 		}
 
+		/// <summary>Waits until the test, run on the form's thread, holds.</summary>
+		public void Until(Func<bool> done, Func<string> failure)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!Ui(done))
+			{
+				Assert.True(DateTime.Now < end, Ui(failure));
+				Thread.Sleep(100);
+			}
+		}
+
+		/// <summary>Waits until the control's text holds the text.</summary>
+		public void WaitText(string control, string text)
+		{
+			Until(() => Get<Control>(control).Text.Contains(text), () => control + " is \"" + Get<Control>(control).Text + "\", not \"" + text + "\"; status " + Status);
+		}
+
+		public void Select(string listBox, string item)
+		{
+			Ui(() => { Get<ListBox>(listBox).SelectedItem = item; });
+		}
+
 		/// <summary>Shows the tab that holds the control, as a user does, and presses it.</summary>
 		public void Click(string control)
 		{

@@ -48,7 +48,7 @@ namespace ZWavePCController.Tests
 					p.Ui(() => { icon.Image = null; });
 					Assert.Contains(states[i], WakeUpQueueTests.Wake(p, 4));
 					string button = buttons[i];
-					WakeUpQueueTests.Until(p, () => icon.Image != null, () => "no override icon after " + button);
+					p.Until(() => icon.Image != null, () => "no override icon after " + button);
 				}
 			}
 		}
@@ -109,7 +109,7 @@ namespace ZWavePCController.Tests
 						Find<ComboBox>(editor, "setPoint0State").SelectedIndex = 1;
 						Find<Button>(editor, "buttonOk").PerformClick();
 					});
-					WakeUpQueueTests.WaitText(p, "thermostatStatus", "Device will fetch Schedule when it awakes");
+					p.WaitText("thermostatStatus", "Device will fetch Schedule when it awakes");
 					string saved = File.ReadAllText(file);
 					Assert.Contains("\n\ne0630\n", saved);
 					Assert.Contains("day3=06:30/7A ", WakeUpQueueTests.Wake(p, 4));
@@ -120,7 +120,7 @@ namespace ZWavePCController.Tests
 						Find<CheckBox>(editor, "setPoint1Enabled").Checked = true;
 						Find<Button>(editor, "buttonCancel").PerformClick();
 					});
-					WakeUpQueueTests.WaitText(p, "thermostatStatus", "Schedule Change aborted");
+					p.WaitText("thermostatStatus", "Schedule Change aborted");
 					Assert.Equal(saved, File.ReadAllText(file));
 				}
 			}
@@ -151,15 +151,15 @@ namespace ZWavePCController.Tests
 				Assert.Contains("counter=" + count + " ", node);
 				Assert.DoesNotContain("day7=-", node);
 				Assert.Equal("Sending schedule for Sunday", p.Text("thermostatStatus"));
-				WakeUpQueueTests.WaitText(p, "thermostatBatteryLabel", "80%");
+				p.WaitText("thermostatBatteryLabel", "80%");
 				Assert.NotEqual("n/a", p.Text("labelLastWakeUpThermostat"));
-				WakeUpQueueTests.WaitText(p, "labelWakeUpTimeField", "for Node Id 4 is 60 minutes");
+				p.WaitText("labelWakeUpTimeField", "for Node Id 4 is 60 minutes");
 				DateTime next = DateTime.Parse(p.Text("labelNextWakeUpThermostat"));
 				Assert.InRange(next, before.AddMinutes(59), after.AddMinutes(61));
 				Assert.Equal("0", p.Text("NumberOfNodesQueued"));
 				p.Module("report 4");
 				Label icon = p.Get<Label>("thermostatOverrideLabel");
-				WakeUpQueueTests.Until(p, () => icon.Image != null, () => "no override icon after the thermostat's report");
+				p.Until(() => icon.Image != null, () => "no override icon after the thermostat's report");
 			}
 		}
 

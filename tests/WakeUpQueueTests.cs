@@ -10,34 +10,12 @@ namespace ZWavePCController.Tests
 	/// <summary>J27: work queued for a sleeping node is carried out when it wakes up.</summary>
 	public class WakeUpQueueTests
 	{
-		static void Select(ProgramUnderTest p, string list, string item)
-		{
-			p.Ui(() => { p.Get<ListBox>(list).SelectedItem = item; });
-		}
-
-		/// <summary>Waits until the test, run on the form's thread, holds.</summary>
-		internal static void Until(ProgramUnderTest p, Func<bool> done, Func<string> failure)
-		{
-			DateTime end = DateTime.Now.AddSeconds(15);
-			while (!p.Ui(done))
-			{
-				Assert.True(DateTime.Now < end, p.Ui(failure));
-				Thread.Sleep(100);
-			}
-		}
-
-		/// <summary>Waits until the control's text holds the text.</summary>
-		internal static void WaitText(ProgramUnderTest p, string control, string text)
-		{
-			Until(p, () => p.Text(control).Contains(text), () => control + " is \"" + p.Text(control) + "\", not \"" + text + "\"");
-		}
-
 		/// <summary>Wakes the node at the stand-in, waits until it sleeps again and returns its NODE state line.</summary>
 		internal static string Wake(ProgramUnderTest p, int id)
 		{
 			p.Module("wake " + id);
 			p.WaitModule("node " + id + " asleep");
-			WaitText(p, "labelBatteryStatusField", "Node Id " + id + " Awake ");
+			p.WaitText("labelBatteryStatusField", "Node Id " + id + " Awake ");
 			p.Module("state");
 			return p.WaitModule("NODE " + id + " ");
 		}
@@ -60,8 +38,8 @@ namespace ZWavePCController.Tests
 				p.SetText("comboBoxCls", "0x80");
 				p.SetText("comboBoxCmd", "0x02");
 				p.Click("buttonSendCmd");
-				Select(p, "listBoxSrc", "003");
-				Select(p, "listBoxDst", "002");
+				p.Select("listBoxSrc", "003");
+				p.Select("listBoxDst", "002");
 				p.Click("buttonAssignRoute");
 				Assert.Equal("Assign Route when Node Id 3 awakes", p.Status);
 				p.SelectNodes(3, 4);
@@ -72,25 +50,25 @@ namespace ZWavePCController.Tests
 				string node = Wake(p, 3);
 				Assert.Contains("routes=2 ", node);
 				Assert.Contains("config=7:42", node);
-				WaitText(p, "firmwareInfoLabel", "MID: 100,");
-				WaitText(p, "thermostatBatteryLabel", "90%");
+				p.WaitText("firmwareInfoLabel", "MID: 100,");
+				p.WaitText("thermostatBatteryLabel", "90%");
 				Assert.Equal("Sensor Multilevel", p.Ui(() => p.Get<ListView>("listViewNodeInfo").Items[1].SubItems[1].Text));
 				Assert.Equal("22", p.Ui(() => p.Get<ListView>("listViewNodes").FindItemWithText("003").SubItems[2].Text));
-				WaitText(p, "labelWakeUpTimeField", "for Node Id 3 is 60 minutes");
+				p.WaitText("labelWakeUpTimeField", "for Node Id 3 is 60 minutes");
 				Assert.Equal("1", p.Text("NumberOfNodesQueued"));
 
 				// Node info told that node 3 has association groups: ask how many.
-				Select(p, "listBoxAssocSup", "003");
+				p.Select("listBoxAssocSup", "003");
 				p.Click("buttonGetAssociation");
 				Assert.Equal("Sensor will get Association when it wakes up", p.Status);
 				Wake(p, 3);
 				ListBox groups = p.Get<ListBox>("listBoxAssociationGroups");
-				Until(p, () => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
+				p.Until(() => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
 
 				p.SelectNodes(2);
-				Select(p, "listBoxAssociationGroups", "001");
+				p.Select("listBoxAssociationGroups", "001");
 				p.Click("buttonAddAssociation");
-				Select(p, "listBoxAssociationGroups", "002");
+				p.Select("listBoxAssociationGroups", "002");
 				p.Click("buttonAddAssociation");
 				Assert.Equal("Sensor will Create Association when it wakes up", p.Status);
 				p.Click("buttonRemoveAssociation");
@@ -112,13 +90,13 @@ namespace ZWavePCController.Tests
 				Assert.Contains("routes= sucroute=1 ", node);
 				Assert.Contains("interval=1200 ", node);
 				Assert.Contains("group1=2 group2= ", node);
-				WaitText(p, "labelWakeUpTimeField", "for Node Id 3 is 20 minutes");
+				p.WaitText("labelWakeUpTimeField", "for Node Id 3 is 20 minutes");
 				Assert.Equal("1", p.Text("NumberOfNodesQueued"));
 
 				// Node 4's queue waited for node 4.
 				Wake(p, 4);
-				WaitText(p, "firmwareInfoLabel", "MID: 101,");
-				WaitText(p, "NumberOfNodesQueued", "0");
+				p.WaitText("firmwareInfoLabel", "MID: 101,");
+				p.WaitText("NumberOfNodesQueued", "0");
 			}
 		}
 
@@ -132,15 +110,15 @@ namespace ZWavePCController.Tests
 				p.Click("buttonGetNodeInfo");
 				Wake(p, 3);
 				ListBox sources = p.Get<ListBox>("listBoxAssocSup");
-				Until(p, () => sources.Items.Contains("003"), () => "node 3 is no association source");
-				Select(p, "listBoxAssocSup", "003");
+				p.Until(() => sources.Items.Contains("003"), () => "node 3 is no association source");
+				p.Select("listBoxAssocSup", "003");
 				p.Click("buttonGetAssociation");
 				Wake(p, 3);
 				ListBox groups = p.Get<ListBox>("listBoxAssociationGroups");
-				Until(p, () => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
+				p.Until(() => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
 				p.Click("chkAssignRoutes");
 				p.SelectNodes(2);
-				Select(p, "listBoxAssociationGroups", "001");
+				p.Select("listBoxAssociationGroups", "001");
 				p.Click("buttonAddAssociation");
 				Assert.Equal("Sensor will Create Association when it wakes up", p.Status);
 
