@@ -86,13 +86,7 @@ namespace ZWavePCController.Tests
 			{
 				// Browse opens a modal file dialog: pick the file in it as a user does.
 				p.Form.BeginInvoke((Action)(() => p.Click("firmwareBrowseButton")));
-				Form dialog = null;
-				for (int i = 0; i < 100 && dialog == null; i++)
-				{
-					Thread.Sleep(100);
-					dialog = p.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm"));
-				}
-				Assert.NotNull(dialog);
+				Form dialog = p.WaitForm(f => f.GetType().Name == "DialogForm", "the file dialog");
 				p.Ui(() =>
 				{
 					object fd = dialog.GetType().GetField("owner", Any).GetValue(dialog);

@@ -17,9 +17,7 @@ namespace ZWavePCController.Tests
 
 		static void WaitText(ProgramUnderTest p, string control, string text)
 		{
-			for (int i = 0; i < 100 && p.Text(control) != text; i++)
-				Thread.Sleep(100);
-			Assert.Equal(text, p.Text(control));
+			p.Until(() => p.Text(control) == text, () => control + " is \"" + p.Text(control) + "\", not \"" + text + "\"", 10);
 		}
 
 		static void Invoke(ProgramUnderTest p, string method, params object[] args)
@@ -89,13 +87,7 @@ namespace ZWavePCController.Tests
 		/// <summary>Sets what the Save As dialog would set, in the dialog, and presses Save.</summary>
 		static void SaveAs(ProgramUnderTest p, string path)
 		{
-			Form dialog = null;
-			for (int i = 0; i < 100 && dialog == null; i++)
-			{
-				Thread.Sleep(100);
-				p.Ui(() => { foreach (Form f in Application.OpenForms) if (f.Text == "Save As") dialog = f; });
-			}
-			Assert.NotNull(dialog);
+			Form dialog = p.WaitForm(f => f.Text == "Save As", "the Save As dialog");
 			p.Ui(() =>
 			{
 				foreach (Control c in dialog.Controls)

@@ -235,12 +235,7 @@ namespace ZWavePCController.Tests
 
 		static void WaitItems(ProgramUnderTest p, string listBox, params string[] items)
 		{
-			DateTime end = DateTime.Now.AddSeconds(15);
-			while (!Items(p, listBox).SequenceEqual(items))
-			{
-				Assert.True(DateTime.Now < end, listBox + " holds \"" + string.Join(",", Items(p, listBox)) + "\"; status " + p.Status);
-				Thread.Sleep(100);
-			}
+			p.Until(() => Items(p, listBox).SequenceEqual(items), () => listBox + " holds \"" + string.Join(",", Items(p, listBox)) + "\"; status " + p.Status, 15);
 		}
 
 		/// <summary>J22 Get Associations, J23 Create (without and with Assign Routes), J24 Remove on a listening sensor; their checks.</summary>

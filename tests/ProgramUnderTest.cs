@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -176,9 +177,9 @@ namespace ZWavePCController.Tests
 		}
 
 		/// <summary>Waits until the test, run on the form's thread, holds.</summary>
-		public void Until(Func<bool> done, Func<string> failure)
+		public void Until(Func<bool> done, Func<string> failure, int seconds = 20)
 		{
-			DateTime end = DateTime.Now.AddSeconds(20);
+			DateTime end = DateTime.Now.AddSeconds(seconds);
 			while (!Ui(done))
 			{
 				Assert.True(DateTime.Now < end, Ui(failure));
@@ -190,6 +191,14 @@ namespace ZWavePCController.Tests
 		public void WaitText(string control, string text)
 		{
 			Until(() => Get<Control>(control).Text.Contains(text), () => control + " is \"" + Get<Control>(control).Text + "\", not \"" + text + "\"; status " + Status);
+		}
+
+		/// <summary>Waits for an open window that fits, such as a modal dialog, and returns it.</summary>
+		public Form WaitForm(Func<Form, bool> fits, string what)
+		{
+			Form found = null;
+			Until(() => (found = Application.OpenForms.Cast<Form>().FirstOrDefault(fits)) != null, () => what + " did not open", 10);
+			return found;
 		}
 
 		public void Select(string listBox, string item)

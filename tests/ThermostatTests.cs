@@ -62,21 +62,7 @@ namespace ZWavePCController.Tests
 				p.Get<ComboBox>("thermostatDayCombo").SelectedIndex = day;
 			});
 			p.Form.BeginInvoke((Action)(() => p.Get<Button>("buttonThermostatSchedule").PerformClick()));
-			DateTime end = DateTime.Now.AddSeconds(10);
-			while (true)
-			{
-				ScheduleEditForm editor = p.Ui(() =>
-				{
-					foreach (Form f in Application.OpenForms)
-						if (f is ScheduleEditForm && f.Visible)
-							return (ScheduleEditForm)f;
-					return null;
-				});
-				if (editor != null)
-					return editor;
-				Assert.True(DateTime.Now < end, "the Edit Schedule dialog did not open");
-				Thread.Sleep(100);
-			}
+			return (ScheduleEditForm)p.WaitForm(f => f is ScheduleEditForm && f.Visible, "the Edit Schedule dialog");
 		}
 
 		static T Find<T>(Form f, string name) where T : Control
