@@ -13,18 +13,24 @@ namespace ZWavePCController.Tests
 			return p.Ui(() => nodes.Items.Cast<ListViewItem>().Select(i => int.Parse(i.Text)).ToArray());
 		}
 
-		/// <summary>J2 then J1 on both tabs: the sleeping sensor is excluded, included again and gets a 1-minute wake-up interval.</summary>
+		/// <summary>J2 then J1 on both tabs: the sleeping sensor, its queue delivered at wake-up, is excluded, included again and gets a 1-minute wake-up interval.</summary>
 		[Fact]
 		public void ExcludesAndIncludesNodes()
 		{
 			using (ProgramUnderTest p = ProgramUnderTest.Start())
 			{
-				p.Click("buttonExcludeNode2");
+				p.ClickMenu("menuAdvanced");
+				p.SelectNodes(3);
+				p.Click("buttonGetReport");
+				WakeUpQueueTests.Wake(p, 3);
+				p.Click("buttonExcludeNode");
 				p.WaitStatus("Press button on Node to reset");
 				p.Module("press 3");
 				p.WaitStatus("Node 3 removed (Generic 33)");
 				Assert.DoesNotContain(3, Rows(p));
+				Assert.True(p.Ui(() => p.Get<Button>("buttonAddNode").Enabled));
 
+				p.ClickMenu("menuAdvanced");
 				p.Click("buttonAddNode2");
 				p.WaitStatus("Press button on Node to include");
 				p.Module("press 3");

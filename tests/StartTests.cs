@@ -41,6 +41,14 @@ namespace ZWavePCController.Tests
 				p.ClickMenu("menuAdvanced");
 				Assert.Equal(4, p.Ui(() => tabs.TabPages.Count));
 
+				// The mode switched with the focus on a button inside the shown page, both ways.
+				p.Ui(() => p.Get<Button>("buttonAddNode2").Select());
+				p.ClickMenu("menuAdvanced");
+				Assert.Equal(14, p.Ui(() => tabs.TabPages.Count));
+				p.Ui(() => { tabs.SelectedTab = p.Get<TabPage>("tabPageMeter"); p.Get<Button>("updateMeterButton").Select(); });
+				p.ClickMenu("menuAdvanced");
+				Assert.Equal(4, p.Ui(() => tabs.TabPages.Count));
+
 				p.Click("buttonExit");
 				Assert.True(p.WaitClosed(), "the program did not end");
 				Assert.Empty(Form1.applicationLayer.NodeList);

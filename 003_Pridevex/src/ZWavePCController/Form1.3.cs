@@ -127,7 +127,9 @@ namespace ZWavePCController
             // Work out which tab collection to display
             ArrayList TB = (advanced) ? advancedTabs : simpleTabs;
 
-            // remove all tabs 
+            // remove all tabs; the focus goes to the tab control first, so that no removed page
+            // holds it while the pages go
+            this.tabControl1.Select();
             this.tabControl1.TabPages.Clear();
 
             foreach (TabPage tb in TB)
@@ -968,10 +970,13 @@ namespace ZWavePCController
                     {
                         Queue s = (Queue)_framesToSend[nodeID];
 
-                        // Removes one queued frame for this node and lowers the shown queue count
-                        // to match.
-                        s.Dequeue();
-                        cmdInQueue--;
+                        // Removes one queued frame for this node, if its queue still holds one,
+                        // and lowers the shown queue count to match.
+                        if (s.Count > 0)
+                        {
+                            s.Dequeue();
+                            cmdInQueue--;
+                        }
                         ShowNoOfQueues();
                         labelBatteryStatusField.Text = "";
                         labelWakeUpTimeField.Text = "";
