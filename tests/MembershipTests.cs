@@ -37,8 +37,7 @@ namespace ZWavePCController.Tests
 				p.WaitModule("node 3 interval=60 target=1");
 				p.WaitStatus("Done");
 				Assert.Contains(3, Rows(p));
-				for (int i = 0; i < 50 && p.Text("labelWakeUpTimeField") == ""; i++)
-					System.Threading.Thread.Sleep(100);
+				p.Until(() => p.Text("labelWakeUpTimeField") != "", () => "no wake-up interval shown", 5);
 				Assert.Equal("for Node Id 3 is 1 minutes", p.Text("labelWakeUpTimeField"));
 
 				p.ClickMenu("menuAdvanced");

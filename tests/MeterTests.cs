@@ -45,18 +45,24 @@ namespace ZWavePCController.Tests
 			});
 		}
 
+		/// <summary>Switches the metering plug (node 2) on and reads it once with Update.</summary>
+		static void SwitchOnAndUpdate(ProgramUnderTest p)
+		{
+			p.SelectNodes(2);
+			p.Click("meterOnButton");
+			p.WaitModule("node 2 level=255 power=60.00W");
+			p.SetText("wattHoursMeterUnitLabel", "");
+			p.Click("updateMeterButton");
+			WaitText(p, "wattMeterLabel", "60");
+			WaitText(p, "wattHoursMeterUnitLabel", "Wh");
+		}
+
 		[Fact]
 		public void UpdateShowsPowerAndEnergyOnGaugeAndLabels()
 		{
 			using (ProgramUnderTest p = ProgramUnderTest.Start())
 			{
-				p.SelectNodes(2);
-				p.Click("meterOnButton");
-				p.WaitModule("node 2 level=255 power=60.00W");
-				p.SetText("wattHoursMeterUnitLabel", "");
-				p.Click("updateMeterButton");
-				WaitText(p, "wattMeterLabel", "60");
-				WaitText(p, "wattHoursMeterUnitLabel", "Wh");
+				SwitchOnAndUpdate(p);
 				Assert.Equal("Watt", p.Text("wattMeterUnitLabel"));
 				Instruments.AnalogMeter g = p.Get<Instruments.AnalogMeter>("wattMeterAnalog");
 				Assert.Equal(60f, p.Ui(() => g.Value));
@@ -179,8 +185,7 @@ namespace ZWavePCController.Tests
 				p.WaitModule("node 2 level=0");
 				p.WaitStatus("2 - Command Sent");
 				p.Click("updateMeterButton");
-				for (int i = 0; i < 50 && p.Text("wattHoursMeterLabel") == "0"; i++)
-					Thread.Sleep(100);
+				p.Until(() => p.Text("wattHoursMeterLabel") != "0", () => "no energy read", 5);
 				Assert.True(double.Parse(p.Text("wattHoursMeterLabel")) >= 0.5);
 
 				p.Click("resetMeterButton");
@@ -195,13 +200,7 @@ namespace ZWavePCController.Tests
 		{
 			using (ProgramUnderTest p = ProgramUnderTest.Start())
 			{
-				p.SelectNodes(2);
-				p.Click("meterOnButton");
-				p.WaitModule("node 2 level=255");
-				p.SetText("wattHoursMeterUnitLabel", "");
-				p.Click("updateMeterButton");
-				WaitText(p, "wattMeterLabel", "60");
-				WaitText(p, "wattHoursMeterUnitLabel", "Wh");
+				SwitchOnAndUpdate(p);
 
 				p.ClickMenu("menuAdvanced");
 				string port = p.ServicePort.Replace("zwave-terminal-", "zwave-service-");
