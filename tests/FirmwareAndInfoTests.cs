@@ -82,6 +82,8 @@ namespace ZWavePCController.Tests
 		{
 			string file = FirmwareFile(0x400 + 100, 0x00, 0x8E, 1, 1, 2, 0);
 			byte[] image = File.ReadAllBytes(file).Skip(0x400).ToArray();
+			// The file is open for reading elsewhere meanwhile.
+			using (File.OpenRead(file))
 			using (ProgramUnderTest p = StartAdvanced())
 			{
 				// Browse opens a modal file dialog: pick the file in it as a user does.

@@ -11,6 +11,7 @@ namespace ZWavePCController.Tests
 		private readonly InTestTransport transport = new InTestTransport();
 		private readonly FrameLayer frameLayer = new FrameLayer();
 		private readonly List<DataFrame> received = new List<DataFrame>();
+		private bool throwNext;
 
 		public FrameLayerTests()
 		{
@@ -25,6 +26,11 @@ namespace ZWavePCController.Tests
 
 		void IFrameLayerAsyncCallback.FrameReceived(Frame frame)
 		{
+			if (throwNext)
+			{
+				throwNext = false;
+				throw new InvalidOperationException("handler fault");
+			}
 			lock (received)
 			{
 				received.Add((DataFrame)frame);
@@ -74,6 +80,42 @@ namespace ZWavePCController.Tests
 			transport.Feed(Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdApplicationCommandHandler, 0x02).GetFrameBuffer());
 			Assert.Equal(new byte[] { 0x02 }, Assert.Single(Received(1)).GetPayloadBuffer());
 			Assert.Equal(new[] { new byte[] { 0x15 }, new byte[] { 0x06 } }, transport.Written(2));
+		}
+
+		[Fact]
+		public void FrameAfterAFaultOfTheHandlerIsStillHandedOn()
+		{
+			throwNext = true;
+			transport.Feed(Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdApplicationCommandHandler, 0x01).GetFrameBuffer());
+			transport.Feed(Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdApplicationCommandHandler, 0x02).GetFrameBuffer());
+			Assert.Equal(new byte[] { 0x02 }, Assert.Single(Received(1)).GetPayloadBuffer());
+		}
+
+		[Fact]
+		public void LayerDisposedWhileOpenStopsReceiving()
+		{
+			frameLayer.Dispose();
+			transport.Feed(Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdApplicationCommandHandler, 0x01).GetFrameBuffer());
+			Assert.Empty(Received(1));
+		}
+
+		[Fact]
+		public void FramesAndPacketsCompareAndHashByContentAndNullEqualsOnlyNull()
+		{
+			DataFrame a = Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdZWaveSendData, 0x01, 0x02);
+			DataFrame b = Frame(DataFrame.FrameType.Request, DataFrame.CommandType.CmdZWaveSendData, 0x01, 0x02);
+			Assert.True(a == b);
+			Assert.Equal(a.GetHashCode(), b.GetHashCode());
+			Assert.Equal(new DataPacket(new byte[] { 0x01, 0x02 }).GetHashCode(), new DataPacket(new byte[] { 0x01, 0x02 }).GetHashCode());
+			DataFrame noFrame = null;
+			Frame noBase = null;
+			DataPacket noPacket = null;
+			Assert.True(noFrame == null && noBase == null && noPacket == null);
+			Assert.True(a != null && (Frame)a != null && new DataPacket() != null);
+			// A payload that fills the frame exactly is taken whole.
+			DataFrame full = new DataFrame(2);
+			Assert.True(full.AddPayload(new byte[] { 0x01, 0x02 }));
+			Assert.True(full.IsPayloadFull());
 		}
 
 		[Fact]

@@ -147,12 +147,30 @@ namespace ZWavePCController.Tests
 		{
 			using (ProgramUnderTest p = ProgramUnderTest.Start())
 			{
+				// The sensor's classes are stored before the reset clears the class table.
+				p.ClickMenu("menuAdvanced");
+				p.SelectNodes(3);
+				p.Click("buttonGetNodeInfo");
+				WakeUpQueueTests.Wake(p, 3);
+				p.ClickMenu("menuAdvanced");
 				string home = p.Text("labelHomeIDField");
 				p.Click("buttonResetController2");
 				p.WaitStatus("Controller reset");
 				Assert.Equal(new[] { 1 }, Rows(p));
 				Assert.NotEqual(home, p.Text("labelHomeIDField"));
 				home = p.Text("labelHomeIDField");
+
+				// The sensor included again is stored anew and still known after a restart.
+				p.Click("buttonAddNode2");
+				p.WaitStatus("Press button on Node to include");
+				p.Module("press 3");
+				p.WaitStatus("Done");
+				p.Restart();
+				Assert.Contains("002", p.Ui(() => p.Get<ListBox>("listBoxAssocSup").Items.Cast<string>().ToArray()));
+				p.Click("buttonExcludeNode2");
+				p.WaitStatus("Press button on Node to reset");
+				p.Module("press 2");
+				p.WaitStatus("Node 2 removed");
 
 				p.Click("buttonReceive2");
 				p.WaitStatus("Replication receive started");

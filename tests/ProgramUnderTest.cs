@@ -65,8 +65,8 @@ namespace ZWavePCController.Tests
 
 		void StartForm()
 		{
-			// The program reads its own file version and the library's from the working folder.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			// Started from another folder than its own: it finds its files and versions all the same.
+			Environment.CurrentDirectory = Path.GetTempPath();
 			// A new process: no port chosen yet.
 			typeof(Form1).GetField("portName", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 			ManualResetEvent created = new ManualResetEvent(false);

@@ -21,14 +21,20 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		[Fact]
-		public void LineFedInPiecesIsHandedOnWholeAtLineEnding()
+		private IFrameLayer Open(InTestTransport transport)
 		{
-			InTestTransport transport = new InTestTransport();
 			// SerialFrameLayer is internal to SerialIntf.
 			IFrameLayer frameLayer = (IFrameLayer)Activator.CreateInstance(typeof(SerialFrame).Assembly.GetType("SerialIntf.SerialFrameLayer"), true);
 			frameLayer.SetCallbackHandler(this);
 			frameLayer.Open(transport, "test");
+			return frameLayer;
+		}
+
+		[Fact]
+		public void LineFedInPiecesIsHandedOnWholeAtLineEnding()
+		{
+			InTestTransport transport = new InTestTransport();
+			IFrameLayer frameLayer = Open(transport);
 			transport.Feed(Encoding.ASCII.GetBytes("AT+"));
 			transport.Feed(Encoding.ASCII.GetBytes("CMGL" + Environment.NewLine + "O"));
 			transport.Feed(Encoding.ASCII.GetBytes("K" + Environment.NewLine));
@@ -39,6 +45,19 @@ namespace ZWavePCController.Tests
 				Assert.Equal(new[] { "AT+CMGL", "OK" }, lines);
 			}
 			frameLayer.Close();
+		}
+
+		[Fact]
+		public void LayerDisposedWhileOpenStopsReceiving()
+		{
+			InTestTransport transport = new InTestTransport();
+			Open(transport).Dispose();
+			transport.Feed(Encoding.ASCII.GetBytes("OK" + Environment.NewLine));
+			lock (lines)
+			{
+				Monitor.Wait(lines, 500);
+				Assert.Empty(lines);
+			}
 		}
 	}
 }

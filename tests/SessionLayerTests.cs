@@ -65,6 +65,9 @@ namespace ZWavePCController.Tests
 			Assert.Equal(TXStatus.CompleteOk, Request(true, out response, FrameLayerTests.Frame(DataFrame.FrameType.Request, Cmd, 0x02, 0x00)));
 			Assert.Equal(new byte[] { 0x00 }, response.GetPayload());
 			Assert.Equal(FrameLayerTests.Frame(DataFrame.FrameType.Request, Cmd, 0x05, 0x02).GetFrameBuffer(), transport.Written(3)[2]);
+			// The module's Response frame carries no sequence number and is the answer.
+			Assert.Equal(TXStatus.CompleteOk, Request(true, out response, FrameLayerTests.Frame(DataFrame.FrameType.Response, Cmd, 0x01)));
+			Assert.Equal(new byte[] { 0x01 }, response.GetPayload());
 		}
 	}
 }

@@ -117,14 +117,14 @@ namespace ZWavePCController.Tests
 				ListBox groups = p.Get<ListBox>("listBoxAssociationGroups");
 				p.Until(() => groups.Items.Count == 2, () => groups.Items.Count + " groups listed");
 				p.Click("chkAssignRoutes");
-				p.SelectNodes(2);
+				p.SelectNodes(2, 4);
 				p.Select("listBoxAssociationGroups", "001");
 				p.Click("buttonAddAssociation");
 				Assert.Equal("Sensor will Create Association when it wakes up", p.Status);
 
 				string node = Wake(p, 3);
-				Assert.Contains("routes=2 ", node);
-				Assert.Contains("group1=2 ", node);
+				Assert.Contains("routes=2,4 ", node);
+				Assert.Contains("group1=2,4 ", node);
 				Assert.Equal("0", p.Text("NumberOfNodesQueued"));
 			}
 		}

@@ -132,6 +132,12 @@ namespace SerialIntf
         {
             if ( !this.disposed )
             {
+                // A layer disposed while open is closed first, so the port and the receive thread
+                // do not outlive it.
+                if ( this.active )
+                {
+                    this.Close();
+                }
                 threadStarted.Close();
 
                 this.disposed = true;
@@ -159,9 +165,9 @@ namespace SerialIntf
         public FrameStatistics GetStatistics()
         {
             FrameStatistics stats;
-            // The copy is taken under the lock so callers get a snapshot that later changes do not
-            // affect.
-            lock ( this.stats )
+            // The copy is taken under the lock Write counts under, so callers get a snapshot that
+            // later changes do not affect.
+            lock ( this )
             {
                 stats = new FrameStatistics( this.stats );
             }
@@ -211,9 +217,9 @@ namespace SerialIntf
                     }
                 }
             }
-            catch
+            catch ( Exception ex )
             {
-                log.Write( resourceManager.GetString( "ReceiveThreadException" ) );
+                log.Write( resourceManager.GetString( "ReceiveThreadException" ) + ex.Message );
             }
             finally
             {

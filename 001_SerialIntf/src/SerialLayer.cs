@@ -122,10 +122,11 @@ namespace SerialIntf
             SerialFrame frame = ( SerialFrame ) _frame;
             SerialCommandEventArgs e = new SerialCommandEventArgs( (SerialFrame) frame );
             // Only an event that has subscribers is raised; lines that arrive with none attached
-            // are dropped.
-            if ( this.SerialCommandEvent != null )
+            // are dropped. The handlers are read once, so a last one leaving meanwhile is no fault.
+            EventHandler<SerialCommandEventArgs> handler = this.SerialCommandEvent;
+            if ( handler != null )
             {
-                this.SerialCommandEvent( this, e );
+                handler( this, e );
             }
         }
 

@@ -369,11 +369,10 @@ namespace Pridevex.ZWave.Communication
 		/// <returns>True if df1 equals df2.</returns>
 		public static bool operator == (DataFrame df1, DataFrame df2)
 		{
-			// Any null operand makes the frames compare as not equal, so frame == null is never
-			// true.
+			// A null operand equals only another null.
 			if(((object) df1) == null || ((object) df2)==null)
 			{
-				return false;
+				return ((object) df1) == ((object) df2);
 			}
 			// Checksum and timestamp are left out because the checksum follows from the compared
 			// fields.
@@ -429,8 +428,7 @@ namespace Pridevex.ZWave.Communication
 		   
 		public override int GetHashCode()
 		{
-			// Equal frames can still give different hash codes, because the hash is
-			// reference-based while equality compares content.
+			// The payload's hash, so frames that are equal here, with equal payloads, hash alike.
 			return base.GetHashCode();
 		}
 

@@ -141,10 +141,10 @@ namespace Pridevex.ZWave.Communication
 		/// <returns>True if dp1 equals dp2.</returns>
 		public static bool operator == (DataPacket dp1, DataPacket dp2)
 		{
-			// Any null operand, even both, makes the packets compare as not equal.
+			// A null operand equals only another null.
 			if(((object) dp1) == null || ((object) dp2)==null)
 			{
-				return false;
+				return ((object) dp1) == ((object) dp2);
 			}
 			// check length first.
 			if(dp1.Length != dp2.Length)
@@ -193,9 +193,13 @@ namespace Pridevex.ZWave.Communication
 		   
 		public override int GetHashCode()
 		{
-			// The hash is the reference-based default, so equal packets can hash differently and
-			// should not be used as dictionary keys by content.
-			return base.GetHashCode();
+			// The hash follows the compared content, so equal packets hash alike.
+			int hash = Length;
+			for(int i=0; i<Length; i++)
+			{
+				hash = hash * 31 + buffer[i];
+			}
+			return hash;
 		}
 	}
 }

@@ -75,7 +75,7 @@ namespace Pridevex.ZWave.Communication
 			if (data == null)
 				throw new ArgumentNullException("data");
 
-			if ((payloadIdx + data.Length) > (payloadBuffer.Length - 1))
+			if ((payloadIdx + data.Length) > payloadBuffer.Length)
 			{
 				return false;
 			}
@@ -131,17 +131,23 @@ namespace Pridevex.ZWave.Communication
 		/// <exclude/>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			// Made from the compared payload bytes, so equal frames hash alike.
+			int hash = payloadIdx;
+			for (int i = 0; i < payloadIdx; i++)
+			{
+				hash = hash * 31 + payloadBuffer[i];
+			}
+			return hash;
 		}
 
 		/// <summary/> 
 		/// <exclude/>
 		public static bool operator ==(Frame df1, Frame df2)
 		{
-			// A null on either side compares unequal, even when both are null.
+			// A null equals only another null.
 			if ((object)df1 == null || (object)df2 == null)
 			{
-				return false;
+				return (object)df1 == (object)df2;
 			}
 			if (df1.payloadIdx != df2.payloadIdx)
 			{

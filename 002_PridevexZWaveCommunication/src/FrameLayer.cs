@@ -254,6 +254,10 @@ namespace Pridevex.ZWave.Communication
         {
             if (!disposed)
             {
+                // A layer disposed while open is closed first, so the transport and the receive
+                // thread do not outlive it.
+                if (active)
+                    Close();
                 //release unmanaged resources
                 threadStarted.Close();
                 if (retransmissionTimeoutTimer != null)
@@ -519,8 +523,16 @@ namespace Pridevex.ZWave.Communication
                         TransmitACK();
 
                         // The callback runs on the receive thread; callbackHandler must be set
-                        // before frames arrive.
-                        callbackHandler.FrameReceived(currentDataFrame);
+                        // before frames arrive. A fault of the handler drops this frame only, so
+                        // reception goes on.
+                        try
+                        {
+                            callbackHandler.FrameReceived(currentDataFrame);
+                        }
+                        catch (Exception e)
+                        {
+                            log.Write(resourceManager.GetString("ReceiveThreadException") + e.Message);
+                        }
 
                         lock (stats)
                         {
@@ -569,10 +581,10 @@ namespace Pridevex.ZWave.Communication
                 }
               }
             }
-            catch
+            catch (Exception e)
             {
-              // Any exception ends the receive thread after it is logged; it is not restarted.
-              log.Write(resourceManager.GetString("ReceiveThreadException"));
+              // A transport fault ends the receive thread after it is logged; it is not restarted.
+              log.Write(resourceManager.GetString("ReceiveThreadException") + e.Message);
             }
           }
           finally

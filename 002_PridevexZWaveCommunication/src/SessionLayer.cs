@@ -253,8 +253,9 @@ namespace Pridevex.ZWave.Communication
 					this.command = DataFrame.CommandType.None;
 
 					// A response with the wrong sequence number is still consumed and returned
-					// through the out parameter, but is reported as ResMissing.
-					if(sequenceCheck == true && response.SequenceNumber != request.SequenceNumber)
+					// through the out parameter, but is reported as ResMissing. A response that
+					// carries none (sequence number 0) is accepted, as in the other request methods.
+					if(sequenceCheck == true && response.SequenceNumber > 0 && response.SequenceNumber != request.SequenceNumber)
 					{
 						this.IsReady = true;
 						retVal = TXStatus.ResMissing;
@@ -386,8 +387,9 @@ namespace Pridevex.ZWave.Communication
 							{
 								if(responses[i].GetPayload()[0] == breakVal[j])
 								{
-									// The CompleteFail returns leave IsReady false and the awaited
-									// command set.
+									// The CompleteFail returns leave the awaited command set, as the
+									// other returns do.
+									this.IsReady = true;
 									retVal = TXStatus.CompleteFail;
 									return retVal;
 								}
@@ -472,6 +474,7 @@ namespace Pridevex.ZWave.Communication
 						    {
 							    if(responses[i].GetPayload()[0] == breakVal[j])
 							    {
+								    this.IsReady = true;
 								    retVal = TXStatus.CompleteFail;
 								    return retVal;
 							    }
@@ -689,13 +692,13 @@ namespace Pridevex.ZWave.Communication
 
 		public void Enqueue(DataPacket packet)
 		{
+			// The event is signalled under the queue lock, so a Dequeue that takes the packet
+			// directly also takes back its signal, and no stale signal is left for the next one.
 			lock(rxQueue.SyncRoot)
 			{
 				rxQueue.Enqueue(packet);
+				responseEvent.Set();
 			}
-			// The event is signalled outside the queue lock so a waiting Dequeue can wake and take
-			// the lock without contention.
-			responseEvent.Set();
 		}
 
 		public bool Dequeue(int timeout, ref DataPacket packet)

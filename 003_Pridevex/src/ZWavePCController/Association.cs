@@ -140,16 +140,16 @@ namespace ZWavePCController
         }
 
         /// <summary>
-        /// Uses groupNumber as the index directly, not groupNumber-1.
+        /// Clears a group's member list; groupNumber counts from 1, as in AddGroup.
         /// </summary>
         public void RemoveGroup(byte nodeId, byte groupNumber)
         {
             if (AssociationTable.ContainsKey(nodeId))
             {
                 AssociationItem item = (AssociationItem)AssociationTable[nodeId];
-                if (item.Members.Count > groupNumber)
+                if (item.Members.Count >= groupNumber)
                 {
-                    item.Members[groupNumber] = null;
+                    item.Members[groupNumber - 1] = null;
                     AssociationTable[nodeId] = item;
                 }
             }

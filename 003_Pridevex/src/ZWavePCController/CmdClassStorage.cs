@@ -234,8 +234,9 @@ namespace ZWavePCController
 
 			// Clear mapping table
 			byte[] clearData = new byte[EEP_MAX_CLASSES];
-			// The class table is zeroed after the masks, which frees every slot.
+			// The class table is zeroed after the masks, here and in memory, which frees every slot.
 			Form1.applicationLayer.ZWaveMemoryPutBuffer(EEPROM_START, clearData, EEP_MAX_CLASSES);
+			storedClasses = clearData;
 		}
 		public bool QueueEmpty
 		{

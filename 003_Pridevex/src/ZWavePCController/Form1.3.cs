@@ -270,9 +270,8 @@ namespace ZWavePCController
                     applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 33 });
                     LoadData("Nodes copied from Z-Wave module");
 
-                    // Read from the file in the working folder, so the title depends on where the
-                    // tool is started from.
-                    FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo("ZWavePCController.exe");
+                    // Read from the program's own file, wherever the tool is started from.
+                    FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(typeof(Form1).Assembly.Location);
 
                     this.Text = string.Format("Z-Wave PC Controller, Version {0}.{1}.{2} - {3}",
                         myFileVersionInfo.FileMajorPart.ToString(CultureInfo.CurrentCulture),
@@ -900,15 +899,15 @@ namespace ZWavePCController
                         // If the node is not listening add it to the wakeupnode list.
                         if (e.ProtocolDone && !e.Node.IsNodeListening())
                             sendWakeUpTime((byte)e.Node.Id, 1, true, true);
+                        StringBuilder nodeAdd = new StringBuilder();
+                        nodeAdd.Append("Node ");
+                        nodeAdd.Append(e.Node.Id);
+                        nodeAdd.Append(" added");
+                        nodeAdd.Append(" (Generic ");
+                        nodeAdd.Append(e.Node.Generic);
+                        nodeAdd.Append(')');
+                        ThreadSafe_labelStatusFieldText = nodeAdd.ToString();
                     }
-                    StringBuilder nodeAdd = new StringBuilder();
-                    nodeAdd.Append("Node ");
-                    nodeAdd.Append(e.Node.Id);
-                    nodeAdd.Append(" added");
-                    nodeAdd.Append(" (Generic ");
-                    nodeAdd.Append(e.Node.Generic);
-                    nodeAdd.Append(')');
-                    ThreadSafe_labelStatusFieldText = nodeAdd.ToString();
                     LoadData("Done");
                 }
                 else
@@ -1138,7 +1137,7 @@ namespace ZWavePCController
             try
             {
                 FileVersionInfo myFileVersionInfo;
-                myFileVersionInfo = FileVersionInfo.GetVersionInfo("ZWave.dll");
+                myFileVersionInfo = FileVersionInfo.GetVersionInfo(typeof(ApplicationLayer).Assembly.Location);
                 // Shows major.minor with a two-digit minor, for example 1.5 shows as "1.05".
                 about_dll_version.Text = "" + myFileVersionInfo.ProductMajorPart + "." + myFileVersionInfo.ProductMinorPart.ToString("00", CultureInfo.CurrentCulture);
             }

@@ -133,6 +133,7 @@ namespace ZWavePCController
             {
                 ThreadSafe_labelStatusFieldText = "Group Level";
                 EnableButtons(false, true);
+                this.failednode = 0x00;
                 for (int i = 0; i < nodeList.Count; i++)
                 {
                     Node node = applicationLayer.GetNode((byte)nodeList[i]);
@@ -154,9 +155,8 @@ namespace ZWavePCController
                         // one.
                         if (s != TXStatus.Success && s != TXStatus.RouteError)
                             this.failednode = (byte)nodeList[i];
-                        // failednode is a form field and is not cleared at the start of this
-                        // method. A value left by an earlier operation therefore suppresses the
-                        // per-node text and produces the failure message below.
+                        // failednode is cleared before the loop, so only a failure of this
+                        // report suppresses the per-node text.
                         if (this.failednode == 0x00)
                             ThreadSafe_labelStatusFieldText = nodeList[i].ToString() + " - Basic GET";
                     }
@@ -319,6 +319,7 @@ namespace ZWavePCController
                 // Each selected node starts its own replace call in turn. The next call is made
                 // without waiting for the previous node's callback.
                 EnableButtons(false, true);
+                failednode = nodeId;
                 bool ret = applicationLayer.ZWaveReplaceFailedNode(nodeId);
                 if (!ret)
                 {
@@ -449,8 +450,7 @@ namespace ZWavePCController
                 EnableButtons(false, true);
 
                 // res[0] carries the start result. res[1], when present, carries the final status.
-                // If res[1] is missing, the catch shows a box and status keeps its previous value,
-                // which is 0 for the first node.
+                // If res[1] is missing, the catch shows a box and the status is shown as unknown.
                 DataPacket[] res = applicationLayer.ZWaveRemoveFailedNodeId(nodeId);
                 byte ret = res[0].GetPayload()[0];
                 switch (ret)
@@ -464,6 +464,8 @@ namespace ZWavePCController
                         catch
                         {
                             MessageBox.Show("res[0]" + res[0].GetPayload()[0] + "status" + status);
+                            // No final status came: it is shown as unknown, not as success.
+                            status = 0xFF;
                         }
                         switch ((NodeFailedStatus)status)
                         {
@@ -646,6 +648,7 @@ namespace ZWavePCController
                     command = ZW_class.FillCmd(new byte[] { clsno, cmdNo });
                 }
                 EnableButtons(false, false);
+                this.failednode = 0x00;
                 {
                     {
                         {
@@ -812,6 +815,7 @@ namespace ZWavePCController
                     this.command = ZW_class.FillCmd(new byte[] { cmdNo, clsno });
                 }
                 EnableButtons(false, false);
+                this.failednode = 0x00;
                 for (int i = 0; i < nodeList.Count; i++)
                 {
                     Node node = applicationLayer.GetNode((byte)nodeList[i]);

@@ -82,7 +82,7 @@ namespace ZWavePCController
 			// Sending member 0 in the remove frame covers the whole group, and the local table
 			// entry is dropped before the send, whatever its result.
 			byte[] data = ZW_class.ZW_AssociationRemoveFrame(selectedAssociationGroup, 0);
-			associationTable.RemoveGroup(selectedAssociationSource, (byte)(selectedAssociationGroup - 1));
+			associationTable.RemoveGroup(selectedAssociationSource, selectedAssociationGroup);
 			res = applicationLayer.ZWaveSendData(selectedAssociationSource, data, TXOption.ACK | TXOption.AUTO_ROUTE);
 			if (res == TXStatus.OK)	{
 				listBoxAssociationInGroup.Items.Clear();		
@@ -111,10 +111,10 @@ namespace ZWavePCController
 				return;
 			}
 
-			// This only shows a message; execution continues and group 0 is still used below.
 			if (selectedAssociationGroup == 0)
 			{
 				this.ThreadSafe_labelStatusFieldText = "Several groups in node. Please select group";
+				return;
 			}
 			
 			node = applicationLayer.GetNode(selectedAssociationSource);
@@ -210,9 +210,10 @@ namespace ZWavePCController
 				EnableButtons(true, false);
 				return TXStatus.ERROR;
 			}
-			// Also reached when the Set frame fails to send, so that failure still returns OK and
-			// leaves the buttons disabled.
-			return TXStatus.OK;
+			// Reached when the Set frame fails to send.
+			this.ThreadSafe_labelStatusFieldText = "Unable to create Association on: " + selectedAssociationSource.ToString("000", CultureInfo.CurrentCulture);
+			EnableButtons(true, false);
+			return TXStatus.ERROR;
 		}
 
 		private void buttonAddAssociation_Click(object sender, EventArgs e)
@@ -252,14 +253,12 @@ namespace ZWavePCController
 			}
 			else {
 				// Set saved values
-				byte[] data = new byte[4];
-				// Queued layout: status, source, group, first destination. Only
-				// associationGroupMembers[0] is stored, so any other selected destinations are not
-				// in the queued command.
+				byte[] data = new byte[3 + associationGroupMembers.Length];
+				// Queued layout: status, source, group, then every selected destination.
 				data[0] = (byte)res;
 				data[1] = localSelectedAssociationSource;
 				data[2] = localSelectedAssociationGroup;
-				data[3] = associationGroupMembers[0];
+				associationGroupMembers.CopyTo(data, 3);
 				CommandClass sentFrame = new CommandClass(DataFrame.CommandType.NODE_ASSOCIATION_SET, data);
 				AddCommand(localSelectedAssociationSource, sentFrame);
 				this.ThreadSafe_labelStatusFieldText = "Sensor will Create Association when it wakes up";
@@ -404,13 +403,13 @@ namespace ZWavePCController
 							}
 
 							// Lines past the last existing row throw here; the catch shows a
-							// message and stops listing classes.
+							// message and stops listing classes, and the answer is handled on.
 							this.listViewNodeInfo.Items[lines].SubItems[1].Text += tmpStr + ", ";
 						}
 						catch 
 						{
 							MessageBox.Show("Make room for more commands");
-							return;
+							break;
 						}
 					}
 				}

@@ -69,9 +69,9 @@ namespace ZWavePCController
                     try
                     {
                         // Casting a byte to an enum never throws in C#, so an undefined class
-                        // value passes through as a plain number and cmdClassUnknown stays false
-                        // here.
+                        // value is looked up and marked unknown here.
                         cmdClass = (cmdClass)data[0];
+                        cmdClassUnknown = !Enum.IsDefined(typeof(cmdClass), cmdClass);
                     }
                     catch
                     {
@@ -896,8 +896,8 @@ namespace ZWavePCController
                             RemoveAssociation(cmdClass.Data[0], cmdClass.Data[1]);
                             break;
                         case DataFrame.CommandType.SET_ASSOCIATION:
-                            // Data is [tx status, node, group, target]; the target is copied.
-                            if (cmdClass.Data.Length == 4)
+                            // Data is [tx status, node, group, targets...]; the targets are copied.
+                            if (cmdClass.Data.Length >= 4)
                             {
                                 byte[] data = new byte[cmdClass.Data.Length - 3];
                                 int cnt = 0;

@@ -158,6 +158,7 @@ namespace ZWavePCController
 				if (handleButtons) {
 					EnableButtons(false, false);		
 				}
+				failednode = 0;
 		
 				for (int i = 0; i < nodeList.Count; i++) {
 					Pridevex.ZWave.Communication.Node n = applicationLayer.GetNode((byte)nodeList[i]);
@@ -603,7 +604,7 @@ namespace ZWavePCController
 
 		string getFirmwareInfo(String filename) {
 			try {
-				FileStream s = File.Open(filename, FileMode.Open);
+				FileStream s = File.OpenRead(filename);
 				// Reads six header bytes at offset 1038: a big-endian 16-bit manufacturer id, then
 				// product type major/minor and firmware id major/minor. Any error, including a
 				// short file, gives null so the dialog still works.
@@ -630,7 +631,7 @@ namespace ZWavePCController
 				return;
 			}
 
-			BinaryReader newFile = new BinaryReader(File.Open(filename, FileMode.Open));
+			BinaryReader newFile = new BinaryReader(File.OpenRead(filename));
 			int newSize = (int)fi.Length;
 			// new fw header at this position
 			int headerOffset = Form1.INFO_OFFSET;

@@ -211,6 +211,7 @@ namespace ZWavePCController
             {
                 thermostatStatus.Text = "Schedule Change aborted";
             }
+            editForm.Dispose();
         }
 
         /// <summary>

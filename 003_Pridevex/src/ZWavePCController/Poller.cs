@@ -83,13 +83,19 @@ namespace ZWavePCController
         public void Add(byte id)
         {
             // Adding an id twice keeps the existing readings and error count.
-            if (!measurement.ContainsKey(id))
-                measurement.Add(id, new Measurement());
+            lock (this)
+            {
+                if (!measurement.ContainsKey(id))
+                    measurement.Add(id, new Measurement());
+            }
         }
 
         public void Remove(byte id)
         {
-            measurement.Remove(id);
+            lock (this)
+            {
+                measurement.Remove(id);
+            }
         }
 
         public string GetWattsFormatted(byte id)

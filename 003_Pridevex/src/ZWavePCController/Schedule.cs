@@ -170,10 +170,9 @@ namespace ZWavePCController
                 if (!System.IO.File.Exists(filename))
                     return;
                 // load file
-                System.IO.StreamReader sr = new System.IO.StreamReader(filename);
-                // Decode can throw partway through, and the catch then skips Close.
-                Decode(sr.ReadToEnd());
-                sr.Close();
+                // Decode can throw partway through; the reader is closed all the same.
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(filename))
+                    Decode(sr.ReadToEnd());
             }
             catch (Exception)
             {

@@ -95,9 +95,10 @@ namespace Pridevex.ZCmdClass
 		// ZW_PropietarySetFrame  <#data> - Propietary, Set
 		public static byte[] ZW_PropietarySetFrame(byte data1)
 		{
-			byte []values = new byte[2];
+			byte []values = new byte[3];
 			values[0]= 0x88;
 			values[1]= 0x01;
+			values[2]= data1;
 			return  FillCmd(values);
 		}
 
