@@ -286,7 +286,7 @@ namespace ZWavePCController.Tests
 				p.Select("listBoxAssociationGroups", "002");
 				p.Click("buttonGetAssociation");
 				p.WaitStatus("Association Get Initiated");
-				p.WaitText("labelAssociationInGroup", "(Max: 5)");
+				p.WaitText("labelAssociationInGroup", "Group 2(Max: 5)");
 				WaitItems(p, "listBoxAssociationInGroup", "002", "004");
 				p.Click("buttonRemoveAssociation");
 				p.WaitStatus("Association Remove Done");

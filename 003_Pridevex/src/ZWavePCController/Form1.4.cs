@@ -926,7 +926,7 @@ namespace ZWavePCController
         /// </summary>
         private void AssociationViewShowNodes(byte bNodeID, byte groupID)
         {
-            this.labelAssociationInGroup.Text = resourceFormManager.GetString("Group");
+            this.labelAssociationInGroup.Text = string.Format(CultureInfo.CurrentCulture, resourceFormManager.GetString("Group"), groupID);
             if (groupID == 0x00)
                 return;
 
