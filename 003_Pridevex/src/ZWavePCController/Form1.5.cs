@@ -205,12 +205,7 @@ namespace ZWavePCController
 					return TXStatus.OK;
 				}
 			}
-			else {
-				this.ThreadSafe_labelStatusFieldText = "Unable to create Association on: " + selectedAssociationSource.ToString("000", CultureInfo.CurrentCulture);
-				EnableButtons(true, false);
-				return TXStatus.ERROR;
-			}
-			// Reached when the Set frame fails to send.
+			// Reached when res was not OK, or when the Set frame fails to send.
 			this.ThreadSafe_labelStatusFieldText = "Unable to create Association on: " + selectedAssociationSource.ToString("000", CultureInfo.CurrentCulture);
 			EnableButtons(true, false);
 			return TXStatus.ERROR;
