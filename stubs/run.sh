@@ -16,7 +16,7 @@ until grep -q '^READY' "$log"; do
 	kill -0 $module 2>/dev/null || exit 1
 	sleep 0.2
 done
-cd "$root/003_Pridevex/bin/Debug/net48" || exit 1
+cd "$root/ZWavePCController/bin/Debug/net48" || exit 1
 LD_PRELOAD="$shim" mono ZWavePCController.exe &
 app=$!
 wait -n $module $app
