@@ -120,7 +120,7 @@ namespace SerialIntf
                 return;
 
             SerialFrame frame = ( SerialFrame ) _frame;
-            SerialCommandEventArgs e = new SerialCommandEventArgs( (SerialFrame) frame );
+            SerialCommandEventArgs e = new SerialCommandEventArgs( frame );
             // Only an event that has subscribers is raised; lines that arrive with none attached
             // are dropped. The handlers are read once, so a last one leaving meanwhile is no fault.
             EventHandler<SerialCommandEventArgs> handler = this.SerialCommandEvent;
