@@ -322,7 +322,7 @@ namespace Pridevex.ZWave.Communication
         private void TransmitACK()
         {
             log.Write(resourceManager.GetString("TransmitAckowledge"));
-            byte[] data = { 0x06 };
+            byte[] data = { (byte)DataFrame.HeaderType.Acknowledge };
             transportLayer.Write(data);
             lock (stats)
             {
@@ -333,7 +333,7 @@ namespace Pridevex.ZWave.Communication
         private void TransmitNAK()
         {
             log.Write(resourceManager.GetString("TransmitNoAcknowledge"));
-            byte[] data = { 0x15 };
+            byte[] data = { (byte)DataFrame.HeaderType.NotAcknowledged };
             transportLayer.Write(data);
             lock (stats)
             {
@@ -410,13 +410,13 @@ namespace Pridevex.ZWave.Communication
                 case FrameReceiveState.FRS_SOF_HUNT:
                     // 0x01 marks start of frame; any other byte outside a frame is handled as a
                     // one-byte control byte or ignored.
-                    if (buffer == 1)
+                    if (buffer == (byte)DataFrame.HeaderType.StartOfFrame)
                     {
                         parserState = FrameReceiveState.FRS_LENGTH;
                     }
                     else
                     {
-                        if (buffer == 0x06)	// ACK
+                        if (buffer == (byte)DataFrame.HeaderType.Acknowledge)	// ACK
                         {
                             lock (stats)
                             {
@@ -430,7 +430,7 @@ namespace Pridevex.ZWave.Communication
                             } // lock (this)
                             log.Write(resourceManager.GetString("ReceivedAcknowledge"));
                         }
-                        else if (buffer == 0x15)	// NAK
+                        else if (buffer == (byte)DataFrame.HeaderType.NotAcknowledged)	// NAK
                         {
                             lock (stats)
                             {
@@ -439,7 +439,7 @@ namespace Pridevex.ZWave.Communication
                             CheckRetransmission(true);
                             log.Write(resourceManager.GetString("ReceivedNoAcknowledge"));
                         }
-                        else if (buffer == 0x18) // CAN
+                        else if (buffer == (byte)DataFrame.HeaderType.Can) // CAN
                         {
                             log.Write(resourceManager.GetString("ReceivedCancel"));
                             lock (stats)
