@@ -403,20 +403,20 @@ namespace Pridevex.ZWave.Communication
         /// Feeds one received byte into the frame state machine. Always returns true, so the
         /// caller's loop never stops early.
         /// </summary>
-        private bool ParseRawData(byte buffer)
+        private bool ParseRawData(byte receivedByte)
         {
             switch (parserState)
             {
                 case FrameReceiveState.FRS_SOF_HUNT:
                     // 0x01 marks start of frame; any other byte outside a frame is handled as a
                     // one-byte control byte or ignored.
-                    if (buffer == (byte)DataFrame.HeaderType.StartOfFrame)
+                    if (receivedByte == (byte)DataFrame.HeaderType.StartOfFrame)
                     {
                         parserState = FrameReceiveState.FRS_LENGTH;
                     }
                     else
                     {
-                        if (buffer == (byte)DataFrame.HeaderType.Acknowledge)	// ACK
+                        if (receivedByte == (byte)DataFrame.HeaderType.Acknowledge)	// ACK
                         {
                             lock (stats)
                             {
@@ -430,7 +430,7 @@ namespace Pridevex.ZWave.Communication
                             } // lock (this)
                             log.Write(resourceManager.GetString("ReceivedAcknowledge"));
                         }
-                        else if (buffer == (byte)DataFrame.HeaderType.NotAcknowledged)	// NAK
+                        else if (receivedByte == (byte)DataFrame.HeaderType.NotAcknowledged)	// NAK
                         {
                             lock (stats)
                             {
@@ -439,7 +439,7 @@ namespace Pridevex.ZWave.Communication
                             CheckRetransmission(true);
                             log.Write(resourceManager.GetString("ReceivedNoAcknowledge"));
                         }
-                        else if (buffer == (byte)DataFrame.HeaderType.Can) // CAN
+                        else if (receivedByte == (byte)DataFrame.HeaderType.Can) // CAN
                         {
                             log.Write(resourceManager.GetString("ReceivedCancel"));
                             lock (stats)
@@ -454,7 +454,7 @@ namespace Pridevex.ZWave.Communication
                 case FrameReceiveState.FRS_LENGTH:
                     // The length byte counts type, command and checksum as well, so it must lie
                     // between MIN_FRAME_SIZE (3) and MAX_FRAME_SIZE (88).
-                    if (buffer < MIN_FRAME_SIZE || buffer > MAX_FRAME_SIZE)
+                    if (receivedByte < MIN_FRAME_SIZE || receivedByte > MAX_FRAME_SIZE)
                     {
                         parserState = FrameReceiveState.FRS_SOF_HUNT;
                     }
@@ -462,7 +462,7 @@ namespace Pridevex.ZWave.Communication
                     {
                         // Payload size is length minus 3; for example a length byte of 5 gives a
                         // 2-byte payload.
-                        currentDataFrame = new DataFrame((byte)(buffer - MIN_FRAME_SIZE));
+                        currentDataFrame = new DataFrame((byte)(receivedByte - MIN_FRAME_SIZE));
                         parserState = FrameReceiveState.FRS_TYPE;
                     }
 
@@ -470,7 +470,7 @@ namespace Pridevex.ZWave.Communication
 
 
                 case FrameReceiveState.FRS_TYPE:
-                    currentDataFrame.Type = (DataFrame.FrameType)buffer;
+                    currentDataFrame.Type = (DataFrame.FrameType)receivedByte;
                     if (currentDataFrame.Type == DataFrame.FrameType.Request ||
                         currentDataFrame.Type == DataFrame.FrameType.Response)
                     {
@@ -484,7 +484,7 @@ namespace Pridevex.ZWave.Communication
                     break;
 
                 case FrameReceiveState.FRS_COMMAND:
-                    currentDataFrame.Command = (DataFrame.CommandType)buffer;
+                    currentDataFrame.Command = (DataFrame.CommandType)receivedByte;
                     // With a zero-length payload the frame is already full, so the data state is
                     // skipped and the next byte is the checksum.
                     if (currentDataFrame.IsPayloadFull())
@@ -498,7 +498,7 @@ namespace Pridevex.ZWave.Communication
                     break;
 
                 case FrameReceiveState.FRS_DATA:
-                    if (!currentDataFrame.AddPayload(buffer))
+                    if (!currentDataFrame.AddPayload(receivedByte))
                     {
                         /* Payload overflowed */
                         parserState = FrameReceiveState.FRS_SOF_HUNT;
@@ -513,7 +513,7 @@ namespace Pridevex.ZWave.Communication
 
                     break;
                 case FrameReceiveState.FRS_CHECKSUM:
-                    if (currentDataFrame.IsChecksumValid(buffer))
+                    if (currentDataFrame.IsChecksumValid(receivedByte))
                     {
                         // Transmit ACK
                         log.Write(resourceManager.GetString("Received") + currentDataFrame.ToString());
