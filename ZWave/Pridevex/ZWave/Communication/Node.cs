@@ -8,7 +8,7 @@ namespace Pridevex.ZWave.Communication
 	{
 
 		/// <summary> Node is listening enabled </summary>
-		private const byte LISTENING_SUPPORT		= (byte)0x80;
+		private const byte LISTENING_SUPPORT		= 0x80;
 
 
 		/// <summary> the id of the node.</summary>
