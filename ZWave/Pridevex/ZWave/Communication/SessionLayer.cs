@@ -43,7 +43,7 @@ namespace Pridevex.ZWave.Communication
 		/// Starts at 1 so the first checked request carries a non-zero number; Open resets it to
 		/// the same value.
 		/// </summary>
-		private byte sequenceNumber = 0x01;
+		private byte sequenceNumber = MIN_SEQUENCE_NUMBER;
 		private ZWaveLogging log = ZWaveLogging.GetInstance("SessionLayer", false);
 		#endregion
 
@@ -69,7 +69,7 @@ namespace Pridevex.ZWave.Communication
 			}
 
 			//Reset sequence number to 1 at start.
-			sequenceNumber = 0x01;
+			sequenceNumber = MIN_SEQUENCE_NUMBER;
 
 			// The frame layer, queue and statistics must exist before the callback is registered,
 			// and the callback before the frame layer starts receiving, because FrameReceived may
