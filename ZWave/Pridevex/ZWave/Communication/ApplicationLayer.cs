@@ -605,7 +605,7 @@ namespace Pridevex.ZWave.Communication
 		{
 			byte status = p[1], id = p.Length > 2 ? p[2] : (byte)0;
 			bool remove = cmd == DataFrame.CommandType.CmdZWaveRemoveNodeFromNetwork;
-			if (status == 0x03 || status == 0x04)
+			if (status == (byte)NodeStatus.ADDING_SLAVE || status == (byte)NodeStatus.ADDING_CONTROLLER)
 				opNode = remove && (id == 0 || GetNode(id) != null) ? GetNode(id) : Info(id, p, 3);
 			else if (remove && status == (byte)NodeStatus.DONE)
 			{
