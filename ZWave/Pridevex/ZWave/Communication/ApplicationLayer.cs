@@ -20,8 +20,22 @@ namespace Pridevex.ZWave.Communication
 
 		private const byte STOP = 0x05;
 		/// <summary>Function ids the layer sends itself; their late or repeated answers are dropped.</summary>
-		private static readonly byte[] Answered = { 0x02, 0x05, 0x07, 0x13, 0x14, 0x15, 0x20, 0x21, 0x22, 0x23, 0x24, 0x41, 0x42,
-			0x46, 0x47, 0x4A, 0x4B, 0x4C, 0x4D, 0x50, 0x51, 0x52, 0x53, 0x54, 0x56, 0x57, 0x60, 0x61, 0x62, 0x63 };
+		private static readonly DataFrame.CommandType[] Answered = {
+			DataFrame.CommandType.CmdSerialApiGetInitData, DataFrame.CommandType.CmdZWaveGetControllerCapabilities,
+			DataFrame.CommandType.CmdSerialApiGetCapabilities, DataFrame.CommandType.CmdZWaveSendData,
+			DataFrame.CommandType.CmdZWaveSendDataMulti, DataFrame.CommandType.CmdZWaveGetVersion,
+			DataFrame.CommandType.CmdMemoryGetId, DataFrame.CommandType.CmdMemoryGetByte, DataFrame.CommandType.CmdMemoryPutByte,
+			DataFrame.CommandType.CmdMemoryGetBuffer, DataFrame.CommandType.CmdMemoryPutBuffer,
+			DataFrame.CommandType.CmdZWaveGetNodeProtocolInfo, DataFrame.CommandType.CmdZWaveSetDefault,
+			DataFrame.CommandType.CmdZWaveAssignReturnRoute, DataFrame.CommandType.CmdZWaveDeleteReturnRoute,
+			DataFrame.CommandType.CmdZWaveAddNodeToNetwork, DataFrame.CommandType.CmdZWaveRemoveNodeFromNetwork,
+			DataFrame.CommandType.CmdZWaveCreateNewPrimary, DataFrame.CommandType.CmdZWaveControllerChange,
+			DataFrame.CommandType.CmdZWaveSetLearnMode, DataFrame.CommandType.CmdZWaveAssignSucReturnRoute,
+			DataFrame.CommandType.CmdZWaveEnableSuc, DataFrame.CommandType.CmdZWaveRequestNetworkUpdate,
+			DataFrame.CommandType.CmdZWaveSetSucNodeId, DataFrame.CommandType.CmdZWaveGetSucNodeId,
+			DataFrame.CommandType.CmdZWaveSendSucId, DataFrame.CommandType.CmdZWaveRequestNodeInfo,
+			DataFrame.CommandType.CmdZWaveRemoveFailedNodeId, DataFrame.CommandType.CmdZWaveIsFailedNode,
+			DataFrame.CommandType.CmdZWaveReplaceFailedNode };
 		/// <summary>Break value of a send: a refused request gets no callback, and a callback of 0 is the last answer.</summary>
 		private static readonly byte[] Refused = { 0x00 };
 
@@ -553,7 +567,7 @@ namespace Pridevex.ZWave.Communication
 					op = Operation.Idle;
 				Fire(NodeFailedEvent, new NodeFailedEventArgs(p[1], false));
 			}
-			else if (Array.IndexOf(Answered, (byte)cmd) >= 0)
+			else if (Array.IndexOf(Answered, cmd) >= 0)
 				log.Write("Dropped " + cmd + ": " + packet);
 			else if (p.Length > 0)
 				Fire(UnknownCommandEvent, new UnknownCommandEventArgs(packet));
