@@ -26,6 +26,6 @@ namespace Pridevex.ZCmdClass
         public const cmdClock.cmds CLOCK_WEEKDAY_SHIFT = cmdClock.cmds.CLOCK_WEEKDAY_SHIFT;
         public const cmdClock.cmds CLOCK_SET = cmdClock.cmds.CLOCK_SET;
         public const cmdClock.cmds CLOCK_REPORT = cmdClock.cmds.CLOCK_REPORT;
-        public const cmdClock.cmds CLOCK_GET = cmdClock.cmds.CLOCK_WEEKDAY_SHIFT;
+        public const cmdClock.cmds CLOCK_GET = cmdClock.cmds.CLOCK_GET;
     }
 }
