@@ -63,29 +63,13 @@ namespace Pridevex.ZCmdClass
         public const cmds SCHEDULE_OVERRIDE_SET = cmds.SCHEDULE_OVERRIDE_SET;
         public const cmds SCHEDULE_OVERRIDE_GET = cmds.SCHEDULE_OVERRIDE_GET;
         public const cmds SCHEDULE_OVERRIDE_REPORT = cmds.SCHEDULE_OVERRIDE_REPORT;
-        /// <summary>
-        /// Built from SCHEDULE_OVERRIDE_GET, but the value is 0x07, the same as
-        /// cmds.SCHEDULE_WEEKDAY_MASK.
-        /// </summary>
-        public const cmds SCHEDULE_WEEKDAY_MASK = cmds.SCHEDULE_OVERRIDE_GET;
+        public const cmds SCHEDULE_WEEKDAY_MASK = cmds.SCHEDULE_WEEKDAY_MASK;
         public const cmds SCHEDULE_SWITCHPOINT_HOUR_MASK = cmds.SCHEDULE_SWITCHPOINT_HOUR_MASK;
         public const cmds SCHEDULE_SWITCHPOINT_MINUTES_MASK = cmds.SCHEDULE_SWITCHPOINT_MINUTES_MASK;
-        /// <summary>
-        /// Built from SCHEDULE_REPORT, but the value is 0x03, the same as
-        /// cmds.SCHEDULE_OVERRIDE_TYPE_MASK.
-        /// </summary>
-        public const cmds SCHEDULE_OVERRIDE_TYPE_MASK = cmds.SCHEDULE_REPORT;
+        public const cmds SCHEDULE_OVERRIDE_TYPE_MASK = cmds.SCHEDULE_OVERRIDE_TYPE_MASK;
         public const cmds SCHEDULE_OVERRIDE_TYPE_NONE = cmds.SCHEDULE_OVERRIDE_TYPE_NONE;
-        /// <summary>
-        /// Built from SCHEDULE_SET, but the value is 0x01, the same as
-        /// cmds.SCHEDULE_OVERRIDE_TYPE_TEMPORARY.
-        /// </summary>
-        public const cmds SCHEDULE_OVERRIDE_TYPE_TEMPORARY = cmds.SCHEDULE_SET;
-        /// <summary>
-        /// Built from SCHEDULE_GET, but the value is 0x02, the same as
-        /// cmds.SCHEDULE_OVERRIDE_TYPE_PERMANENT.
-        /// </summary>
-        public const cmds SCHEDULE_OVERRIDE_TYPE_PERMANENT = cmds.SCHEDULE_GET;
+        public const cmds SCHEDULE_OVERRIDE_TYPE_TEMPORARY = cmds.SCHEDULE_OVERRIDE_TYPE_TEMPORARY;
+        public const cmds SCHEDULE_OVERRIDE_TYPE_PERMANENT = cmds.SCHEDULE_OVERRIDE_TYPE_PERMANENT;
         public const cmds SCHEDULE_SETPOINT_FROST_PROTECTION = cmds.SCHEDULE_SETPOINT_FROST_PROTECTION;
         public const cmds SCHEDULE_SETPOINT_ENERGY_SAVING = cmds.SCHEDULE_SETPOINT_ENERGY_SAVING;
         public const cmds SCHEDULE_SETPOINT_UNUSED = cmds.SCHEDULE_SETPOINT_UNUSED;
