@@ -62,8 +62,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x20;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_SET;
 			values[2]= val;
 			// All frames follow the same layout, with the class byte at index 0, the command at
 			// index 1, and parameters after that.
@@ -74,8 +74,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x20;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BasicReportFrame <#val> - Basic, Report
@@ -83,8 +83,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x20;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -96,7 +96,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropietarySetFrame(byte data1)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x01;
 			values[2]= data1;
 			return  FillCmd(values);
@@ -106,7 +106,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropietaryGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x02;
 			return  FillCmd(values);
 		}
@@ -114,7 +114,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropetaryReportFrame(byte data)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x03;
 			values[2]= data;
 			return  FillCmd(values);
@@ -129,8 +129,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x25;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -139,16 +139,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x25;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BinarySwitchReportFrame <#val> - Binary Switch, Report ( can be use as both Get and Supported
 		public static byte[] ZW_BinarySwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x25;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -161,8 +161,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x26;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -170,16 +170,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x26;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_GET;
 			return  FillCmd(values);
 		}
 		//ZW_MultilevelSwitchReportFrame <#val> Multilevel Switch, Report 
 		public static byte[] ZW_MultilevelSwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x26;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -187,8 +187,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchStartChangeFrame(byte dir, byte startValue)
 		{
 			byte[] values = new byte[4];
-			values[0] = 0x26;
-			values[1] = 0x04;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1] = (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_START_LEVEL_CHANGE;
 			values[2] = dir;
 			values[3] = startValue;
 			return FillCmd(values);
@@ -198,8 +198,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchStopChangeFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x26;
-			values[1] = 0x05;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1] = (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_STOP_LEVEL_CHANGE;
 			return FillCmd(values);
 		}
 
@@ -213,8 +213,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x27;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -222,16 +222,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x27;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_GET;
 			return  FillCmd(values);
 		}
 		//ZW_AllSwitchReportFrame <#val> - .. Report ( can be use as both Get and Supported
 		public static byte[] ZW_AllSwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x27;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -239,16 +239,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchOnFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x27;
-			values[1] = 0x04;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1] = (byte)cmdSwitchAll.cmds.SWITCH_ALL_ON;
 			return FillCmd(values);
 		}
 
 		public static byte[] ZW_AllSwitchOffFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x27;
-			values[1] = 0x05;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1] = (byte)cmdSwitchAll.cmds.SWITCH_ALL_OFF;
 			return FillCmd(values);
 		}
 
