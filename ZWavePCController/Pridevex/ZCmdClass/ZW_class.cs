@@ -259,16 +259,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySensorGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x30;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_BINARY;
+			values[1]= (byte)cmdSensorBinary.cmds.SENSOR_BINARY_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BinarySensorReportFrame <#val> - ( can be use as both Get and Supported ).
 		public static byte[] ZW_BinarySensorReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x30;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_BINARY;
+			values[1]= (byte)cmdSensorBinary.cmds.SENSOR_BINARY_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -278,8 +278,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SensorMultilevelGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x31;
-			values[1]= 0x04;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1]= (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_GET;
 			return  FillCmd(values);
 		}
 		/// <summary>
@@ -289,8 +289,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SensorMultilevelSetFrame_8(byte sensorType, byte precisionScaleSize, byte value)
 		{
 			byte[] values = new byte[5];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = value;
@@ -303,8 +303,8 @@ namespace Pridevex.ZCmdClass
 													ushort value)
 		{
 			byte[] values = new byte[6];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value >> 8) & 0xFF);
@@ -318,8 +318,8 @@ namespace Pridevex.ZCmdClass
 													uint value)
 		{
 			byte[] values = new byte[8];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value >> 24) & 0xFF);
@@ -337,8 +337,8 @@ namespace Pridevex.ZCmdClass
 													ushort value1, ushort value2)
 		{
 			byte[] values = new byte[8];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value1 >> 8) & 0xFF);
@@ -355,8 +355,8 @@ namespace Pridevex.ZCmdClass
 			
 			// The four value bytes are always sent regardless of what sValueFormat declares.
 			byte []values = new byte[2+6];
-			values[0]= 0x31;
-			values[1]= 0x05;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1]= (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_REPORT;
 			values[2]= sType;
 			values[3]= sValueFormat;
 			values[4]= sValue1;
@@ -372,8 +372,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PulseMeterGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x35;
-			values[1]= 0x04;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER_PULSE;
+			values[1]= (byte)cmdMeterPulse.cmds.METER_PULSE_GET;
 			return  FillCmd(values);
 		}
 		//ZW_PulseMeterReportFrame. 0x35 0x05 <#pulseCount14> <#pulseCount13> <#pulseCount12> <#pulseCount11> - Pulse Meter, Report	
@@ -381,8 +381,8 @@ namespace Pridevex.ZCmdClass
 													byte pulseCount2, byte pulseCount3, byte pulseCount4)
 		{			
 			byte []values = new byte[6];
-			values[0]= 0x35;
-			values[1]= 0x05;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER_PULSE;
+			values[1]= (byte)cmdMeterPulse.cmds.METER_PULSE_REPORT;
 			values[2]= pulseCount1;
 			values[3]= pulseCount2;
 			values[4]= pulseCount3;
@@ -396,15 +396,15 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MeterGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x32;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1]= (byte)cmdMeter.cmds.METER_GET;
 			return  FillCmd(values);
 		}
 		public static byte[] ZW_MeterResetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x32;
-			values[1]= 0x10;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1]= (byte)cmdMeter.cmds.METER_RESET;
 			return  FillCmd(values);
 		}
 
@@ -413,8 +413,8 @@ namespace Pridevex.ZCmdClass
 													byte pulseCount2, byte pulseCount3, byte pulseCount4)
 		{
 			byte[] values = new byte[6];
-			values[0] = 0x32;
-			values[1] = 0x02;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1] = (byte)cmdMeter.cmds.METER_REPORT;
 			values[2] = pulseCount1;
 			values[3] = pulseCount2;
 			values[4] = pulseCount3;
@@ -428,8 +428,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SerialGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x9F;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SERIAL;
+			values[1]= (byte)cmdSerial.cmds.SERIAL_GET;
 			return  FillCmd(values);
 		}
 		//<#Value 4> <#Value 3> <#Value 2> <#Value 1> - Serial Msg, Report
@@ -439,8 +439,8 @@ namespace Pridevex.ZCmdClass
 		{			
 			// Value1 is sent first and Value4 last, so the caller decides the byte order.
 			byte []values = new byte[2+4];
-			values[0]= 0x9F;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SERIAL;
+			values[1]= (byte)cmdSerial.cmds.SERIAL_REPORT;
 			values[2]= Value1;
 			values[3]= Value2;
 			values[4]= Value3;
@@ -454,8 +454,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x86;
-			values[1]= 0x11;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_GET;
 			return  FillCmd(values);
 		}
 		// Version Command Class
@@ -464,8 +464,8 @@ namespace Pridevex.ZCmdClass
 			byte pver, byte psver, byte appver, byte appsubver)
 		{			
 			byte []values = new byte[2+5];
-			values[0]= 0x86;
-			values[1]= 0x12;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_REPORT;
 			values[2]= lib;
 			values[3]= pver;
 			values[4]= psver;
@@ -479,8 +479,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionCommandClassGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x86;
-			values[1]= 0x13;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_COMMAND_CLASS_GET;
 			return  FillCmd(values);
 		}
 
@@ -489,8 +489,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionCommandClassReportFrame(byte reqclass, byte version)
 		{			
 			byte []values = new byte[2+2];
-			values[0]= 0x86;
-			values[1]= 0x14;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_COMMAND_CLASS_REPORT;
 			values[2]= reqclass;
 			values[3]= version;
 
