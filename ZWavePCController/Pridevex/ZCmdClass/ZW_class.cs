@@ -518,7 +518,7 @@ namespace Pridevex.ZCmdClass
 
 				// Value bytes go most significant first, for example 0x01020304 is sent as 01 02
 				// 03 04.
-				return  FillCmd( new byte[]{0x70, 0x04, parmNumber, 
+				return  FillCmd( new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber, 
 					size, cVal1, cVal2, cVal3, cVal4 });
 			}
 
@@ -528,7 +528,7 @@ namespace Pridevex.ZCmdClass
 				byte cVal2 = (byte)((setValue >> 8) &0xFF);  //MSB-1
 				byte cVal3 = (byte)((setValue) &0xFF);  // MSB-2
 				
-				return  FillCmd(new byte[]{0x70, 0x04, parmNumber,
+				return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber,
 											size, cVal2, cVal3 });
 				}
 
@@ -537,7 +537,7 @@ namespace Pridevex.ZCmdClass
 				byte size = 1;
 				byte cVal3 = (byte)((setValue) &0xFF);  // MSB-2
 
-				return  FillCmd(new byte[]{0x70, 0x04, parmNumber,
+				return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber,
 											size, cVal3 });
 			}	
 		}
@@ -545,7 +545,7 @@ namespace Pridevex.ZCmdClass
 		//ZW_ConfigurationGetFrame - Configuration, Get
 		public static byte[] ZW_ConfigurationGetFrame()
 		{
-			return  FillCmd(new byte[]{0x70, 0x05});
+			return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_GET});
 		}
 
 		// ZW_ConfigurationReportFrame <#parmNumber> <#size> <..16..32bit cValue1> 
@@ -553,7 +553,7 @@ namespace Pridevex.ZCmdClass
 													byte size, byte cValue1, byte cValue2)
 		{
 			// Always two value bytes are sent, whatever the size byte says.
-			return  FillCmd(new byte[]{0x70, 0x06, parmNumber, size, cValue1, cValue2});
+			return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_REPORT, parmNumber, size, cValue1, cValue2});
 		}
 
 		//
@@ -563,19 +563,19 @@ namespace Pridevex.ZCmdClass
 		//! 0x85 0x05 - AssociationGroupingsGet
 		public static byte[] ZW_AssociationGetGroupingsFrame()
 		{
-			return FillCmd(new byte[] { 0x85, 0x05});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_GROUPINGS_GET});
 		}
 		//! 0x85 0x02 <groupId>     - AssociationGet
 		public static byte[] ZW_AssociationGetFrame(byte groupNo)
 		{
-			return FillCmd(new byte[] { 0x85, 0x02, groupNo });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_GET, groupNo });
 		}
 		//! 0x85 0x01 <groupID> <list> - Association Set
 		public static byte[] ZW_AssociationSetFrame(byte groupID, byte[] nodeIDs)
 		{
 			// The node list is appended after the group ID, so a null or empty list builds a
 			// 3-byte Set with no nodes.
-			return FillCmd(nodeIDs, new byte[] { 0x85, 0x01, groupID });
+			return FillCmd(nodeIDs, new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_SET, groupID });
 		}
 
 		//! 0x85 0x03 <#groupId> <#maxNodesSupported> <#reportsToFollow> <list> - AssociationReport
@@ -583,7 +583,7 @@ namespace Pridevex.ZCmdClass
 				byte maxNodesSupported, byte reportsToFollow, byte nodeId)
 		{
 			// Only one node ID fits in this report, and the caller sets reportsToFollow.
-			return FillCmd(new byte[] { 0x85, 0x03, groupId, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REPORT, groupId, 
 				maxNodesSupported, reportsToFollow, nodeId});
 		}
 
@@ -592,11 +592,11 @@ namespace Pridevex.ZCmdClass
 		{
 			// A node ID of 0 leaves the node out, so the frame carries only the group ID.
 			if (nodeId != 0){
-				return FillCmd(new byte[] { 0x85, 0x04, groupId, nodeId});
+				return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REMOVE, groupId, nodeId});
 			}
 
 			else
-				return FillCmd(new byte[] { 0x85, 0x04, groupId});
+				return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REMOVE, groupId});
 		}
 
 		//! 0x73 0x04 <#nodeid> <#powerlevel> <#testFrameCount_MSB> <#testFrameCount_LSB> - PowerLevelTestNodeSet
@@ -604,25 +604,25 @@ namespace Pridevex.ZCmdClass
 			byte powerLevel, byte testFrameCountMsb, byte testFrameCountLsb)
 		{
 			// The test frame count is split by the caller into MSB and LSB and sent in that order.
-			return FillCmd(new byte[] { 0x73, 0x04, nodeId, powerLevel, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_SET, nodeId, powerLevel, 
 				testFrameCountMsb, testFrameCountLsb });
 		}
 		//! 0x73 0x05 - PowerLevelTestNodeGet
 		public static byte[] ZW_PowerLevelTestNodeGetFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_GET });
 		}
 		//! 0x73 0x06 - PowerLevelTestNodeReport
 		public static byte[] ZW_PowerLevelTestNodeReportFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x06 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_REPORT });
 		}
 
 		//! ZW_TransferGroupFrame <#sequenceNo> <#GId> <#NId> -Scene and Transfer Group
 		public static byte[] ZW_TransferGroupFrame(byte sequenceNo, 
 								byte groupId, byte nodeId)
 		{
-			return FillCmd(new byte[] { 0x21, 0x31, sequenceNo, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION, (byte)cmdCtrlReplicationTransfer.cmds.CTRL_REPLICATION_TRANSFER_GROUP, sequenceNo, 
 											groupId, nodeId });
 		}
 
@@ -630,7 +630,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_TransferSceneFrame(byte sequenceNo,
 						byte sceneId, byte nodeId, byte level)
 		{
-			return FillCmd(new byte[] { 0x21, 0x33, sequenceNo, sceneId, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION, (byte)cmdCtrlReplicationTransfer.cmds.CTRL_REPLICATION_TRANSFER_SCENE, sequenceNo, sceneId, 
 											nodeId, level });
 		}
 
@@ -639,17 +639,17 @@ namespace Pridevex.ZCmdClass
 		//
 		public static byte[] ZW_ProtectionSetFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x75, 0x01, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_SET, state });
 		}
 		//! 0x75 0x02 - Protection Command Class, Get
 		public static byte[] ZW_ProtectionGetFrame()
 		{
-			return FillCmd(new byte[] { 0x75, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_GET });
 		}
 		//! ZW_ProtectionReportFrame <#state> - Protection Command Class, Report
 		public static byte[] ZW_ProtectionReportFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x75, 0x03, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_REPORT, state });
 		}
 
 		//
@@ -661,29 +661,29 @@ namespace Pridevex.ZCmdClass
 		{
 			// The three seconds bytes are passed through in the given order, and nothing here
 			// combines or checks them.
-			return FillCmd(new byte[] { 0x84, 0x04, sec1, sec2,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_SET, sec1, sec2,
 											 sec3, nid });
 		}
 		//! 0x84 0x05 - WakeUp, Get
 		public static byte[] ZW_WakeUpGetFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_GET });
 		}
 		//! ZW_WakeUpIntervalReportFrame <#sec1> <sec2> <sec3> <#nodeId> -  WakeUp, Interval Report
 		public static byte[] ZW_WakeUpIntervalReportFrame(byte sec1, byte sec2,
 														byte sec3, byte nodeId)
 		{
-			return FillCmd(new byte[] { 0x84, 0x06, sec1, sec2, sec3, nodeId});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_REPORT, sec1, sec2, sec3, nodeId});
 		}
 		//! 0x84 0x07 -  WakeUp, Alive Notification
 		public static byte[] ZW_WakeUpNotificationFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x07 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_NOTIFICATION });
 		}
 		//! 0x84 0x08 - WakeUp, That's all Folks
 		public static byte[] ZW_WakeUpNoMoreFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x08 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_NO_MORE_INFORMATION });
 		}
 
 
@@ -693,17 +693,17 @@ namespace Pridevex.ZCmdClass
 		//! ZW_LockSetFrame <#state> - Lock, Set
 		public static byte[] ZW_LockSetFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x76, 0x01, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_SET, state });
 		}
 		//! 0x76 0x02 - Lock, Get
 		public static byte[] ZW_LockGetFrame()
 		{
-			return FillCmd(new byte[] { 0x76, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_GET });
 		}
 		//! ZW_LockReportFrame <#state)> - Lock, Report
 		public static byte[] ZW_LockReportFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x76, 0x03, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_REPORT, state });
 		}
 	
 		//
@@ -712,12 +712,12 @@ namespace Pridevex.ZCmdClass
 		//! 0x80 0x02 - Battery - Get
 		public static byte[] ZW_BatteryGetFrame()
 		{
-			return FillCmd(new byte[] { 0x80, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_BATTERY, (byte)cmdBattery.cmds.BATTERY_GET });
 		}
 		//! ZW_BatteryReportFrame <#level> - Battery - Report 
 		public static byte[] ZW_BatteryReportFrame(byte level)
 		{
-			return FillCmd(new byte[] { 0x80, 0x03, level});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_BATTERY, (byte)cmdBattery.cmds.BATTERY_REPORT, level});
 		}
 
 		//
@@ -728,17 +728,17 @@ namespace Pridevex.ZCmdClass
 		{
 			// ww_hh is passed through as one packed byte, and this method does not split or check
 			// it.
-			return FillCmd(new byte[] { 0x81, 0x04, ww_hh, minute });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_SET, ww_hh, minute });
 		}
 		//! 0x81 0x05 - Clock, Get
 		public static byte[] ZW_ClockGetFrame()
 		{
-			return FillCmd(new byte[] { 0x81, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_GET });
 		}
 		//! ZW_ClockReportFrame <#ww_hh> <#minute> - Clock, Report 
 		public static byte[] ZW_ClockReportFrame(byte ww_hh, byte minute)
 		{
-			return FillCmd(new byte[] { 0x81, 0x06, ww_hh, minute });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_REPORT, ww_hh, minute });
 		}
 		//
 		// ManufacturerSpecific Command Class
@@ -746,13 +746,13 @@ namespace Pridevex.ZCmdClass
 		//! ZW_ManufacturerSpecificGetFrame - ManufacturerSpecific, Get
 		public static byte[] ZW_ManufacturerSpecificGetFrame()
 		{
-			return FillCmd(new byte[] { 0x72, 0x04 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MANUFACTURER_SPECIFIC, (byte)cmdManufacturerSpecific.cmds.MANUFACTURER_SPECIFIC_GET });
 		}
 		//! ZW_ManufacturerSpecificReportFrame <#mid1> <#mid2> <#ptyp1> <#ptyp2> <#pid1> <#pid2> - ManufacturerSpecific, Report
 		public static byte[] ZW_ManufacturerSpecificReportFrame(byte mid1, byte mid2, 
 												byte ptyp1, byte ptyp2, byte pid1, byte pid2)
 		{
-			return FillCmd(new byte[] { 0x72, 0x05, mid1, mid2, ptyp1,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MANUFACTURER_SPECIFIC, (byte)cmdManufacturerSpecific.cmds.MANUFACTURER_SPECIFIC_REPORT, mid1, mid2, ptyp1,
 													ptyp2, pid1, pid2 });
 		}
 		//
@@ -761,17 +761,17 @@ namespace Pridevex.ZCmdClass
 		//! ZW_PowerLevelSetFrame <#level> <#timeout> - PowerLevel, Set
 		public static byte[] ZW_PowerLevelSetFrame(byte level, byte timeout)
 		{
-			return FillCmd(new byte[] { 0x73, 0x01, level, timeout });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_SET, level, timeout });
 		}
 		//! 0x73 0x02 - PowerLevel, Get
 		public static byte[] ZW_PowerLevelGetFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_GET });
 		}
 		//! ZW_PowerLevelReportFrame <#level>, <#timeout> - PowerLevel, Report 
 		public static byte[] ZW_PowerLevelReportFrame(byte level, byte timeout)
 		{
-			return FillCmd(new byte[] { 0x73, 0x03, level, timeout });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_REPORT, level, timeout });
 		}
 
 		// 	
@@ -783,7 +783,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultiInstanceGetFrame(byte classToGet)
 		{
 			// Class 0x60 command 0x04 requests the instance count of classToGet.
-			return FillCmd(new byte[] { 0x60, 0x04, classToGet });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_INSTANCE, (byte)cmdMultiInstance.cmds.MULTI_INSTANCE_GET, classToGet });
 		}
 		// 	
 		// Multi Instance / Channel Command Class, Report 
@@ -793,7 +793,7 @@ namespace Pridevex.ZCmdClass
 		// 	
 		public static byte[] ZW_MultiInstanceReportFrame(byte classReported, byte count)
 		{
-			return FillCmd(new byte[] { 0x60, 0x05, classReported, count });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_INSTANCE, (byte)cmdMultiInstance.cmds.MULTI_INSTANCE_REPORT, classReported, count });
 		}
 
 		//////////////////////////////
