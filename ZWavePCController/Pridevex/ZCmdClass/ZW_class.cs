@@ -804,30 +804,30 @@ namespace Pridevex.ZCmdClass
 		{
 			// The AV command bytes follow the six header bytes unchanged, and a null array gives a
 			// header-only frame.
-			return FillCmd(commands, new byte[] { 0x94, 0x01, sequenceNumber,
+			return FillCmd(commands, new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x01, sequenceNumber,
 				keyAttributes, itemIDMSB, itemIDLSB});
 		}
 
 		//! 0x94 0x02 - COMMAND_CLASS_SIMPLE_AV_CONTROL, Get
 		public static byte[] ZW_SimpleAVControlGetFrame()
 		{
-			return FillCmd(new byte[] { 0x94, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x02 });
 		}
 		//! ZW_SimpleAVControlReportFrame <#level> - Simple AV Control Command Class, Report 
 		public static byte[] ZW_SimpleAVControlReportFrame(byte numberOfReports)
 		{
-			return FillCmd(new byte[] { 0x94, 0x03, numberOfReports });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x03, numberOfReports });
 		}
 		//! 0x94 0x04 <reportNo> - COMMAND_CLASS_SIMPLE_AV_CONTROL, SupportedReportPer-report Get
 		public static byte[] ZW_SimpleAVControlSupportedGetFrame(byte reportNo)
 		{
-			return FillCmd(new byte[] { 0x94, 0x04, reportNo });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x04, reportNo });
 		}
 		//! 0x94 0x05 <reportNo> <Bit Mask> - COMMAND_CLASS_SIMPLE_AV_CONTROL, SupportedReportPer-reportReport
 		public static byte[] ZW_SimpleAVControlSupportedReportFrame(byte reportNo, byte[] bitmask)
 		{
 			// The bitmask bytes follow the report number, and a null bitmask yields three bytes.
-			return FillCmd(bitmask, new byte[] { 0x94, 0x05, reportNo });
+			return FillCmd(bitmask, new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x05, reportNo });
 		}
 
 		//////////////////////////////
@@ -837,7 +837,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AVContentBrowseMediaMDGet(byte objectIDMSB, byte objectIDLSB,
 			byte startingIndexMSB, byte startingIndexLSB, byte requedstedCount)
 		{
-			return FillCmd(new byte[] { 0x95, 0x02, objectIDMSB, objectIDLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x02, objectIDMSB, objectIDLSB,
 				startingIndexMSB, startingIndexLSB, requedstedCount });
 		}
 
@@ -851,7 +851,7 @@ namespace Pridevex.ZCmdClass
 		{
 			// The character bytes are appended after the 13-byte header, and their count is not
 			// checked against numericalPresOfChar.
-			return FillCmd(chars, new byte[] { 0x95, 0x03, 
+			return FillCmd(chars, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x03, 
 				objectIDMSB, objectIDLSB, reportsToFollow,
 				foundObjectsMSB, foundObjectsLSB, parentIDMSB, parentIDLSB,
 				childCountMSB, childCountLSB, objectType, numericalPresOfChar});
@@ -864,21 +864,21 @@ namespace Pridevex.ZCmdClass
 		{
 			// A continuation frame reuses command 0x03 with a shorter 5-byte header, so the
 			// receiver tells first and continuation frames apart only by context.
-			return FillCmd(chars, new byte[] { 0x95, 0x03,
+			return FillCmd(chars, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x03,
 				objectIDMSB, objectIDLSB, reportsToFollow});
 		}
 
 		// ZW_AVContentMatchItemToRendererMDGet
 		public static byte[] ZW_AVContentMatchItemToRendererMDGet(byte objectIDMSB, byte objectIDLSB)
 		{
-			return FillCmd(new byte[] { 0x95, 0x04, objectIDMSB, objectIDLSB });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x04, objectIDMSB, objectIDLSB });
 		}
 
 		//frames without renderer security frame available yet
 		public static byte[] ZW_AVContentMatchItemToRendererMDReport2Byte(
 			byte objectIDMSB, byte objectIDLSB, byte rendererID1, byte rendererID2)
 		{
-			return FillCmd(new byte[] { 0x95, 0x05, objectIDMSB, objectIDLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x05, objectIDMSB, objectIDLSB,
 				rendererID1, rendererID2 });
 		}
 
@@ -890,26 +890,26 @@ namespace Pridevex.ZCmdClass
 		{
 			// The search string bytes follow the 8-byte header, and a null string gives the header
 			// alone.
-			return FillCmd(searchString, new byte[] { 0x96, 0x02, mediaType, searchType,
+			return FillCmd(searchString, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_SEARCH_MD, 0x02, mediaType, searchType,
 				objectIDMSB, objectIDLSB, sortOrder, numericalPresOfAChar });
 		}
 
 		public static byte[] ZW_AVContentSearchMDReport(byte errorCode, byte foundObjectsMSB,
 			byte foundObjectsLSB, byte objectIDMSB, byte objectIDLSB)
 		{
-			return FillCmd(new byte[] { 0x96, 0x03, errorCode, foundObjectsMSB, foundObjectsLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_SEARCH_MD, 0x03, errorCode, foundObjectsMSB, foundObjectsLSB,
 				objectIDMSB, objectIDLSB });
 		}
 
 		public static byte[] ZW_AVRendererStatusGet(byte rendererID)
 		{
-			return FillCmd(new byte[] { 0x97, 0x02, rendererID });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_RENDERER_STATUS, 0x02, rendererID });
 		}
 
 		public static byte[] ZW_AVRendererStatusReport(byte rendererID, byte status,
 			byte activeObjectIDMSB, byte activeObjectIDLSB, byte objectType)
 		{
-			return FillCmd(new byte[] { 0x97, 0x03, rendererID, status,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_RENDERER_STATUS, 0x03, rendererID, status,
 				activeObjectIDMSB, activeObjectIDLSB, objectType });
 		}
 		///////////////////////
@@ -921,7 +921,7 @@ namespace Pridevex.ZCmdClass
 		// ZW_FirmwareMDGetFrame
 		public static byte[] ZW_FirmwareMDGetFrame()
 		{
-			return FillCmd(new byte[] { 0x7A, 0x01 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_MD_GET });
 		}
 		public static byte[] ZW_FirmwareUpdateRequestGetFrame(
 			UInt16 manufacturerId, byte fwMajor, byte fwMinor, UInt16 chkSum)
@@ -929,7 +929,7 @@ namespace Pridevex.ZCmdClass
 			// Manufacturer ID and checksum are sent most significant byte first, for example
 			// 0x1234 becomes 0x12 0x34.
 			return FillCmd(new byte[] { 
-				0x7A, 0x03,
+				(byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_UPDATE_MD_REQUEST_GET,
 				(byte) ((manufacturerId >> 8) & 0xFF),
 				(byte)  (manufacturerId       & 0xFF), // Manufacturer ID
 				fwMajor, fwMinor, // Firmware version
@@ -950,7 +950,7 @@ namespace Pridevex.ZCmdClass
 
 			// The firmware data block follows the four header bytes, and a null data gives a
 			// header-only frame.
-			return FillCmd(data, new byte[] { 0x7A, 0x06, MSB, LSB });
+			return FillCmd(data, new byte[] { (byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_UPDATE_MD_REPORT, MSB, LSB });
 		}
 		///////////////////////
 		//
@@ -977,7 +977,7 @@ namespace Pridevex.ZCmdClass
 			// A null or too-short oldCommand starts a fresh header of 0x8F 0x01 with a command
 			// count of 0, so the first call needs no prepared header.
 			if (oldCommand == null || oldCommand.Length < 3)
-				oldCommand = FillCmd( new byte[] { 0x8F, 0x01, 0x00 } );
+				oldCommand = FillCmd( new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_CMD, (byte)cmdMultiCmd.cmds.MULTI_CMD_ENCAP, 0x00 } );
 
 			// Counts the command about to be appended; the byte addition wraps silently, so a
 			// 256th command would turn the count 0xFF into 0x00.
@@ -997,36 +997,36 @@ namespace Pridevex.ZCmdClass
 
 		public static byte[] ZW_ClimateScheduleGetFrame(byte weekday)
 		{
-			return FillCmd(new byte[] { 0x46, 0x02, weekday});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_GET, weekday});
 		}
 
 		public static byte[] ZW_ClimateScheduleChangedReportFrame(byte changeCounter)
 		{
-			return FillCmd(new byte[] { 0x46, 0x05, changeCounter });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_CHANGED_REPORT, changeCounter });
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideReportFrame(byte overrideType, 
 													byte overrideState)
 		{
-			return FillCmd(new byte[] { 0x46, 0x08, overrideType, overrideState});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_REPORT, overrideType, overrideState});
 		}
 
 		public static byte[] ZW_ClimateScheduleReportFrame(byte weekDay, byte[] switchpointData)
 		{
 			// Switchpoint bytes are appended after the weekday, and a null array yields a 3-byte
 			// frame.
-			return FillCmd(switchpointData, new byte[] {0x46, 0x03, weekDay});
+			return FillCmd(switchpointData, new byte[] {(byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_REPORT, weekDay});
 			
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideSetFrame(byte overrideType, byte overrideState)
 		{
-			return FillCmd(new byte[] { 0x46, 0x06, overrideType, overrideState});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_SET, overrideType, overrideState});
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideGetFrame()
 		{
-			return FillCmd(new byte[] { 0x46, 0x07});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_GET});
 		}
 
 	}
