@@ -62,8 +62,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x20;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_SET;
 			values[2]= val;
 			// All frames follow the same layout, with the class byte at index 0, the command at
 			// index 1, and parameters after that.
@@ -74,8 +74,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x20;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BasicReportFrame <#val> - Basic, Report
@@ -83,8 +83,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BasicReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x20;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_BASIC;
+			values[1]= (byte)cmdBasic.cmds.BASIC_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -96,7 +96,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropietarySetFrame(byte data1)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x01;
 			values[2]= data1;
 			return  FillCmd(values);
@@ -106,7 +106,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropietaryGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x02;
 			return  FillCmd(values);
 		}
@@ -114,7 +114,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PropetaryReportFrame(byte data)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x88;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_PROPRIETARY;
 			values[1]= 0x03;
 			values[2]= data;
 			return  FillCmd(values);
@@ -129,8 +129,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x25;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -139,16 +139,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x25;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BinarySwitchReportFrame <#val> - Binary Switch, Report ( can be use as both Get and Supported
 		public static byte[] ZW_BinarySwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x25;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_BINARY;
+			values[1]= (byte)cmdSwitchBinary.cmds.SWITCH_BINARY_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -161,8 +161,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x26;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -170,16 +170,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x26;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_GET;
 			return  FillCmd(values);
 		}
 		//ZW_MultilevelSwitchReportFrame <#val> Multilevel Switch, Report 
 		public static byte[] ZW_MultilevelSwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x26;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1]= (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -187,8 +187,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchStartChangeFrame(byte dir, byte startValue)
 		{
 			byte[] values = new byte[4];
-			values[0] = 0x26;
-			values[1] = 0x04;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1] = (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_START_LEVEL_CHANGE;
 			values[2] = dir;
 			values[3] = startValue;
 			return FillCmd(values);
@@ -198,8 +198,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultilevelSwitchStopChangeFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x26;
-			values[1] = 0x05;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_MULTILEVEL;
+			values[1] = (byte)cmdSwitchMultilevel.cmds.SWITCH_MULTILEVEL_STOP_LEVEL_CHANGE;
 			return FillCmd(values);
 		}
 
@@ -213,8 +213,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchSetFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x27;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_SET;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -222,16 +222,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x27;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_GET;
 			return  FillCmd(values);
 		}
 		//ZW_AllSwitchReportFrame <#val> - .. Report ( can be use as both Get and Supported
 		public static byte[] ZW_AllSwitchReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x27;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1]= (byte)cmdSwitchAll.cmds.SWITCH_ALL_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -239,16 +239,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AllSwitchOnFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x27;
-			values[1] = 0x04;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1] = (byte)cmdSwitchAll.cmds.SWITCH_ALL_ON;
 			return FillCmd(values);
 		}
 
 		public static byte[] ZW_AllSwitchOffFrame()
 		{
 			byte[] values = new byte[2];
-			values[0] = 0x27;
-			values[1] = 0x05;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SWITCH_ALL;
+			values[1] = (byte)cmdSwitchAll.cmds.SWITCH_ALL_OFF;
 			return FillCmd(values);
 		}
 
@@ -259,16 +259,16 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_BinarySensorGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x30;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_BINARY;
+			values[1]= (byte)cmdSensorBinary.cmds.SENSOR_BINARY_GET;
 			return  FillCmd(values);
 		}
 		//ZW_BinarySensorReportFrame <#val> - ( can be use as both Get and Supported ).
 		public static byte[] ZW_BinarySensorReportFrame(byte val)
 		{
 			byte []values = new byte[3];
-			values[0]= 0x30;
-			values[1]= 0x03;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_BINARY;
+			values[1]= (byte)cmdSensorBinary.cmds.SENSOR_BINARY_REPORT;
 			values[2]= val;
 			return  FillCmd(values);
 		}
@@ -278,8 +278,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SensorMultilevelGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x31;
-			values[1]= 0x04;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1]= (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_GET;
 			return  FillCmd(values);
 		}
 		/// <summary>
@@ -289,8 +289,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SensorMultilevelSetFrame_8(byte sensorType, byte precisionScaleSize, byte value)
 		{
 			byte[] values = new byte[5];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = value;
@@ -303,8 +303,8 @@ namespace Pridevex.ZCmdClass
 													ushort value)
 		{
 			byte[] values = new byte[6];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value >> 8) & 0xFF);
@@ -318,8 +318,8 @@ namespace Pridevex.ZCmdClass
 													uint value)
 		{
 			byte[] values = new byte[8];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value >> 24) & 0xFF);
@@ -337,8 +337,8 @@ namespace Pridevex.ZCmdClass
 													ushort value1, ushort value2)
 		{
 			byte[] values = new byte[8];
-			values[0] = 0x31;
-			values[1] = 0x10;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1] = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_SET;
 			values[2] = sensorType;
 			values[3] = precisionScaleSize;
 			values[4] = (byte)((value1 >> 8) & 0xFF);
@@ -355,8 +355,8 @@ namespace Pridevex.ZCmdClass
 			
 			// The four value bytes are always sent regardless of what sValueFormat declares.
 			byte []values = new byte[2+6];
-			values[0]= 0x31;
-			values[1]= 0x05;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL;
+			values[1]= (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_REPORT;
 			values[2]= sType;
 			values[3]= sValueFormat;
 			values[4]= sValue1;
@@ -372,8 +372,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_PulseMeterGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x35;
-			values[1]= 0x04;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER_PULSE;
+			values[1]= (byte)cmdMeterPulse.cmds.METER_PULSE_GET;
 			return  FillCmd(values);
 		}
 		//ZW_PulseMeterReportFrame. 0x35 0x05 <#pulseCount14> <#pulseCount13> <#pulseCount12> <#pulseCount11> - Pulse Meter, Report	
@@ -381,8 +381,8 @@ namespace Pridevex.ZCmdClass
 													byte pulseCount2, byte pulseCount3, byte pulseCount4)
 		{			
 			byte []values = new byte[6];
-			values[0]= 0x35;
-			values[1]= 0x05;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER_PULSE;
+			values[1]= (byte)cmdMeterPulse.cmds.METER_PULSE_REPORT;
 			values[2]= pulseCount1;
 			values[3]= pulseCount2;
 			values[4]= pulseCount3;
@@ -396,15 +396,15 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MeterGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x32;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1]= (byte)cmdMeter.cmds.METER_GET;
 			return  FillCmd(values);
 		}
 		public static byte[] ZW_MeterResetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x32;
-			values[1]= 0x10;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1]= (byte)cmdMeter.cmds.METER_RESET;
 			return  FillCmd(values);
 		}
 
@@ -413,8 +413,8 @@ namespace Pridevex.ZCmdClass
 													byte pulseCount2, byte pulseCount3, byte pulseCount4)
 		{
 			byte[] values = new byte[6];
-			values[0] = 0x32;
-			values[1] = 0x02;
+			values[0] = (byte)cmdClass.COMMAND_CLASS_METER;
+			values[1] = (byte)cmdMeter.cmds.METER_REPORT;
 			values[2] = pulseCount1;
 			values[3] = pulseCount2;
 			values[4] = pulseCount3;
@@ -428,8 +428,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_SerialGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x9F;
-			values[1]= 0x01;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SERIAL;
+			values[1]= (byte)cmdSerial.cmds.SERIAL_GET;
 			return  FillCmd(values);
 		}
 		//<#Value 4> <#Value 3> <#Value 2> <#Value 1> - Serial Msg, Report
@@ -439,8 +439,8 @@ namespace Pridevex.ZCmdClass
 		{			
 			// Value1 is sent first and Value4 last, so the caller decides the byte order.
 			byte []values = new byte[2+4];
-			values[0]= 0x9F;
-			values[1]= 0x02;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_SERIAL;
+			values[1]= (byte)cmdSerial.cmds.SERIAL_REPORT;
 			values[2]= Value1;
 			values[3]= Value2;
 			values[4]= Value3;
@@ -454,8 +454,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x86;
-			values[1]= 0x11;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_GET;
 			return  FillCmd(values);
 		}
 		// Version Command Class
@@ -464,8 +464,8 @@ namespace Pridevex.ZCmdClass
 			byte pver, byte psver, byte appver, byte appsubver)
 		{			
 			byte []values = new byte[2+5];
-			values[0]= 0x86;
-			values[1]= 0x12;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_REPORT;
 			values[2]= lib;
 			values[3]= pver;
 			values[4]= psver;
@@ -479,8 +479,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionCommandClassGetFrame()
 		{
 			byte []values = new byte[2];
-			values[0]= 0x86;
-			values[1]= 0x13;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_COMMAND_CLASS_GET;
 			return  FillCmd(values);
 		}
 
@@ -489,8 +489,8 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_VersionCommandClassReportFrame(byte reqclass, byte version)
 		{			
 			byte []values = new byte[2+2];
-			values[0]= 0x86;
-			values[1]= 0x14;
+			values[0]= (byte)cmdClass.COMMAND_CLASS_VERSION;
+			values[1]= (byte)cmdVersion.cmds.VERSION_COMMAND_CLASS_REPORT;
 			values[2]= reqclass;
 			values[3]= version;
 
@@ -518,7 +518,7 @@ namespace Pridevex.ZCmdClass
 
 				// Value bytes go most significant first, for example 0x01020304 is sent as 01 02
 				// 03 04.
-				return  FillCmd( new byte[]{0x70, 0x04, parmNumber, 
+				return  FillCmd( new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber, 
 					size, cVal1, cVal2, cVal3, cVal4 });
 			}
 
@@ -528,7 +528,7 @@ namespace Pridevex.ZCmdClass
 				byte cVal2 = (byte)((setValue >> 8) &0xFF);  //MSB-1
 				byte cVal3 = (byte)((setValue) &0xFF);  // MSB-2
 				
-				return  FillCmd(new byte[]{0x70, 0x04, parmNumber,
+				return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber,
 											size, cVal2, cVal3 });
 				}
 
@@ -537,7 +537,7 @@ namespace Pridevex.ZCmdClass
 				byte size = 1;
 				byte cVal3 = (byte)((setValue) &0xFF);  // MSB-2
 
-				return  FillCmd(new byte[]{0x70, 0x04, parmNumber,
+				return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_SET, parmNumber,
 											size, cVal3 });
 			}	
 		}
@@ -545,7 +545,7 @@ namespace Pridevex.ZCmdClass
 		//ZW_ConfigurationGetFrame - Configuration, Get
 		public static byte[] ZW_ConfigurationGetFrame()
 		{
-			return  FillCmd(new byte[]{0x70, 0x05});
+			return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_GET});
 		}
 
 		// ZW_ConfigurationReportFrame <#parmNumber> <#size> <..16..32bit cValue1> 
@@ -553,7 +553,7 @@ namespace Pridevex.ZCmdClass
 													byte size, byte cValue1, byte cValue2)
 		{
 			// Always two value bytes are sent, whatever the size byte says.
-			return  FillCmd(new byte[]{0x70, 0x06, parmNumber, size, cValue1, cValue2});
+			return  FillCmd(new byte[]{(byte)cmdClass.COMMAND_CLASS_CONFIGURATION, (byte)cmdConfiguration.cmds.CONFIGURATION_REPORT, parmNumber, size, cValue1, cValue2});
 		}
 
 		//
@@ -563,19 +563,19 @@ namespace Pridevex.ZCmdClass
 		//! 0x85 0x05 - AssociationGroupingsGet
 		public static byte[] ZW_AssociationGetGroupingsFrame()
 		{
-			return FillCmd(new byte[] { 0x85, 0x05});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_GROUPINGS_GET});
 		}
 		//! 0x85 0x02 <groupId>     - AssociationGet
 		public static byte[] ZW_AssociationGetFrame(byte groupNo)
 		{
-			return FillCmd(new byte[] { 0x85, 0x02, groupNo });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_GET, groupNo });
 		}
 		//! 0x85 0x01 <groupID> <list> - Association Set
 		public static byte[] ZW_AssociationSetFrame(byte groupID, byte[] nodeIDs)
 		{
 			// The node list is appended after the group ID, so a null or empty list builds a
 			// 3-byte Set with no nodes.
-			return FillCmd(nodeIDs, new byte[] { 0x85, 0x01, groupID });
+			return FillCmd(nodeIDs, new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_SET, groupID });
 		}
 
 		//! 0x85 0x03 <#groupId> <#maxNodesSupported> <#reportsToFollow> <list> - AssociationReport
@@ -583,7 +583,7 @@ namespace Pridevex.ZCmdClass
 				byte maxNodesSupported, byte reportsToFollow, byte nodeId)
 		{
 			// Only one node ID fits in this report, and the caller sets reportsToFollow.
-			return FillCmd(new byte[] { 0x85, 0x03, groupId, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REPORT, groupId, 
 				maxNodesSupported, reportsToFollow, nodeId});
 		}
 
@@ -592,11 +592,11 @@ namespace Pridevex.ZCmdClass
 		{
 			// A node ID of 0 leaves the node out, so the frame carries only the group ID.
 			if (nodeId != 0){
-				return FillCmd(new byte[] { 0x85, 0x04, groupId, nodeId});
+				return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REMOVE, groupId, nodeId});
 			}
 
 			else
-				return FillCmd(new byte[] { 0x85, 0x04, groupId});
+				return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_ASSOCIATION, (byte)cmdAssociation.cmds.ASSOCIATION_REMOVE, groupId});
 		}
 
 		//! 0x73 0x04 <#nodeid> <#powerlevel> <#testFrameCount_MSB> <#testFrameCount_LSB> - PowerLevelTestNodeSet
@@ -604,25 +604,25 @@ namespace Pridevex.ZCmdClass
 			byte powerLevel, byte testFrameCountMsb, byte testFrameCountLsb)
 		{
 			// The test frame count is split by the caller into MSB and LSB and sent in that order.
-			return FillCmd(new byte[] { 0x73, 0x04, nodeId, powerLevel, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_SET, nodeId, powerLevel, 
 				testFrameCountMsb, testFrameCountLsb });
 		}
 		//! 0x73 0x05 - PowerLevelTestNodeGet
 		public static byte[] ZW_PowerLevelTestNodeGetFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_GET });
 		}
 		//! 0x73 0x06 - PowerLevelTestNodeReport
 		public static byte[] ZW_PowerLevelTestNodeReportFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x06 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_TEST_NODE_REPORT });
 		}
 
 		//! ZW_TransferGroupFrame <#sequenceNo> <#GId> <#NId> -Scene and Transfer Group
 		public static byte[] ZW_TransferGroupFrame(byte sequenceNo, 
 								byte groupId, byte nodeId)
 		{
-			return FillCmd(new byte[] { 0x21, 0x31, sequenceNo, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION, (byte)cmdCtrlReplicationTransfer.cmds.CTRL_REPLICATION_TRANSFER_GROUP, sequenceNo, 
 											groupId, nodeId });
 		}
 
@@ -630,7 +630,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_TransferSceneFrame(byte sequenceNo,
 						byte sceneId, byte nodeId, byte level)
 		{
-			return FillCmd(new byte[] { 0x21, 0x33, sequenceNo, sceneId, 
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION, (byte)cmdCtrlReplicationTransfer.cmds.CTRL_REPLICATION_TRANSFER_SCENE, sequenceNo, sceneId, 
 											nodeId, level });
 		}
 
@@ -639,17 +639,17 @@ namespace Pridevex.ZCmdClass
 		//
 		public static byte[] ZW_ProtectionSetFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x75, 0x01, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_SET, state });
 		}
 		//! 0x75 0x02 - Protection Command Class, Get
 		public static byte[] ZW_ProtectionGetFrame()
 		{
-			return FillCmd(new byte[] { 0x75, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_GET });
 		}
 		//! ZW_ProtectionReportFrame <#state> - Protection Command Class, Report
 		public static byte[] ZW_ProtectionReportFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x75, 0x03, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_PROTECTION, (byte)cmdProtection.cmds.PROTECTION_REPORT, state });
 		}
 
 		//
@@ -661,29 +661,29 @@ namespace Pridevex.ZCmdClass
 		{
 			// The three seconds bytes are passed through in the given order, and nothing here
 			// combines or checks them.
-			return FillCmd(new byte[] { 0x84, 0x04, sec1, sec2,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_SET, sec1, sec2,
 											 sec3, nid });
 		}
 		//! 0x84 0x05 - WakeUp, Get
 		public static byte[] ZW_WakeUpGetFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_GET });
 		}
 		//! ZW_WakeUpIntervalReportFrame <#sec1> <sec2> <sec3> <#nodeId> -  WakeUp, Interval Report
 		public static byte[] ZW_WakeUpIntervalReportFrame(byte sec1, byte sec2,
 														byte sec3, byte nodeId)
 		{
-			return FillCmd(new byte[] { 0x84, 0x06, sec1, sec2, sec3, nodeId});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_INTERVAL_REPORT, sec1, sec2, sec3, nodeId});
 		}
 		//! 0x84 0x07 -  WakeUp, Alive Notification
 		public static byte[] ZW_WakeUpNotificationFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x07 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_NOTIFICATION });
 		}
 		//! 0x84 0x08 - WakeUp, That's all Folks
 		public static byte[] ZW_WakeUpNoMoreFrame()
 		{
-			return FillCmd(new byte[] { 0x84, 0x08 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_WAKE_UP, (byte)cmdWakeUp.cmds.WAKE_UP_NO_MORE_INFORMATION });
 		}
 
 
@@ -693,17 +693,17 @@ namespace Pridevex.ZCmdClass
 		//! ZW_LockSetFrame <#state> - Lock, Set
 		public static byte[] ZW_LockSetFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x76, 0x01, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_SET, state });
 		}
 		//! 0x76 0x02 - Lock, Get
 		public static byte[] ZW_LockGetFrame()
 		{
-			return FillCmd(new byte[] { 0x76, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_GET });
 		}
 		//! ZW_LockReportFrame <#state)> - Lock, Report
 		public static byte[] ZW_LockReportFrame(byte state)
 		{
-			return FillCmd(new byte[] { 0x76, 0x03, state });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_LOCK, (byte)cmdLock.cmds.LOCK_REPORT, state });
 		}
 	
 		//
@@ -712,12 +712,12 @@ namespace Pridevex.ZCmdClass
 		//! 0x80 0x02 - Battery - Get
 		public static byte[] ZW_BatteryGetFrame()
 		{
-			return FillCmd(new byte[] { 0x80, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_BATTERY, (byte)cmdBattery.cmds.BATTERY_GET });
 		}
 		//! ZW_BatteryReportFrame <#level> - Battery - Report 
 		public static byte[] ZW_BatteryReportFrame(byte level)
 		{
-			return FillCmd(new byte[] { 0x80, 0x03, level});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_BATTERY, (byte)cmdBattery.cmds.BATTERY_REPORT, level});
 		}
 
 		//
@@ -728,17 +728,17 @@ namespace Pridevex.ZCmdClass
 		{
 			// ww_hh is passed through as one packed byte, and this method does not split or check
 			// it.
-			return FillCmd(new byte[] { 0x81, 0x04, ww_hh, minute });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_SET, ww_hh, minute });
 		}
 		//! 0x81 0x05 - Clock, Get
 		public static byte[] ZW_ClockGetFrame()
 		{
-			return FillCmd(new byte[] { 0x81, 0x05 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_GET });
 		}
 		//! ZW_ClockReportFrame <#ww_hh> <#minute> - Clock, Report 
 		public static byte[] ZW_ClockReportFrame(byte ww_hh, byte minute)
 		{
-			return FillCmd(new byte[] { 0x81, 0x06, ww_hh, minute });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLOCK, (byte)cmdClock.cmds.CLOCK_REPORT, ww_hh, minute });
 		}
 		//
 		// ManufacturerSpecific Command Class
@@ -746,13 +746,13 @@ namespace Pridevex.ZCmdClass
 		//! ZW_ManufacturerSpecificGetFrame - ManufacturerSpecific, Get
 		public static byte[] ZW_ManufacturerSpecificGetFrame()
 		{
-			return FillCmd(new byte[] { 0x72, 0x04 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MANUFACTURER_SPECIFIC, (byte)cmdManufacturerSpecific.cmds.MANUFACTURER_SPECIFIC_GET });
 		}
 		//! ZW_ManufacturerSpecificReportFrame <#mid1> <#mid2> <#ptyp1> <#ptyp2> <#pid1> <#pid2> - ManufacturerSpecific, Report
 		public static byte[] ZW_ManufacturerSpecificReportFrame(byte mid1, byte mid2, 
 												byte ptyp1, byte ptyp2, byte pid1, byte pid2)
 		{
-			return FillCmd(new byte[] { 0x72, 0x05, mid1, mid2, ptyp1,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MANUFACTURER_SPECIFIC, (byte)cmdManufacturerSpecific.cmds.MANUFACTURER_SPECIFIC_REPORT, mid1, mid2, ptyp1,
 													ptyp2, pid1, pid2 });
 		}
 		//
@@ -761,17 +761,17 @@ namespace Pridevex.ZCmdClass
 		//! ZW_PowerLevelSetFrame <#level> <#timeout> - PowerLevel, Set
 		public static byte[] ZW_PowerLevelSetFrame(byte level, byte timeout)
 		{
-			return FillCmd(new byte[] { 0x73, 0x01, level, timeout });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_SET, level, timeout });
 		}
 		//! 0x73 0x02 - PowerLevel, Get
 		public static byte[] ZW_PowerLevelGetFrame()
 		{
-			return FillCmd(new byte[] { 0x73, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_GET });
 		}
 		//! ZW_PowerLevelReportFrame <#level>, <#timeout> - PowerLevel, Report 
 		public static byte[] ZW_PowerLevelReportFrame(byte level, byte timeout)
 		{
-			return FillCmd(new byte[] { 0x73, 0x03, level, timeout });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_POWERLEVEL, (byte)cmdPowerlevel.cmds.POWERLEVEL_REPORT, level, timeout });
 		}
 
 		// 	
@@ -783,7 +783,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_MultiInstanceGetFrame(byte classToGet)
 		{
 			// Class 0x60 command 0x04 requests the instance count of classToGet.
-			return FillCmd(new byte[] { 0x60, 0x04, classToGet });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_INSTANCE, (byte)cmdMultiInstance.cmds.MULTI_INSTANCE_GET, classToGet });
 		}
 		// 	
 		// Multi Instance / Channel Command Class, Report 
@@ -793,7 +793,7 @@ namespace Pridevex.ZCmdClass
 		// 	
 		public static byte[] ZW_MultiInstanceReportFrame(byte classReported, byte count)
 		{
-			return FillCmd(new byte[] { 0x60, 0x05, classReported, count });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_INSTANCE, (byte)cmdMultiInstance.cmds.MULTI_INSTANCE_REPORT, classReported, count });
 		}
 
 		//////////////////////////////
@@ -804,30 +804,30 @@ namespace Pridevex.ZCmdClass
 		{
 			// The AV command bytes follow the six header bytes unchanged, and a null array gives a
 			// header-only frame.
-			return FillCmd(commands, new byte[] { 0x94, 0x01, sequenceNumber,
+			return FillCmd(commands, new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x01, sequenceNumber,
 				keyAttributes, itemIDMSB, itemIDLSB});
 		}
 
 		//! 0x94 0x02 - COMMAND_CLASS_SIMPLE_AV_CONTROL, Get
 		public static byte[] ZW_SimpleAVControlGetFrame()
 		{
-			return FillCmd(new byte[] { 0x94, 0x02 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x02 });
 		}
 		//! ZW_SimpleAVControlReportFrame <#level> - Simple AV Control Command Class, Report 
 		public static byte[] ZW_SimpleAVControlReportFrame(byte numberOfReports)
 		{
-			return FillCmd(new byte[] { 0x94, 0x03, numberOfReports });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x03, numberOfReports });
 		}
 		//! 0x94 0x04 <reportNo> - COMMAND_CLASS_SIMPLE_AV_CONTROL, SupportedReportPer-report Get
 		public static byte[] ZW_SimpleAVControlSupportedGetFrame(byte reportNo)
 		{
-			return FillCmd(new byte[] { 0x94, 0x04, reportNo });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x04, reportNo });
 		}
 		//! 0x94 0x05 <reportNo> <Bit Mask> - COMMAND_CLASS_SIMPLE_AV_CONTROL, SupportedReportPer-reportReport
 		public static byte[] ZW_SimpleAVControlSupportedReportFrame(byte reportNo, byte[] bitmask)
 		{
 			// The bitmask bytes follow the report number, and a null bitmask yields three bytes.
-			return FillCmd(bitmask, new byte[] { 0x94, 0x05, reportNo });
+			return FillCmd(bitmask, new byte[] { (byte)cmdClass.COMMAND_CLASS_SIMPLE_AV_CONTROL, 0x05, reportNo });
 		}
 
 		//////////////////////////////
@@ -837,7 +837,7 @@ namespace Pridevex.ZCmdClass
 		public static byte[] ZW_AVContentBrowseMediaMDGet(byte objectIDMSB, byte objectIDLSB,
 			byte startingIndexMSB, byte startingIndexLSB, byte requedstedCount)
 		{
-			return FillCmd(new byte[] { 0x95, 0x02, objectIDMSB, objectIDLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x02, objectIDMSB, objectIDLSB,
 				startingIndexMSB, startingIndexLSB, requedstedCount });
 		}
 
@@ -851,7 +851,7 @@ namespace Pridevex.ZCmdClass
 		{
 			// The character bytes are appended after the 13-byte header, and their count is not
 			// checked against numericalPresOfChar.
-			return FillCmd(chars, new byte[] { 0x95, 0x03, 
+			return FillCmd(chars, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x03, 
 				objectIDMSB, objectIDLSB, reportsToFollow,
 				foundObjectsMSB, foundObjectsLSB, parentIDMSB, parentIDLSB,
 				childCountMSB, childCountLSB, objectType, numericalPresOfChar});
@@ -864,21 +864,21 @@ namespace Pridevex.ZCmdClass
 		{
 			// A continuation frame reuses command 0x03 with a shorter 5-byte header, so the
 			// receiver tells first and continuation frames apart only by context.
-			return FillCmd(chars, new byte[] { 0x95, 0x03,
+			return FillCmd(chars, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x03,
 				objectIDMSB, objectIDLSB, reportsToFollow});
 		}
 
 		// ZW_AVContentMatchItemToRendererMDGet
 		public static byte[] ZW_AVContentMatchItemToRendererMDGet(byte objectIDMSB, byte objectIDLSB)
 		{
-			return FillCmd(new byte[] { 0x95, 0x04, objectIDMSB, objectIDLSB });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x04, objectIDMSB, objectIDLSB });
 		}
 
 		//frames without renderer security frame available yet
 		public static byte[] ZW_AVContentMatchItemToRendererMDReport2Byte(
 			byte objectIDMSB, byte objectIDLSB, byte rendererID1, byte rendererID2)
 		{
-			return FillCmd(new byte[] { 0x95, 0x05, objectIDMSB, objectIDLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_DIRECTORY_MD, 0x05, objectIDMSB, objectIDLSB,
 				rendererID1, rendererID2 });
 		}
 
@@ -890,26 +890,26 @@ namespace Pridevex.ZCmdClass
 		{
 			// The search string bytes follow the 8-byte header, and a null string gives the header
 			// alone.
-			return FillCmd(searchString, new byte[] { 0x96, 0x02, mediaType, searchType,
+			return FillCmd(searchString, new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_SEARCH_MD, 0x02, mediaType, searchType,
 				objectIDMSB, objectIDLSB, sortOrder, numericalPresOfAChar });
 		}
 
 		public static byte[] ZW_AVContentSearchMDReport(byte errorCode, byte foundObjectsMSB,
 			byte foundObjectsLSB, byte objectIDMSB, byte objectIDLSB)
 		{
-			return FillCmd(new byte[] { 0x96, 0x03, errorCode, foundObjectsMSB, foundObjectsLSB,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_CONTENT_SEARCH_MD, 0x03, errorCode, foundObjectsMSB, foundObjectsLSB,
 				objectIDMSB, objectIDLSB });
 		}
 
 		public static byte[] ZW_AVRendererStatusGet(byte rendererID)
 		{
-			return FillCmd(new byte[] { 0x97, 0x02, rendererID });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_RENDERER_STATUS, 0x02, rendererID });
 		}
 
 		public static byte[] ZW_AVRendererStatusReport(byte rendererID, byte status,
 			byte activeObjectIDMSB, byte activeObjectIDLSB, byte objectType)
 		{
-			return FillCmd(new byte[] { 0x97, 0x03, rendererID, status,
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_AV_RENDERER_STATUS, 0x03, rendererID, status,
 				activeObjectIDMSB, activeObjectIDLSB, objectType });
 		}
 		///////////////////////
@@ -921,7 +921,7 @@ namespace Pridevex.ZCmdClass
 		// ZW_FirmwareMDGetFrame
 		public static byte[] ZW_FirmwareMDGetFrame()
 		{
-			return FillCmd(new byte[] { 0x7A, 0x01 });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_MD_GET });
 		}
 		public static byte[] ZW_FirmwareUpdateRequestGetFrame(
 			UInt16 manufacturerId, byte fwMajor, byte fwMinor, UInt16 chkSum)
@@ -929,7 +929,7 @@ namespace Pridevex.ZCmdClass
 			// Manufacturer ID and checksum are sent most significant byte first, for example
 			// 0x1234 becomes 0x12 0x34.
 			return FillCmd(new byte[] { 
-				0x7A, 0x03,
+				(byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_UPDATE_MD_REQUEST_GET,
 				(byte) ((manufacturerId >> 8) & 0xFF),
 				(byte)  (manufacturerId       & 0xFF), // Manufacturer ID
 				fwMajor, fwMinor, // Firmware version
@@ -950,7 +950,7 @@ namespace Pridevex.ZCmdClass
 
 			// The firmware data block follows the four header bytes, and a null data gives a
 			// header-only frame.
-			return FillCmd(data, new byte[] { 0x7A, 0x06, MSB, LSB });
+			return FillCmd(data, new byte[] { (byte)cmdClass.COMMAND_CLASS_FIRMWARE_UPDATE_MD, (byte)cmdFirmwareMetaData.cmds.FIRMWARE_UPDATE_MD_REPORT, MSB, LSB });
 		}
 		///////////////////////
 		//
@@ -977,7 +977,7 @@ namespace Pridevex.ZCmdClass
 			// A null or too-short oldCommand starts a fresh header of 0x8F 0x01 with a command
 			// count of 0, so the first call needs no prepared header.
 			if (oldCommand == null || oldCommand.Length < 3)
-				oldCommand = FillCmd( new byte[] { 0x8F, 0x01, 0x00 } );
+				oldCommand = FillCmd( new byte[] { (byte)cmdClass.COMMAND_CLASS_MULTI_CMD, (byte)cmdMultiCmd.cmds.MULTI_CMD_ENCAP, 0x00 } );
 
 			// Counts the command about to be appended; the byte addition wraps silently, so a
 			// 256th command would turn the count 0xFF into 0x00.
@@ -997,36 +997,36 @@ namespace Pridevex.ZCmdClass
 
 		public static byte[] ZW_ClimateScheduleGetFrame(byte weekday)
 		{
-			return FillCmd(new byte[] { 0x46, 0x02, weekday});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_GET, weekday});
 		}
 
 		public static byte[] ZW_ClimateScheduleChangedReportFrame(byte changeCounter)
 		{
-			return FillCmd(new byte[] { 0x46, 0x05, changeCounter });
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_CHANGED_REPORT, changeCounter });
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideReportFrame(byte overrideType, 
 													byte overrideState)
 		{
-			return FillCmd(new byte[] { 0x46, 0x08, overrideType, overrideState});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_REPORT, overrideType, overrideState});
 		}
 
 		public static byte[] ZW_ClimateScheduleReportFrame(byte weekDay, byte[] switchpointData)
 		{
 			// Switchpoint bytes are appended after the weekday, and a null array yields a 3-byte
 			// frame.
-			return FillCmd(switchpointData, new byte[] {0x46, 0x03, weekDay});
+			return FillCmd(switchpointData, new byte[] {(byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_REPORT, weekDay});
 			
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideSetFrame(byte overrideType, byte overrideState)
 		{
-			return FillCmd(new byte[] { 0x46, 0x06, overrideType, overrideState});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_SET, overrideType, overrideState});
 		}
 
 		public static byte[] ZW_ClimateScheduleOverrideGetFrame()
 		{
-			return FillCmd(new byte[] { 0x46, 0x07});
+			return FillCmd(new byte[] { (byte)cmdClass.COMMAND_CLASS_CLIMATE_CONTROL_SCHEDULE, (byte)cmdClimateSchedule.cmds.SCHEDULE_OVERRIDE_GET});
 		}
 
 	}
