@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>The application layer straight against the module stand-in, where the form's jobs don't reach it.</summary>
+	/// <summary>The application layer straight against the module stand-in, where the form's buttons don't reach it.</summary>
 	public class ApplicationLayerTests
 	{
 		static ApplicationLayer Open(ProgramUnderTest p)

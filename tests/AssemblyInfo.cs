@@ -1,4 +1,4 @@
 using Xunit;
 
-// The job tests share one module stand-in and its serial ports, so they run one at a time.
+// The tests share one module stand-in and its serial ports, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -13,8 +13,9 @@ using Xunit;
 namespace ZWavePCController.Tests
 {
 	/// <summary>
-	/// J38-J40 (Firmware tab), J42, J43, J47, J49: node 2 of the stand-in is a metering switch of
-	/// manufacturer 0x8E, product type 1.1, product id 1.1, with firmware 1.0.
+	/// The Firmware tab, Debug Info, Capabilities, the port choice and the About links: node 2 of the
+	/// stand-in is a metering switch of manufacturer 0x8E, product type 1.1, product id 1.1, with
+	/// firmware 1.0.
 	/// </summary>
 	public class FirmwareAndInfoTests
 	{
@@ -151,8 +152,8 @@ namespace ZWavePCController.Tests
 		}
 
 		/// <summary>
-		/// J43: the library logs its frames to the trace with Debug Info ticked, and stops when it is
-		/// unticked. J42: Capabilities lists the module's supported serial commands by their protocol
+		/// The library logs its frames to the trace with Debug Info ticked, and stops when it is
+		/// unticked. Capabilities lists the module's supported serial commands by their protocol
 		/// names.
 		/// </summary>
 		[Fact]
@@ -188,7 +189,7 @@ namespace ZWavePCController.Tests
 		}
 
 		/// <summary>
-		/// J47: with two modules, Settings > ZWave Port > the other one reconnects to it and saves it;
+		/// With two modules, Settings > ZWave Port > the other one reconnects to it and saves it;
 		/// the next start opens the saved port.
 		/// </summary>
 		[Fact]
@@ -212,7 +213,7 @@ namespace ZWavePCController.Tests
 		}
 
 		/// <summary>
-		/// J49: each About link hands its link (the label's text) to Process.Start. The links are
+		/// Each About link hands its link (the label's text) to Process.Start. The links are
 		/// pointed at a script instead of a web page so nothing is opened.
 		/// </summary>
 		[Fact]

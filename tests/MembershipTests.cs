@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J1-J13: network membership and the controller's role, against the module stand-in.</summary>
+	/// <summary>Network membership and the controller's role, against the module stand-in.</summary>
 	public class MembershipTests
 	{
 		static int[] Rows(ProgramUnderTest p)
@@ -13,7 +13,7 @@ namespace ZWavePCController.Tests
 			return p.Ui(() => nodes.Items.Cast<ListViewItem>().Select(i => int.Parse(i.Text)).ToArray());
 		}
 
-		/// <summary>J2 then J1 on both tabs: the sleeping sensor, its queue delivered at wake-up, is excluded, included again and gets a 1-minute wake-up interval.</summary>
+		/// <summary>Exclude Node then Add Node on both tabs: the sleeping sensor, its queue delivered at wake-up, is excluded, included again and gets a 1-minute wake-up interval.</summary>
 		[Fact]
 		public void ExcludesAndIncludesNodes()
 		{
@@ -50,7 +50,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J3 on add and remove; J10 hands the primary role to a new controller.</summary>
+		/// <summary>Abort on add and remove; Controller Shift hands the primary role to a new controller.</summary>
 		[Fact]
 		public void AbortsAndShiftsTheController()
 		{
@@ -78,7 +78,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J4 and J5: the selection checks, Is Failed, and Remove Failed Node's three outcomes.</summary>
+		/// <summary>The selection checks, Is Failed, and Remove Failed Node's three outcomes.</summary>
 		[Fact]
 		public void ChecksAndRemovesFailedNodes()
 		{
@@ -117,7 +117,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J6: the selection check; a failed node, found by Is Failed, is replaced by a device pressed at the stand-in.</summary>
+		/// <summary>Replace Failed Node: the selection check; a failed node, found by Is Failed, is replaced by a device pressed at the stand-in.</summary>
 		[Fact]
 		public void ReplacesAFailedNode()
 		{
@@ -141,7 +141,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J8, J7, J11: reset to an empty network, join another controller's network, ask its SUC for an update.</summary>
+		/// <summary>Reset to an empty network, join another controller's network, ask its SUC for an update.</summary>
 		[Fact]
 		public void ResetsAndJoinsAnotherNetwork()
 		{
@@ -188,7 +188,7 @@ namespace ZWavePCController.Tests
 		}
 
 		/// <summary>
-		/// J12, J13, J9 on a reset network: SUC/SIS assignment on and off, Assign does nothing with None
+		/// On a reset network: SUC/SIS assignment on and off, Assign does nothing with None
 		/// and makes this controller SIS; SUC of the network it then joins, it creates a new primary.
 		/// </summary>
 		[Fact]
@@ -228,7 +228,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J13's hand-out of SUC routes: listening nodes at once, sleeping ones when they wake up.</summary>
+		/// <summary>The hand-out of SUC routes (SendSUCRoutes): listening nodes at once, sleeping ones when they wake up.</summary>
 		[Fact]
 		public void SendsSucRoutesToTheNodes()
 		{

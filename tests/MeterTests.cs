@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J28-J33, J44, J45: the Meter tab and the service port with the metering switch (node 2).</summary>
+	/// <summary>The Meter tab and the service port with the metering switch (node 2).</summary>
 	public class MeterTests
 	{
 		const string WattsGet = "host 13 02 02 31 04";

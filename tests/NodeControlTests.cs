@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J14-J26: switching, reading and configuring nodes through the form against the module stand-in.</summary>
+	/// <summary>Switching, reading and configuring nodes through the form against the module stand-in.</summary>
 	public class NodeControlTests
 	{
 		static string Level(ProgramUnderTest p, int id)
@@ -14,7 +14,7 @@ namespace ZWavePCController.Tests
 			return p.Ui(() => p.Get<ListView>("listViewNodes").Items.Cast<ListViewItem>().First(i => int.Parse(i.Text) == id).SubItems[2].Text);
 		}
 
-		/// <summary>J14 On / Off and J16 Get Report on the switch; the group checks.</summary>
+		/// <summary>On / Off and Get Report on the switch; the group checks.</summary>
 		[Fact]
 		public void OnOffSwitchesTheSelectedNodesAndGetReportReadsTheLevel()
 		{
@@ -47,7 +47,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J15 All On / All Off, and the failing switch named.</summary>
+		/// <summary>All On / All Off, and the failing switch named.</summary>
 		[Fact]
 		public void AllOnAllOffSwitchesEverySwitchOrNamesTheFailedOne()
 		{
@@ -68,7 +68,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J17 Get Node Info on the switch, and its checks; a sleeping sensor's request waits for its wake-up.</summary>
+		/// <summary>Get Node Info on the switch, and its checks; a sleeping sensor's request waits for its wake-up.</summary>
 		[Fact]
 		public void GetNodeInfoListsClasses()
 		{
@@ -98,7 +98,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J18 Cmd Class: catalogue lists, the frame sent, the reply shown; the invalid frame.</summary>
+		/// <summary>Cmd Class: catalogue lists, the frame sent, the reply shown; the invalid frame.</summary>
 		[Fact]
 		public void CmdClassSendsTheBuiltFrameAndShowsTheReply()
 		{
@@ -127,7 +127,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J19 Debug: text out by the serial class, the answer in the Value box; Clear; empty text.</summary>
+		/// <summary>Debug: text out by the serial class, the answer in the Value box; Clear; empty text.</summary>
 		[Fact]
 		public void DebugSendsSerialTextAndShowsTheAnswer()
 		{
@@ -146,7 +146,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J20 Configuration Set on the switch, and its input checks.</summary>
+		/// <summary>Configuration Set on the switch, and its input checks.</summary>
 		[Fact]
 		public void ConfigurationSetSendsTheParameter()
 		{
@@ -179,7 +179,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J21 Set WakeUp Time with Force on the awake sensor, the interval report shown; without Force it waits; the input checks.</summary>
+		/// <summary>Set WakeUp Time with Force on the awake sensor, the interval report shown; without Force it waits; the input checks.</summary>
 		[Fact]
 		public void WakeUpTimeForcedIsSetAndReported()
 		{
@@ -238,7 +238,7 @@ namespace ZWavePCController.Tests
 			p.Until(() => Items(p, listBox).SequenceEqual(items), () => listBox + " holds \"" + string.Join(",", Items(p, listBox)) + "\"; status " + p.Status, 15);
 		}
 
-		/// <summary>J22 Get Associations, J23 Create (without and with Assign Routes), J24 Remove on a listening sensor; their checks.</summary>
+		/// <summary>Get Associations, Create (without and with Assign Routes), Remove on a listening sensor; their checks.</summary>
 		[Fact]
 		public void AssociationsAreReadCreatedAndRemoved()
 		{
@@ -300,7 +300,7 @@ namespace ZWavePCController.Tests
 			}
 		}
 
-		/// <summary>J25 Assign Route and J26 Delete Route from a listening sensor; their checks; from a sleeping one they wait.</summary>
+		/// <summary>Assign Route and Delete Route from a listening sensor; their checks; from a sleeping one they wait.</summary>
 		[Fact]
 		public void ReturnRoutesAreAssignedAndDeleted()
 		{

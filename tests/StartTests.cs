@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J46, J41, J48, J50: the program starts against the module stand-in and shows the network.</summary>
+	/// <summary>The program starts against the module stand-in and shows the network.</summary>
 	public class StartTests
 	{
 		[Fact]

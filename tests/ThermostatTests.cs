@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J34 to J37: the thermostat tab against the stand-in's sleeping thermostat (node 4).</summary>
+	/// <summary>The thermostat tab against the stand-in's sleeping thermostat (node 4).</summary>
 	public class ThermostatTests
 	{
 		[Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J27: work queued for a sleeping node is carried out when it wakes up.</summary>
+	/// <summary>Work queued for a sleeping node is carried out when it wakes up.</summary>
 	public class WakeUpQueueTests
 	{
 		/// <summary>Wakes the node at the stand-in, waits until it sleeps again and returns its NODE state line.</summary>
