@@ -108,7 +108,7 @@ namespace ZWavePCController.Tests
 		[Fact]
 		public void StartPollsLogsAndSkipsAFailingNodeStopEnds()
 		{
-			string log = Path.Combine(Path.GetTempPath(), "h9-meter-" + Guid.NewGuid().ToString("N") + ".csv");
+			string log = Path.Combine(Path.GetTempPath(), "meter-log-" + Guid.NewGuid().ToString("N") + ".csv");
 			using (ProgramUnderTest p = ProgramUnderTest.Start())
 			{
 				p.SelectNodes(2);

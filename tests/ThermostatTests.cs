@@ -74,7 +74,7 @@ namespace ZWavePCController.Tests
 		public void EditedScheduleIsSavedAndFetchedAtTheNextWakeUp()
 		{
 			string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			string folder = Path.Combine(Path.GetTempPath(), "h-schedule-" + Guid.NewGuid().ToString("N"));
+			string folder = Path.Combine(Path.GetTempPath(), "schedule-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			// Application data follows XDG_CONFIG_HOME under Mono.
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
