@@ -47,8 +47,7 @@ namespace ZWavePCController.Tests
 					// The icons are alike placeholders here: the icon is cleared to see the report set it again.
 					p.Ui(() => { icon.Image = null; });
 					Assert.Contains(states[i], WakeUpQueueTests.Wake(p, 4));
-					string button = buttons[i];
-					p.Until(() => icon.Image != null, () => "no override icon after " + button);
+					p.Until(() => icon.Image != null, () => "no override icon after " + buttons[i]);
 				}
 			}
 		}
