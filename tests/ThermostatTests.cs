@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ZWavePCController.Tests
 {
-	/// <summary>J34 to J37: the thermostat tab against the stand-in's sleeping thermostat (node 4).</summary>
+	/// <summary>The thermostat tab against the stand-in's sleeping thermostat (node 4).</summary>
 	public class ThermostatTests
 	{
 		[Fact]
@@ -47,8 +47,7 @@ namespace ZWavePCController.Tests
 					// The icons are alike placeholders here: the icon is cleared to see the report set it again.
 					p.Ui(() => { icon.Image = null; });
 					Assert.Contains(states[i], WakeUpQueueTests.Wake(p, 4));
-					string button = buttons[i];
-					p.Until(() => icon.Image != null, () => "no override icon after " + button);
+					p.Until(() => icon.Image != null, () => "no override icon after " + buttons[i]);
 				}
 			}
 		}
@@ -74,7 +73,7 @@ namespace ZWavePCController.Tests
 		public void EditedScheduleIsSavedAndFetchedAtTheNextWakeUp()
 		{
 			string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			string folder = Path.Combine(Path.GetTempPath(), "h-schedule-" + Guid.NewGuid().ToString("N"));
+			string folder = Path.Combine(Path.GetTempPath(), "schedule-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			// Application data follows XDG_CONFIG_HOME under Mono.
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
