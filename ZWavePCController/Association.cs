@@ -65,10 +65,9 @@ namespace ZWavePCController
             AssociationItem item = new AssociationItem();
             item.Members = new ArrayList();
             
-            byte[] bbb=null;
             for (int i = 0; i < groupings; i++)
             {
-                item.Members.Add(bbb);
+                item.Members.Add(null);
             }
  
             if (AssociationTable.ContainsKey(nodeId))
@@ -94,9 +93,7 @@ namespace ZWavePCController
                 AssociationItem item = (AssociationItem)AssociationTable[nodeId];
                 if (item.Members.Count >= groupNo)
                 {
-                    byte[] group;
-                    group=(byte[])item.Members[groupNo - 1];
-                    return group;
+                    return (byte[])item.Members[groupNo - 1];
                 }
             }
             return null;
@@ -113,9 +110,8 @@ namespace ZWavePCController
             {
                  AssociationItem item = new AssociationItem();
                  item.Members = new ArrayList(groupNumber);
-                 byte[] bbb = null;
                  for (int i = 0; i < groupNumber; i++)
-                     item.Members.Add(bbb);
+                     item.Members.Add(null);
                 if (item.Members.Count >= groupNumber)
                 {
                     item.Members[groupNumber - 1] = group;
@@ -131,8 +127,7 @@ namespace ZWavePCController
                 }
                 else
                 {
-                    ArrayList tmpList = new ArrayList(new object[groupNumber - item.Members.Count]);
-                    item.Members.AddRange(tmpList);
+                    item.Members.AddRange(new object[groupNumber - item.Members.Count]);
                     item.Members[groupNumber - 1] = group;
                 }
                 AssociationTable[nodeId] = item;
