@@ -123,8 +123,7 @@ namespace ZWavePCController
 			// Only the one changed mask byte is written back, not the whole mask.
 			EepromValue = NodeMask[index].Get(nodeId);
 
-			IApplicationLayer applicationLayer = Form1.applicationLayer;
-			applicationLayer.ZWaveMemoryPutByte(eepromOffset + regNo, EepromValue);
+			Form1.applicationLayer.ZWaveMemoryPutByte(eepromOffset + regNo, EepromValue);
 		}
 		private void StoreClassIndex(object[] data)
 		{
@@ -141,8 +140,7 @@ namespace ZWavePCController
 			storedClasses[index] = cmdClass;
 			try
 			{
-				IApplicationLayer applicationLayer = Form1.applicationLayer;
-				applicationLayer.ZWaveMemoryPutByte(eepromOffset, cmdClass);
+				Form1.applicationLayer.ZWaveMemoryPutByte(eepromOffset, cmdClass);
 			}
 			catch (Exception e)
 			{
@@ -163,8 +161,7 @@ namespace ZWavePCController
 			NodeMask[index].ZWaveNodeMaskClear();
 			try
 			{
-				IApplicationLayer applicationLayer = Form1.applicationLayer;
-				applicationLayer.ZWaveMemoryPutBuffer(EEP_CLASS_START + index * (uint)EEP_BITMASK_LENGTH, NodeMask[index].Get(), EEP_BITMASK_LENGTH);
+				Form1.applicationLayer.ZWaveMemoryPutBuffer(EEP_CLASS_START + index * (uint)EEP_BITMASK_LENGTH, NodeMask[index].Get(), EEP_BITMASK_LENGTH);
 			}
 			catch (Exception e)
 			{
@@ -201,8 +198,7 @@ namespace ZWavePCController
 
 			try
 			{
-				IApplicationLayer applicationLayer = Form1.applicationLayer;
-				byte[] data = applicationLayer.ZWaveMemoryGetBuffer(eepromOffset, EEP_BITMASK_LENGTH);
+				byte[] data = Form1.applicationLayer.ZWaveMemoryGetBuffer(eepromOffset, EEP_BITMASK_LENGTH);
 
 				// copy the read buffer into match matrix
 				NodeMask[maskNo].Store(data);
