@@ -113,7 +113,7 @@ namespace ZWavePCController
             // invariant scientific form, e.g. 1234.5 gives "1.235E+3".
             string retv = "AU3=? AI1=? Watt=";
             if (!watts.HasValue) retv += "?";
-            else retv += ((double)watts.Value).ToString("0.###E+0", CultureInfo.InvariantCulture);
+            else retv += watts.Value.ToString("0.###E+0", CultureInfo.InvariantCulture);
             return retv;
         }
 
@@ -123,7 +123,7 @@ namespace ZWavePCController
             double? wattHours = form.poller.GetWattHoursValue(currentNode.Id);
             string retv = "Wh=";
             if (!wattHours.HasValue) retv += "?";
-            else retv += ((double)wattHours.Value).ToString("0.###E+0", CultureInfo.InvariantCulture);
+            else retv += wattHours.Value.ToString("0.###E+0", CultureInfo.InvariantCulture);
             return retv;
         }
     }
