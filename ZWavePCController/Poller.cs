@@ -301,8 +301,7 @@ namespace ZWavePCController
                         for (int i = 0; i < fields.Length; i++)
                             if (fields[i] == null) fields[i] = "";
 
-                        string s = String.Join(";", fields) + "\n";
-                        logFile.Write(s);
+                        logFile.Write(String.Join(";", fields) + "\n");
                         logFile.Flush();
                     }
                     catch (Exception) {}
