@@ -29,9 +29,9 @@ namespace ZWavePCController
             InitializeComponent();
 
             // The array groups each row's designer controls so the loops can address them by
-            // index. The size and every loop bound of 9 must match the number of rows in the
-            // designer.
-            controls = new SetPointControls[9];
+            // index. The size and every loop bound, ScheduleEntry.NO_SETPOINTS (9), must match the
+            // number of rows in the designer.
+            controls = new SetPointControls[ScheduleEntry.NO_SETPOINTS];
 
             controls[0] = new SetPointControls();
             controls[0].State = setPoint0State;
@@ -100,7 +100,7 @@ namespace ZWavePCController
             groupBoxMain.Text = "Schedule for " + entry.DayString();
 
             // Update controls
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ScheduleEntry.NO_SETPOINTS; i++)
             {
                 SetPoint setPoint = entry.GetSetPoint(i);
                 SetPointControls controls = this.controls[i];
@@ -140,7 +140,7 @@ namespace ZWavePCController
         /// </summary>
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ScheduleEntry.NO_SETPOINTS; i++)
             {
                 SetPoint setPoint = entry.GetSetPoint(i);
                 SetPointControls controls = this.controls[i];
