@@ -731,7 +731,7 @@ namespace ZWavePCController
 			// 
 			this.thermostatDayCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.thermostatDayCombo.FormattingEnabled = true;
-			this.thermostatDayCombo.Location = new System.Drawing.Point(148, MAX_PAYLOAD_SIZE);
+			this.thermostatDayCombo.Location = new System.Drawing.Point(148, 54);
 			this.thermostatDayCombo.Name = "thermostatDayCombo";
 			this.thermostatDayCombo.Size = new System.Drawing.Size(100, 21);
 			this.thermostatDayCombo.TabIndex = 28;
@@ -968,7 +968,7 @@ namespace ZWavePCController
 			this.wattMeterAnalog.MaxValue = 2000F;
 			this.wattMeterAnalog.MinValue = 0F;
 			this.wattMeterAnalog.Name = "wattMeterAnalog";
-			this.wattMeterAnalog.Size = new System.Drawing.Size(ZW_MAX_NODES, 134);
+			this.wattMeterAnalog.Size = new System.Drawing.Size(232, 134);
 			this.wattMeterAnalog.TabIndex = 0;
 			this.wattMeterAnalog.Text = "Watt";
 			this.wattMeterAnalog.TickLargeFrequency = 250F;
@@ -1321,7 +1321,7 @@ namespace ZWavePCController
 			// 
 			this.labelBatteryStatusField.Location = new System.Drawing.Point(79, 26);
 			this.labelBatteryStatusField.Name = "labelBatteryStatusField";
-			this.labelBatteryStatusField.Size = new System.Drawing.Size(ZW_MAX_NODES, 16);
+			this.labelBatteryStatusField.Size = new System.Drawing.Size(232, 16);
 			this.labelBatteryStatusField.TabIndex = 33;
 			// 
 			// labelBatteryStatus
@@ -1582,7 +1582,7 @@ namespace ZWavePCController
 			// 
 			// buttonDeleteRoute
 			// 
-			this.buttonDeleteRoute.Location = new System.Drawing.Point(176, MAX_PAYLOAD_SIZE);
+			this.buttonDeleteRoute.Location = new System.Drawing.Point(176, 54);
 			this.buttonDeleteRoute.Name = "buttonDeleteRoute";
 			this.buttonDeleteRoute.Size = new System.Drawing.Size(80, 32);
 			this.buttonDeleteRoute.TabIndex = 9;
@@ -1756,7 +1756,7 @@ namespace ZWavePCController
 			// 
 			// about_ConnectionField
 			// 
-			this.about_ConnectionField.Location = new System.Drawing.Point(CHUNK_SIZE, 95);
+			this.about_ConnectionField.Location = new System.Drawing.Point(44, 95);
 			this.about_ConnectionField.Name = "about_ConnectionField";
 			this.about_ConnectionField.Size = new System.Drawing.Size(136, 16);
 			this.about_ConnectionField.TabIndex = 20;
