@@ -602,7 +602,7 @@ namespace ZWavePCController
                 if (nodes[i].Id < startNode)
                     startNode = nodes[i].Id;
                 if (nodes[i].Generic == 16)
-                    addMeterDevice((byte)nodes[i].Id);
+                    addMeterDevice(nodes[i].Id);
             }
 
             if (changedTab)
@@ -718,7 +718,7 @@ namespace ZWavePCController
             // to send to each device.
             for (int i = 0; i < applicationLayer.NodeList.Length; i++)
             {
-                byte NodeID = (byte)applicationLayer.NodeList[i].Id;
+                byte NodeID = applicationLayer.NodeList[i].Id;
                 if (dev.IsAcceptedSwitchType((GenericType)applicationLayer.NodeList[i].Generic))
                 {
                     status = applicationLayer.ZWaveSendData(NodeID, command, TXOption.ACK | TXOption.AUTO_ROUTE);
@@ -898,7 +898,7 @@ namespace ZWavePCController
                         }
                         // If the node is not listening add it to the wakeupnode list.
                         if (e.ProtocolDone && !e.Node.IsNodeListening())
-                            sendWakeUpTime((byte)e.Node.Id, 1, true, true);
+                            sendWakeUpTime(e.Node.Id, 1, true, true);
                         StringBuilder nodeAdd = new StringBuilder();
                         nodeAdd.Append("Node ");
                         nodeAdd.Append(e.Node.Id);
@@ -1026,7 +1026,7 @@ namespace ZWavePCController
 
                 if (e.Node != null)
                 {
-                    RemoveNode((byte)e.Node.Id);
+                    RemoveNode(e.Node.Id);
                     RemoveNodeFromListBox(e.Node.Id);
                     ClearFields();
 
