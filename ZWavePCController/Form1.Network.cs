@@ -509,14 +509,14 @@ namespace ZWavePCController
                 {
                     CtrlType += " SIS ";
                     if (applicationLayer.GetNodeCount <= 1)
-                        UpdateSISChecked(1);
+                        UpdateSISChecked(ZW_SUC_FUNC_NODEID_SERVER);
                 }
                 else
                     if (applicationLayer.ControllerIsSuc)
                 {
                     CtrlType += " SUC ";
                     if (applicationLayer.GetNodeCount <= 1)
-                        UpdateSISChecked(0);
+                        UpdateSISChecked(ZW_SUC_FUNC_BASIC_SUC);
                 }
             }
 
@@ -542,7 +542,7 @@ namespace ZWavePCController
 
 
             // For status 16 the code takes e.Id as the new SUC node ID before it builds the label.
-            if (e.Status == 16)
+            if (e.Status == UPDATE_STATE_SUC_ID)
             {
                 SUC = e.Id;
                 if (SUC == controllerNode)
@@ -657,7 +657,7 @@ namespace ZWavePCController
                     // Try and set myself a SUC or SIS
                     if (applicationLayer.ZWaveSetSelfAsSuc(true, select_SUC_or_SIS, out SUC))
                     {
-                        if (select_SUC_or_SIS == 1)
+                        if (select_SUC_or_SIS == ZW_SUC_FUNC_NODEID_SERVER)
                             ThreadSafe_labelStatusFieldText = "I am SIS NOW";
                         else
                             ThreadSafe_labelStatusFieldText = "I am SUC NOW";
@@ -671,7 +671,7 @@ namespace ZWavePCController
                     }
                     else
                     {
-                        if (select_SUC_or_SIS == 1)
+                        if (select_SUC_or_SIS == ZW_SUC_FUNC_NODEID_SERVER)
                             ThreadSafe_labelStatusFieldText = "I could not set myself as SIS";
                         else
                             ThreadSafe_labelStatusFieldText = "I could not set myself as SUC";

@@ -566,10 +566,10 @@ namespace ZWavePCController
         private void UpdateSucSisFlag()
         {
             if (select_SIS.Checked)
-                select_SUC_or_SIS = 0x01;
+                select_SUC_or_SIS = ZW_SUC_FUNC_NODEID_SERVER;
 
             else if (select_SUC.Checked)
-                select_SUC_or_SIS = 0x00;
+                select_SUC_or_SIS = ZW_SUC_FUNC_BASIC_SUC;
         }
 
         public bool CmdSend
