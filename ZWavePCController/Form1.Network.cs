@@ -601,7 +601,7 @@ namespace ZWavePCController
 
                 if (nodes[i].Id < startNode)
                     startNode = nodes[i].Id;
-                if (nodes[i].Generic == 16)
+                if (nodes[i].Generic == (byte)GenericType.GENERIC_TYPE_SWITCH_BINARY)
                     addMeterDevice(nodes[i].Id);
             }
 
@@ -791,7 +791,7 @@ namespace ZWavePCController
                     node.Reserved = nodeProtInfo.Reserved;
                 }
 
-                if (node.Generic == 32 && node.IsNodeListening())
+                if (node.Generic == (byte)GenericType.GENERIC_TYPE_SENSOR_BINARY && node.IsNodeListening())
                     itemString[1] += " Listening";
 
                 ListViewItem item = new ListViewItem(itemString);
