@@ -251,7 +251,7 @@ namespace ZWavePCController
                         {
                             // Sets the module's node information before the reset, the same way as
                             // after verification below.
-                            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 33 });
+                            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
                             ThreadSafe_labelStatusFieldText = "Resetting device";
                             applicationLayer.ZWaveSetDefault();
                             UpdateSucSisFlag();
@@ -267,7 +267,7 @@ namespace ZWavePCController
                     }
                     // Node information is set on every successful start, whether or not
                     // verification passed.
-                    applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 33 });
+                    applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
                     LoadData("Nodes copied from Z-Wave module");
 
                     // Read from the program's own file, wherever the tool is started from.

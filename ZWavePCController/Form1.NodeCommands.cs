@@ -870,7 +870,7 @@ namespace ZWavePCController
             // controller sends while in learn mode reflects it. Failure re-enables the buttons,
             // and success waits for the learn callback.
             this.EnableButtons(false, true);
-            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
             this.ThreadSafe_labelStatusFieldText = "Replication receive started";
             bool valid = applicationLayer.ZWaveSetLearnMode(true);
             if (!valid)
@@ -909,7 +909,7 @@ namespace ZWavePCController
             this.EnableButtons(false, true);
             // As with replication receive, the node information is set before the controller
             // change starts.
-            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
 
             this.ThreadSafe_labelStatusFieldText = "Making a controller shift";
             NodeStatus status = applicationLayer.ZWaveControllerChange(ControllerChangeMode.Start);
