@@ -781,8 +781,8 @@ namespace ZWavePCController
             Group();
             if (nodeList.Count > 0)
             {
-                byte cmdNo = 0x9F;
-                byte clsno = 0x01;
+                byte clsno = 0x9F;
+                byte cmdNo = 0x01;
 
 
                 if (textBoxSerialTxed.Text != "")
@@ -795,8 +795,8 @@ namespace ZWavePCController
 
                     byte cmdoffs = 0x00;
                     int len = 0;
-                    cmdParamtmp[cmdoffs++] = cmdNo;
                     cmdParamtmp[cmdoffs++] = clsno;
+                    cmdParamtmp[cmdoffs++] = cmdNo;
                     len = 0;
                     for (; len < this.textBoxSerialTxed.Text.Length; len++)
                         cmdParamtmp[cmdoffs++] = (byte)charL[len];
@@ -805,14 +805,14 @@ namespace ZWavePCController
                 }
                 else
                 {
-                    // clsno is the local 0x01 here, so empty text always hits this branch and
+                    // cmdNo is the local 0x01 here, so empty text always hits this branch and
                     // nothing is sent.
-                    if (clsno == 0x01)
+                    if (cmdNo == 0x01)
                     {
                         ThreadSafe_labelStatusFieldText = "You can not send an invalid frame";
                         return;
                     }
-                    this.command = ZW_class.FillCmd(new byte[] { cmdNo, clsno });
+                    this.command = ZW_class.FillCmd(new byte[] { clsno, cmdNo });
                 }
                 EnableButtons(false, false);
                 this.failednode = 0x00;
