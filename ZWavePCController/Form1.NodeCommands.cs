@@ -781,8 +781,8 @@ namespace ZWavePCController
             Group();
             if (nodeList.Count > 0)
             {
-                byte clsno = 0x9F;
-                byte cmdNo = 0x01;
+                byte clsno = (byte)cmdClass.COMMAND_CLASS_SERIAL;
+                byte cmdNo = (byte)cmdSerial.SERIAL_GET;
 
 
                 if (textBoxSerialTxed.Text != "")
