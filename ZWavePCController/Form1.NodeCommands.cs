@@ -707,7 +707,7 @@ namespace ZWavePCController
         private void SetupCommandos()
         {
             ArrayList classes;
-            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass tmso;
+            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass firstClass;
             try
             {
                 CmdsCls = new ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass();
@@ -729,8 +729,8 @@ namespace ZWavePCController
             if (custclscmd == null)
                 custclscmd = new Hashtable();
             classes = CmdsCls.GetClssKeys();
-            // classes[0] throws when the key list is empty, and tmso is never used afterwards.
-            tmso = CmdsCls._GetClass((byte)classes[0]);
+            // classes[0] throws when the key list is empty, and firstClass is never used afterwards.
+            firstClass = CmdsCls._GetClass((byte)classes[0]);
             for (int i = 0; i < classes.Count; i++)
             {
 
@@ -762,10 +762,10 @@ namespace ZWavePCController
                 textBoxVal.Text = "";
             }
             clsno = Convert.ToByte(custclscmd[comboBoxCls.SelectedItem], CultureInfo.CurrentCulture);
-            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass tmso = CmdsCls._GetClass(clsno);
-            foreach (byte cmdNo in tmso.cmd.Keys)
+            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass selectedClass = CmdsCls._GetClass(clsno);
+            foreach (byte cmdNo in selectedClass.cmd.Keys)
             {
-                ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd tmp = (ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd)tmso.cmd[cmdNo];
+                ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd tmp = (ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd)selectedClass.cmd[cmdNo];
                 comboBoxCmd.Items.Add(tmp.cmdName);
                 if (!custclscmd.ContainsKey(tmp.cmdName))
                     custclscmd.Add(tmp.cmdName, cmdNo);
