@@ -119,7 +119,7 @@ namespace ZWavePCController
         /// Replaces the tabs with the chosen set, in list order. The debug box and service port
         /// menu are shown only in advanced mode.
         /// </summary>
-        private void showAdvanded(bool advanced)
+        private void showAdvanced(bool advanced)
         {
             // Indicate in the menu whether we are using the advanced tabs or not
             menuAdvanced.Checked = advanced;
@@ -141,7 +141,7 @@ namespace ZWavePCController
 
         private void menuAdvanced_Click(object sender, EventArgs e)
         {
-            showAdvanded(!menuAdvanced.Checked);
+            showAdvanced(!menuAdvanced.Checked);
         }
 
         private void aboutLinkJalsarix_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

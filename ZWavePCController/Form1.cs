@@ -468,7 +468,7 @@ namespace ZWavePCController {
 
             // Starts in the simple view. The tab lists must be filled before this call, because
             // switching views depends on them.
-            showAdvanded(false);
+            showAdvanced(false);
 
             // The thermostat and meter setup runs after the tab lists are built and the view is
             // chosen, so it works on controls that are already in place.
