@@ -143,7 +143,7 @@ namespace ZWavePCController
 			this.listBoxAssocSup = new System.Windows.Forms.ListBox();
 			this.labelAssociationInGroup = new System.Windows.Forms.Label();
 			this.labelGroups = new System.Windows.Forms.Label();
-			this.labelDest = new System.Windows.Forms.Label();
+			this.labelAssociationSource = new System.Windows.Forms.Label();
 			this.buttonGetAssociation = new System.Windows.Forms.Button();
 			this.buttonRemoveAssociation = new System.Windows.Forms.Button();
 			this.buttonAddAssociation = new System.Windows.Forms.Button();
@@ -1437,7 +1437,7 @@ namespace ZWavePCController
 			this.tabPageAssociation.Controls.Add(this.listBoxAssocSup);
 			this.tabPageAssociation.Controls.Add(this.labelAssociationInGroup);
 			this.tabPageAssociation.Controls.Add(this.labelGroups);
-			this.tabPageAssociation.Controls.Add(this.labelDest);
+			this.tabPageAssociation.Controls.Add(this.labelAssociationSource);
 			this.tabPageAssociation.Controls.Add(this.buttonGetAssociation);
 			this.tabPageAssociation.Controls.Add(this.buttonRemoveAssociation);
 			this.tabPageAssociation.Controls.Add(this.buttonAddAssociation);
@@ -1497,13 +1497,13 @@ namespace ZWavePCController
 			this.labelGroups.TabIndex = 25;
 			this.labelGroups.Text = "Groups:";
 			// 
-			// labelDest
+			// labelAssociationSource
 			// 
-			this.labelDest.Location = new System.Drawing.Point(28, 11);
-			this.labelDest.Name = "labelDest";
-			this.labelDest.Size = new System.Drawing.Size(48, 16);
-			this.labelDest.TabIndex = 24;
-			this.labelDest.Text = "Source:";
+			this.labelAssociationSource.Location = new System.Drawing.Point(28, 11);
+			this.labelAssociationSource.Name = "labelAssociationSource";
+			this.labelAssociationSource.Size = new System.Drawing.Size(48, 16);
+			this.labelAssociationSource.TabIndex = 24;
+			this.labelAssociationSource.Text = "Source:";
 			// 
 			// buttonGetAssociation
 			// 

@@ -137,7 +137,7 @@ namespace ZWavePCController {
         private Label labelDst;
         private Label labelSource;
         private Label labelGroups;
-        private Label labelDest;
+        private Label labelAssociationSource;
         private Label labelCmdClassRxed;
         private Label label1;
         private TabPage tabPageInfo;
