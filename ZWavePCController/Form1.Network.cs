@@ -533,8 +533,7 @@ namespace ZWavePCController
         {
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<UpdateEventArgs> method = new EventHandler<UpdateEventArgs>(UpdateEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<UpdateEventArgs>(UpdateEvent), new object[] { this, e });
                 return;
             }
 
@@ -617,8 +616,7 @@ namespace ZWavePCController
         {
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                StringDelegate method = new StringDelegate(LoadData);
-                this.Invoke(method, new object[] { txt });
+                this.Invoke(new StringDelegate(LoadData), new object[] { txt });
                 return;
             }
 
@@ -864,8 +862,7 @@ namespace ZWavePCController
             // Check we are running in the UIs thread
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<AddNodeEventArgs> method = new EventHandler<AddNodeEventArgs>(AddNodeEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<AddNodeEventArgs>(AddNodeEvent), new object[] { this, e });
                 return;
             }
 
@@ -1010,8 +1007,7 @@ namespace ZWavePCController
             // Check we are running in the UIs thread
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<RemoveNodeEventArgs> method = new EventHandler<RemoveNodeEventArgs>(RemoveNodeEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<RemoveNodeEventArgs>(RemoveNodeEvent), new object[] { this, e });
                 return;
             }
 
