@@ -841,9 +841,7 @@ namespace ZWavePCController
         {
             EnableButtons(false, true);
 
-            Mode mode = Mode.Any;
-
-            NodeStatus status = applicationLayer.ZWaveAddNodeToNetwork(mode);
+            NodeStatus status = applicationLayer.ZWaveAddNodeToNetwork(Mode.Any);
             if (status == NodeStatus.LEARN_READY)
             {
                 ThreadSafe_labelStatusFieldText = "Press button on Node to include";

@@ -625,8 +625,7 @@ namespace ZWavePCController
 
                 if (textBoxVal.Text != "")
                 {
-                    string cmdParStr = textBoxVal.Text;
-                    string[] cmdPar = cmdParStr.Split(new char[] { ',' });
+                    string[] cmdPar = textBoxVal.Text.Split(new char[] { ',' });
 
                     byte[] cmdParamtmp = new byte[cmdPar.Length + 2];
                     byte cmdoffs = 0;
