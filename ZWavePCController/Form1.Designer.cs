@@ -143,7 +143,7 @@ namespace ZWavePCController
 			this.listBoxAssocSup = new System.Windows.Forms.ListBox();
 			this.labelAssociationInGroup = new System.Windows.Forms.Label();
 			this.labelGroups = new System.Windows.Forms.Label();
-			this.labelDest = new System.Windows.Forms.Label();
+			this.labelAssociationSource = new System.Windows.Forms.Label();
 			this.buttonGetAssociation = new System.Windows.Forms.Button();
 			this.buttonRemoveAssociation = new System.Windows.Forms.Button();
 			this.buttonAddAssociation = new System.Windows.Forms.Button();
@@ -731,7 +731,7 @@ namespace ZWavePCController
 			// 
 			this.thermostatDayCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.thermostatDayCombo.FormattingEnabled = true;
-			this.thermostatDayCombo.Location = new System.Drawing.Point(148, MAX_PAYLOAD_SIZE);
+			this.thermostatDayCombo.Location = new System.Drawing.Point(148, 54);
 			this.thermostatDayCombo.Name = "thermostatDayCombo";
 			this.thermostatDayCombo.Size = new System.Drawing.Size(100, 21);
 			this.thermostatDayCombo.TabIndex = 28;
@@ -968,7 +968,7 @@ namespace ZWavePCController
 			this.wattMeterAnalog.MaxValue = 2000F;
 			this.wattMeterAnalog.MinValue = 0F;
 			this.wattMeterAnalog.Name = "wattMeterAnalog";
-			this.wattMeterAnalog.Size = new System.Drawing.Size(ZW_MAX_NODES, 134);
+			this.wattMeterAnalog.Size = new System.Drawing.Size(232, 134);
 			this.wattMeterAnalog.TabIndex = 0;
 			this.wattMeterAnalog.Text = "Watt";
 			this.wattMeterAnalog.TickLargeFrequency = 250F;
@@ -1321,7 +1321,7 @@ namespace ZWavePCController
 			// 
 			this.labelBatteryStatusField.Location = new System.Drawing.Point(79, 26);
 			this.labelBatteryStatusField.Name = "labelBatteryStatusField";
-			this.labelBatteryStatusField.Size = new System.Drawing.Size(ZW_MAX_NODES, 16);
+			this.labelBatteryStatusField.Size = new System.Drawing.Size(232, 16);
 			this.labelBatteryStatusField.TabIndex = 33;
 			// 
 			// labelBatteryStatus
@@ -1437,7 +1437,7 @@ namespace ZWavePCController
 			this.tabPageAssociation.Controls.Add(this.listBoxAssocSup);
 			this.tabPageAssociation.Controls.Add(this.labelAssociationInGroup);
 			this.tabPageAssociation.Controls.Add(this.labelGroups);
-			this.tabPageAssociation.Controls.Add(this.labelDest);
+			this.tabPageAssociation.Controls.Add(this.labelAssociationSource);
 			this.tabPageAssociation.Controls.Add(this.buttonGetAssociation);
 			this.tabPageAssociation.Controls.Add(this.buttonRemoveAssociation);
 			this.tabPageAssociation.Controls.Add(this.buttonAddAssociation);
@@ -1497,13 +1497,13 @@ namespace ZWavePCController
 			this.labelGroups.TabIndex = 25;
 			this.labelGroups.Text = "Groups:";
 			// 
-			// labelDest
+			// labelAssociationSource
 			// 
-			this.labelDest.Location = new System.Drawing.Point(28, 11);
-			this.labelDest.Name = "labelDest";
-			this.labelDest.Size = new System.Drawing.Size(48, 16);
-			this.labelDest.TabIndex = 24;
-			this.labelDest.Text = "Source:";
+			this.labelAssociationSource.Location = new System.Drawing.Point(28, 11);
+			this.labelAssociationSource.Name = "labelAssociationSource";
+			this.labelAssociationSource.Size = new System.Drawing.Size(48, 16);
+			this.labelAssociationSource.TabIndex = 24;
+			this.labelAssociationSource.Text = "Source:";
 			// 
 			// buttonGetAssociation
 			// 
@@ -1582,7 +1582,7 @@ namespace ZWavePCController
 			// 
 			// buttonDeleteRoute
 			// 
-			this.buttonDeleteRoute.Location = new System.Drawing.Point(176, MAX_PAYLOAD_SIZE);
+			this.buttonDeleteRoute.Location = new System.Drawing.Point(176, 54);
 			this.buttonDeleteRoute.Name = "buttonDeleteRoute";
 			this.buttonDeleteRoute.Size = new System.Drawing.Size(80, 32);
 			this.buttonDeleteRoute.TabIndex = 9;
@@ -1756,7 +1756,7 @@ namespace ZWavePCController
 			// 
 			// about_ConnectionField
 			// 
-			this.about_ConnectionField.Location = new System.Drawing.Point(CHUNK_SIZE, 95);
+			this.about_ConnectionField.Location = new System.Drawing.Point(44, 95);
 			this.about_ConnectionField.Name = "about_ConnectionField";
 			this.about_ConnectionField.Size = new System.Drawing.Size(136, 16);
 			this.about_ConnectionField.TabIndex = 20;

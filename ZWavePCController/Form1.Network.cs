@@ -119,7 +119,7 @@ namespace ZWavePCController
         /// Replaces the tabs with the chosen set, in list order. The debug box and service port
         /// menu are shown only in advanced mode.
         /// </summary>
-        private void showAdvanded(bool advanced)
+        private void showAdvanced(bool advanced)
         {
             // Indicate in the menu whether we are using the advanced tabs or not
             menuAdvanced.Checked = advanced;
@@ -141,7 +141,7 @@ namespace ZWavePCController
 
         private void menuAdvanced_Click(object sender, EventArgs e)
         {
-            showAdvanded(!menuAdvanced.Checked);
+            showAdvanced(!menuAdvanced.Checked);
         }
 
         private void aboutLinkJalsarix_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -251,7 +251,7 @@ namespace ZWavePCController
                         {
                             // Sets the module's node information before the reset, the same way as
                             // after verification below.
-                            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 33 });
+                            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
                             ThreadSafe_labelStatusFieldText = "Resetting device";
                             applicationLayer.ZWaveSetDefault();
                             UpdateSucSisFlag();
@@ -267,7 +267,7 @@ namespace ZWavePCController
                     }
                     // Node information is set on every successful start, whether or not
                     // verification passed.
-                    applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 33 });
+                    applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
                     LoadData("Nodes copied from Z-Wave module");
 
                     // Read from the program's own file, wherever the tool is started from.
@@ -509,14 +509,14 @@ namespace ZWavePCController
                 {
                     CtrlType += " SIS ";
                     if (applicationLayer.GetNodeCount <= 1)
-                        UpdateSISChecked(1);
+                        UpdateSISChecked(ZW_SUC_FUNC_NODEID_SERVER);
                 }
                 else
                     if (applicationLayer.ControllerIsSuc)
                 {
                     CtrlType += " SUC ";
                     if (applicationLayer.GetNodeCount <= 1)
-                        UpdateSISChecked(0);
+                        UpdateSISChecked(ZW_SUC_FUNC_BASIC_SUC);
                 }
             }
 
@@ -533,8 +533,7 @@ namespace ZWavePCController
         {
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<UpdateEventArgs> method = new EventHandler<UpdateEventArgs>(UpdateEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<UpdateEventArgs>(UpdateEvent), new object[] { this, e });
                 return;
             }
 
@@ -542,7 +541,7 @@ namespace ZWavePCController
 
 
             // For status 16 the code takes e.Id as the new SUC node ID before it builds the label.
-            if (e.Status == 16)
+            if (e.Status == UPDATE_STATE_SUC_ID)
             {
                 SUC = e.Id;
                 if (SUC == controllerNode)
@@ -601,8 +600,8 @@ namespace ZWavePCController
 
                 if (nodes[i].Id < startNode)
                     startNode = nodes[i].Id;
-                if (nodes[i].Generic == 16)
-                    addMeterDevice((byte)nodes[i].Id);
+                if (nodes[i].Generic == (byte)GenericType.GENERIC_TYPE_SWITCH_BINARY)
+                    addMeterDevice(nodes[i].Id);
             }
 
             if (changedTab)
@@ -617,8 +616,7 @@ namespace ZWavePCController
         {
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                StringDelegate method = new StringDelegate(LoadData);
-                this.Invoke(method, new object[] { txt });
+                this.Invoke(new StringDelegate(LoadData), new object[] { txt });
                 return;
             }
 
@@ -657,7 +655,7 @@ namespace ZWavePCController
                     // Try and set myself a SUC or SIS
                     if (applicationLayer.ZWaveSetSelfAsSuc(true, select_SUC_or_SIS, out SUC))
                     {
-                        if (select_SUC_or_SIS == 1)
+                        if (select_SUC_or_SIS == ZW_SUC_FUNC_NODEID_SERVER)
                             ThreadSafe_labelStatusFieldText = "I am SIS NOW";
                         else
                             ThreadSafe_labelStatusFieldText = "I am SUC NOW";
@@ -671,7 +669,7 @@ namespace ZWavePCController
                     }
                     else
                     {
-                        if (select_SUC_or_SIS == 1)
+                        if (select_SUC_or_SIS == ZW_SUC_FUNC_NODEID_SERVER)
                             ThreadSafe_labelStatusFieldText = "I could not set myself as SIS";
                         else
                             ThreadSafe_labelStatusFieldText = "I could not set myself as SUC";
@@ -718,7 +716,7 @@ namespace ZWavePCController
             // to send to each device.
             for (int i = 0; i < applicationLayer.NodeList.Length; i++)
             {
-                byte NodeID = (byte)applicationLayer.NodeList[i].Id;
+                byte NodeID = applicationLayer.NodeList[i].Id;
                 if (dev.IsAcceptedSwitchType((GenericType)applicationLayer.NodeList[i].Generic))
                 {
                     status = applicationLayer.ZWaveSendData(NodeID, command, TXOption.ACK | TXOption.AUTO_ROUTE);
@@ -791,7 +789,7 @@ namespace ZWavePCController
                     node.Reserved = nodeProtInfo.Reserved;
                 }
 
-                if (node.Generic == 32 && node.IsNodeListening())
+                if (node.Generic == (byte)GenericType.GENERIC_TYPE_SENSOR_BINARY && node.IsNodeListening())
                     itemString[1] += " Listening";
 
                 ListViewItem item = new ListViewItem(itemString);
@@ -843,9 +841,7 @@ namespace ZWavePCController
         {
             EnableButtons(false, true);
 
-            Mode mode = Mode.Any;
-
-            NodeStatus status = applicationLayer.ZWaveAddNodeToNetwork(mode);
+            NodeStatus status = applicationLayer.ZWaveAddNodeToNetwork(Mode.Any);
             if (status == NodeStatus.LEARN_READY)
             {
                 ThreadSafe_labelStatusFieldText = "Press button on Node to include";
@@ -864,8 +860,7 @@ namespace ZWavePCController
             // Check we are running in the UIs thread
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<AddNodeEventArgs> method = new EventHandler<AddNodeEventArgs>(AddNodeEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<AddNodeEventArgs>(AddNodeEvent), new object[] { this, e });
                 return;
             }
 
@@ -898,7 +893,7 @@ namespace ZWavePCController
                         }
                         // If the node is not listening add it to the wakeupnode list.
                         if (e.ProtocolDone && !e.Node.IsNodeListening())
-                            sendWakeUpTime((byte)e.Node.Id, 1, true, true);
+                            sendWakeUpTime(e.Node.Id, 1, true, true);
                         StringBuilder nodeAdd = new StringBuilder();
                         nodeAdd.Append("Node ");
                         nodeAdd.Append(e.Node.Id);
@@ -1010,8 +1005,7 @@ namespace ZWavePCController
             // Check we are running in the UIs thread
             if (!formThread.Equals(Thread.CurrentThread))
             {
-                EventHandler<RemoveNodeEventArgs> method = new EventHandler<RemoveNodeEventArgs>(RemoveNodeEvent);
-                this.Invoke(method, new object[] { this, e });
+                this.Invoke(new EventHandler<RemoveNodeEventArgs>(RemoveNodeEvent), new object[] { this, e });
                 return;
             }
 
@@ -1026,7 +1020,7 @@ namespace ZWavePCController
 
                 if (e.Node != null)
                 {
-                    RemoveNode((byte)e.Node.Id);
+                    RemoveNode(e.Node.Id);
                     RemoveNodeFromListBox(e.Node.Id);
                     ClearFields();
 

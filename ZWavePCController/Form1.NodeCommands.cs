@@ -566,10 +566,10 @@ namespace ZWavePCController
         private void UpdateSucSisFlag()
         {
             if (select_SIS.Checked)
-                select_SUC_or_SIS = 0x01;
+                select_SUC_or_SIS = ZW_SUC_FUNC_NODEID_SERVER;
 
             else if (select_SUC.Checked)
-                select_SUC_or_SIS = 0x00;
+                select_SUC_or_SIS = ZW_SUC_FUNC_BASIC_SUC;
         }
 
         public bool CmdSend
@@ -625,8 +625,7 @@ namespace ZWavePCController
 
                 if (textBoxVal.Text != "")
                 {
-                    string cmdParStr = textBoxVal.Text;
-                    string[] cmdPar = cmdParStr.Split(new char[] { ',' });
+                    string[] cmdPar = textBoxVal.Text.Split(new char[] { ',' });
 
                     byte[] cmdParamtmp = new byte[cmdPar.Length + 2];
                     byte cmdoffs = 0;
@@ -707,7 +706,7 @@ namespace ZWavePCController
         private void SetupCommandos()
         {
             ArrayList classes;
-            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass tmso;
+            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass firstClass;
             try
             {
                 CmdsCls = new ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass();
@@ -729,8 +728,8 @@ namespace ZWavePCController
             if (custclscmd == null)
                 custclscmd = new Hashtable();
             classes = CmdsCls.GetClssKeys();
-            // classes[0] throws when the key list is empty, and tmso is never used afterwards.
-            tmso = CmdsCls._GetClass((byte)classes[0]);
+            // classes[0] throws when the key list is empty, and firstClass is never used afterwards.
+            firstClass = CmdsCls._GetClass((byte)classes[0]);
             for (int i = 0; i < classes.Count; i++)
             {
 
@@ -762,10 +761,10 @@ namespace ZWavePCController
                 textBoxVal.Text = "";
             }
             clsno = Convert.ToByte(custclscmd[comboBoxCls.SelectedItem], CultureInfo.CurrentCulture);
-            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass tmso = CmdsCls._GetClass(clsno);
-            foreach (byte cmdNo in tmso.cmd.Keys)
+            ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass selectedClass = CmdsCls._GetClass(clsno);
+            foreach (byte cmdNo in selectedClass.cmd.Keys)
             {
-                ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd tmp = (ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd)tmso.cmd[cmdNo];
+                ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd tmp = (ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveCmd)selectedClass.cmd[cmdNo];
                 comboBoxCmd.Items.Add(tmp.cmdName);
                 if (!custclscmd.ContainsKey(tmp.cmdName))
                     custclscmd.Add(tmp.cmdName, cmdNo);
@@ -781,8 +780,8 @@ namespace ZWavePCController
             Group();
             if (nodeList.Count > 0)
             {
-                byte cmdNo = 0x9F;
-                byte clsno = 0x01;
+                byte clsno = (byte)cmdClass.COMMAND_CLASS_SERIAL;
+                byte cmdNo = (byte)cmdSerial.SERIAL_GET;
 
 
                 if (textBoxSerialTxed.Text != "")
@@ -795,8 +794,8 @@ namespace ZWavePCController
 
                     byte cmdoffs = 0x00;
                     int len = 0;
-                    cmdParamtmp[cmdoffs++] = cmdNo;
                     cmdParamtmp[cmdoffs++] = clsno;
+                    cmdParamtmp[cmdoffs++] = cmdNo;
                     len = 0;
                     for (; len < this.textBoxSerialTxed.Text.Length; len++)
                         cmdParamtmp[cmdoffs++] = (byte)charL[len];
@@ -805,14 +804,14 @@ namespace ZWavePCController
                 }
                 else
                 {
-                    // clsno is the local 0x01 here, so empty text always hits this branch and
+                    // cmdNo is the local 0x01 here, so empty text always hits this branch and
                     // nothing is sent.
-                    if (clsno == 0x01)
+                    if (cmdNo == 0x01)
                     {
                         ThreadSafe_labelStatusFieldText = "You can not send an invalid frame";
                         return;
                     }
-                    this.command = ZW_class.FillCmd(new byte[] { cmdNo, clsno });
+                    this.command = ZW_class.FillCmd(new byte[] { clsno, cmdNo });
                 }
                 EnableButtons(false, false);
                 this.failednode = 0x00;
@@ -870,7 +869,7 @@ namespace ZWavePCController
             // controller sends while in learn mode reflects it. Failure re-enables the buttons,
             // and success waits for the learn callback.
             this.EnableButtons(false, true);
-            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
             this.ThreadSafe_labelStatusFieldText = "Replication receive started";
             bool valid = applicationLayer.ZWaveSetLearnMode(true);
             if (!valid)
@@ -909,7 +908,7 @@ namespace ZWavePCController
             this.EnableButtons(false, true);
             // As with replication receive, the node information is set before the controller
             // change starts.
-            applicationLayer.ZWaveSetNodeInformation(1, 2, 1, new byte[] { 0x21 });
+            applicationLayer.ZWaveSetNodeInformation(1, (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER, (byte)StaticController.SPECIFIC_TYPE_PC_CONTROLLER, new byte[] { (byte)cmdClass.COMMAND_CLASS_CONTROLLER_REPLICATION });
 
             this.ThreadSafe_labelStatusFieldText = "Making a controller shift";
             NodeStatus status = applicationLayer.ZWaveControllerChange(ControllerChangeMode.Start);
