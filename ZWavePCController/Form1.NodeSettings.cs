@@ -410,7 +410,7 @@ namespace ZWavePCController
 				}
 				// 0x85 is tested to decide whether the node belongs in the association source
 				// list. The Contains check keeps duplicates out.
-				if (SupportedClasses.IsSupported(e.Node.Id, 0x85))
+				if (SupportedClasses.IsSupported(e.Node.Id, (byte)cmdClass.COMMAND_CLASS_ASSOCIATION))
 				{
 					if (listBoxAssocSup.Items.Contains(e.Node.Id.ToString("000", CultureInfo.CurrentCulture)) == false)
 					{
@@ -818,7 +818,7 @@ namespace ZWavePCController
 					Node ctrlInfo = applicationLayer.GetNode(controllerNode);
 
 					if (ctrlInfo != null) 
-						if (ctrlInfo.Generic == 0x02 && ctrlInfo.Specific <= 1) 
+						if (ctrlInfo.Generic == (byte)GenericType.GENERIC_TYPE_STATIC_CONTROLLER && ctrlInfo.Specific <= 1) 
 							iret = true;
 
 				}
