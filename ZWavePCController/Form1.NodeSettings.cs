@@ -235,8 +235,6 @@ namespace ZWavePCController
 				this.ThreadSafe_labelStatusFieldText = "Please select destination group";
 				return;
 			}
-			byte localSelectedAssociationSource = selectedAssociationSource;
-			byte localSelectedAssociationGroup = selectedAssociationGroup;
 			EnableButtons(false, true);
 			node = applicationLayer.GetNode(selectedAssociationSource);
 			
@@ -244,18 +242,18 @@ namespace ZWavePCController
 		    TXStatus res = TXStatus.OK;
 
 			if (node.IsNodeListening()) {
-				CreateAssociation(res, localSelectedAssociationSource, localSelectedAssociationGroup, associationGroupMembers);
+				CreateAssociation(res, selectedAssociationSource, selectedAssociationGroup, associationGroupMembers);
 			}
 			else {
 				// Set saved values
 				byte[] data = new byte[3 + associationGroupMembers.Length];
 				// Queued layout: status, source, group, then every selected destination.
 				data[0] = (byte)res;
-				data[1] = localSelectedAssociationSource;
-				data[2] = localSelectedAssociationGroup;
+				data[1] = selectedAssociationSource;
+				data[2] = selectedAssociationGroup;
 				associationGroupMembers.CopyTo(data, 3);
 				CommandClass sentFrame = new CommandClass(DataFrame.CommandType.NODE_ASSOCIATION_SET, data);
-				AddCommand(localSelectedAssociationSource, sentFrame);
+				AddCommand(selectedAssociationSource, sentFrame);
 				this.ThreadSafe_labelStatusFieldText = "Sensor will Create Association when it wakes up";
 				EnableButtons(true, false);
 			}
@@ -444,8 +442,7 @@ namespace ZWavePCController
 				ThreadSafe_labelStatusFieldText = "Please specify the destination";
 				return 0;
 			}
-			Object inf = listViewNodes.SelectedItems[0].Tag;
-			return Convert.ToByte(inf, CultureInfo.CurrentCulture);
+			return Convert.ToByte(listViewNodes.SelectedItems[0].Tag, CultureInfo.CurrentCulture);
 		}
 
 		private void buttonConfigSet_Click(object sender, EventArgs e)
@@ -664,8 +661,7 @@ namespace ZWavePCController
 					itemString[0] = n.Id.ToString("000", CultureInfo.CurrentCulture);
 					itemString[1] = dev.WriteGenericDeviceClass((GenericType) n.Generic);
 					if (n.IsNodeListening()) {
-						string[] strarr = {itemString[1]} ;
-						itemString[1] = strarr[0] + " Listening";
+						itemString[1] += " Listening";
 					}
 					ListViewItem item1 = new ListViewItem(itemString);
 					item1.Tag = n.Id;
