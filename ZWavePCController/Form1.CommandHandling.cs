@@ -407,13 +407,13 @@ namespace ZWavePCController
                     case cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL:
                         {
                             // sensor multilevel report
-                            if (cmd == 5)
+                            if ((cmdSensorMultilevel.cmds)cmd == cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_REPORT)
                             {
                                 if (data.Length > 4)
                                 {
                                     int sensorType = (int)data[2];
                                     // power sensor
-                                    if (sensorType == 4)
+                                    if (sensorType == (int)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_TYPE_POWER)
                                     {
                                         // Although named as a type, these top three bits are used
                                         // as the decimal count; e.g. 0x42 gives 2 decimals, scale
@@ -468,7 +468,7 @@ namespace ZWavePCController
                             {
                                 // Byte 2 is checked for 1 as a whole byte, so any other flags set
                                 // in that byte skip the frame.
-                                if (data[2] == 1)                                    // means cmdMeter.cmds.METER_TYPE_ENERGY
+                                if (data[2] == (int)cmdMeter.cmds.METER_TYPE_ELECTRIC)
                                 {
                                     // V3
                                     uint meterType = (uint)((data[3] & 0xe0) >> 5);
@@ -714,12 +714,12 @@ namespace ZWavePCController
             int changed = -1;
             if (select_SIS.Checked)
             {
-                select_SUC_or_SIS = (byte)1;
+                select_SUC_or_SIS = ZW_SUC_FUNC_NODEID_SERVER;
                 changed = 1;
             }
             else if (select_SUC.Checked)
             {
-                select_SUC_or_SIS = (byte)0;
+                select_SUC_or_SIS = ZW_SUC_FUNC_BASIC_SUC;
                 changed = 0;
             }
             else
