@@ -411,7 +411,7 @@ namespace ZWavePCController
                             {
                                 if (data.Length > 4)
                                 {
-                                    int sensorType = (int)data[2];
+                                    int sensorType = data[2];
                                     // power sensor
                                     if (sensorType == (int)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_TYPE_POWER)
                                     {
@@ -433,19 +433,19 @@ namespace ZWavePCController
                                                 // 2 or 4 leaves the value at 0, and a frame shorter
                                                 // than its declared size throws.
                                                 sbyte b = (sbyte)(data[4]);
-                                                watt = (double)(b);
+                                                watt = b;
                                             }
                                             else if (size == 0x02)
                                             {
                                                 // ReportTypes._2_BYTE_
                                                 short s = (short)((data[4] << 8) | data[5]);
-                                                watt = (double)(s);
+                                                watt = s;
                                             }
                                             else if (size == 0x04)
                                             {
                                                 // ReportTypes._4_BYTE_
-                                                int i = (int)((data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7]);
-                                                watt = (double)(i);
+                                                int i = (data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7];
+                                                watt = i;
                                             }
                                             while (meterSensorType > 0)
                                             {
@@ -464,7 +464,7 @@ namespace ZWavePCController
                         {
                             // Meter frames are only decoded while the meter tab is showing;
                             // otherwise they are dropped.
-                            if ((object)tabControl1.SelectedTab == (object)tabPageMeter)
+                            if (tabControl1.SelectedTab == tabPageMeter)
                             {
                                 // Byte 2 is checked for 1 as a whole byte, so any other flags set
                                 // in that byte skip the frame.
@@ -496,19 +496,19 @@ namespace ZWavePCController
                                         if (size == 0x01)
                                         {
                                             sbyte b = (sbyte)(data[4]);
-                                            value = (double)(b);
+                                            value = b;
                                         }
                                         else if (size == 0x02)
                                         {
                                             // ReportTypes._2_BYTE_
                                             short s = (short)((data[4] << 8) | data[5]);
-                                            value = (double)(s);
+                                            value = s;
                                         }
                                         else if (size == 0x04)
                                         {
                                             // ReportTypes._4_BYTE_
-                                            int i = (int)((data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7]);
-                                            value = (double)(i);
+                                            int i = (data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7];
+                                            value = i;
                                         }
                                         // e.g. 5 decimals, which is Wh with 2 after subtracting 3:
                                         // a raw 1500 gives 15.00 Wh.
@@ -596,9 +596,9 @@ namespace ZWavePCController
                                     // 00 0E 10 is 3600 s, shown as 60 minutes. Integer division
                                     // drops leftover seconds.
                                     uint sum = (((uint)i1) << 16) + (((uint)i2) << 8) + ((uint)i3);
-                                    wakeUpInterval = (uint)sum / 60;
+                                    wakeUpInterval = sum / 60;
                                     labelWakeUpTimeField.Text = String.Format(CultureInfo.CurrentCulture, "for Node Id {0} is {1} minutes", source, wakeUpInterval);
-                                    labelNextWakeUpThermostat.Text = System.DateTime.Now.AddSeconds((double)sum).ToString("G");
+                                    labelNextWakeUpThermostat.Text = System.DateTime.Now.AddSeconds(sum).ToString("G");
                                     // The interval report is the last expected reply, so this
                                     // stops the wake-up timers.
                                     this.EndWakeUp(source);
