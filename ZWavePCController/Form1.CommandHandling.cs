@@ -415,15 +415,15 @@ namespace ZWavePCController
                                     // power sensor
                                     if (sensorType == (int)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_TYPE_POWER)
                                     {
-                                        // Although named as a type, these top three bits are used
+                                        // The top three bits are used
                                         // as the decimal count; e.g. 0x42 gives 2 decimals, scale
                                         // 0 and 2 bytes, so 0x04D2 (1234) shows as 12.34 W.
-                                        uint meterSensorType = (uint)((data[3] & 0xe0) >> 5);
-                                        uint precision = (uint)((data[3] & 0x18) >> 3);
+                                        uint precision = (uint)((data[3] & 0xe0) >> 5);
+                                        uint scale = (uint)((data[3] & 0x18) >> 3);
                                         uint size = (uint)(data[3] & 0x07);
 
                                         // Watt scale is hard-coded as default
-                                        if (precision == 0)
+                                        if (scale == 0)
                                         {
                                             double watt = 0;
                                             // ReportTypes._1_BYTE_
@@ -447,10 +447,10 @@ namespace ZWavePCController
                                                 int i = (data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7];
                                                 watt = i;
                                             }
-                                            while (meterSensorType > 0)
+                                            while (precision > 0)
                                             {
                                                 watt /= 10;
-                                                meterSensorType--;
+                                                precision--;
                                             }
 
                                             setWattMeter(source, watt, "Watt", watt);
@@ -471,11 +471,11 @@ namespace ZWavePCController
                                 if (data[2] == (int)cmdMeter.cmds.METER_TYPE_ELECTRIC)
                                 {
                                     // V3
-                                    uint meterType = (uint)((data[3] & 0xe0) >> 5);
-                                    uint precision = (uint)((data[3] & 0x18) >> 3);
+                                    uint precision = (uint)((data[3] & 0xe0) >> 5);
+                                    uint scale = (uint)((data[3] & 0x18) >> 3);
                                     uint size = (uint)(data[3] & 0x07);
 
-                                    if (precision == 0)
+                                    if (scale == 0)
                                     {
                                         string unit = "kWh"; // default is electric meter kWh
                                         double kiloEnergyFactor = 1000;
@@ -484,10 +484,10 @@ namespace ZWavePCController
                                         // 3 subtracted before the decimal scaling, and no factor;
                                         // below 3 they mean kWh, and the last argument is
                                         // multiplied by 1000.
-                                        if (meterType >= 3)
+                                        if (precision >= 3)
                                         {
                                             unit = "Wh"; // default is electric meter Wh
-                                            meterType -= 3;
+                                            precision -= 3;
                                             kiloEnergyFactor = 1;
                                         }
 
@@ -512,10 +512,10 @@ namespace ZWavePCController
                                         }
                                         // e.g. 5 decimals, which is Wh with 2 after subtracting 3:
                                         // a raw 1500 gives 15.00 Wh.
-                                        while (meterType > 0)
+                                        while (precision > 0)
                                         {
                                             value /= 10;
-                                            meterType--;
+                                            precision--;
                                         }
 
                                         setWattHours(source, value, unit, value * kiloEnergyFactor);
