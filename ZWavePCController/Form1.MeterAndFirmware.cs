@@ -539,17 +539,17 @@ namespace ZWavePCController
 			byte sensorType = 4;
 
 			// Field packing for the multilevel sensor value: precision in bits 7–5, scale in bits
-			// 4–3, and size in bits 2–0. Precision and scale are 0 here and size is 4, so byte5 is
-			// 0x04.
-			byte byte2 = 0;
-			byte2 = (byte)((((uint)(byte2 << 5)) & ((uint)224)));
-			byte byte3 = 0;
-			byte3 = (byte)((((uint)(byte3 << 3)) & ((uint)24)));
-			byte byte4 = 4;
-			byte4 = (byte)(byte4 & 7);
-			byte byte5 = (byte)(((byte2 | byte3) | byte4));
+			// 4–3, and size in bits 2–0. Precision and scale are 0 here and size is 4, so
+			// precisionScaleSize is 0x04.
+			byte precision = 0;
+			precision = (byte)((precision << 5) & 224);
+			byte scale = 0;
+			scale = (byte)((scale << 3) & 24);
+			byte size = 4;
+			size = (byte)(size & 7);
+			byte precisionScaleSize = (byte)(precision | scale | size);
 			
-			this.command = ZW_class.ZW_SensorMultilevelSetFrame_16_2(sensorType, byte5, value, time);
+			this.command = ZW_class.ZW_SensorMultilevelSetFrame_16_2(sensorType, precisionScaleSize, value, time);
 			this.mySendZWaveCommand(this.command, this.timer == null, true);
 		}
 
