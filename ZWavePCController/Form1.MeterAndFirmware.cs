@@ -536,7 +536,7 @@ namespace ZWavePCController
 				return;
 			}
 
-			byte sensorType = 4;
+			byte sensorType = (byte)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_TYPE_POWER;
 
 			// Field packing for the multilevel sensor value: precision in bits 7–5, scale in bits
 			// 4–3, and size in bits 2–0. Precision and scale are 0 here and size is 4, so
