@@ -339,8 +339,8 @@ namespace ZWavePCController
 			if (this.custclscmd == null) {
 				return;
 			}
-			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL);
-			if (!this.custclscmd.ContainsKey(MY_CLASS.cmdClassName)) {
+			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  sensorClass = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL);
+			if (!this.custclscmd.ContainsKey(sensorClass.cmdClassName)) {
 				return;
 			}
 			this.mySendZWaveCommand(ZW_class.FillCmd(ZW_class.ZW_SensorMultilevelGetFrame()), handleButtons, false);
@@ -359,8 +359,8 @@ namespace ZWavePCController
 			if (this.custclscmd == null) {
 				return;
 			}
-			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  MY_CLASS = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_METER);
-			if (!this.custclscmd.ContainsKey(MY_CLASS.cmdClassName)) {
+			ZWaveCmdClass.ZW_cmd_classes.ZWaveCmdClass.ZWaveClass  meterClass = CmdsCls._GetClass((byte)Pridevex.ZCmdClass.cmdClass.COMMAND_CLASS_METER);
+			if (!this.custclscmd.ContainsKey(meterClass.cmdClassName)) {
 				return;
 			}
 			this.mySendZWaveCommand(ZW_class.FillCmd(ZW_class.ZW_MeterGetFrame()), handleButtons, false);
