@@ -163,11 +163,11 @@ namespace ZWavePCController
         private void setClock(int nodeId, bool useReport, bool useMultiCmd)
         {
             DateTime dt = DateTime.Now;
-            byte hourByte = (byte)((getZwaveWeekDay(dt.DayOfWeek) << 5) & 0xE0);
-            byte minuteByte = (byte)(dt.Hour & 0x1F);
-            byte zwClockbyte = (byte)(hourByte | minuteByte);
-            byte zwDayGap = (byte)dt.Minute;
-            command = (useReport) ? ZW_class.ZW_ClockReportFrame(zwClockbyte, zwDayGap) : ZW_class.ZW_ClockSetFrame(zwClockbyte, zwDayGap);
+            byte weekDayBits = (byte)((getZwaveWeekDay(dt.DayOfWeek) << 5) & 0xE0);
+            byte hourBits = (byte)(dt.Hour & 0x1F);
+            byte zwClockbyte = (byte)(weekDayBits | hourBits);
+            byte zwMinute = (byte)dt.Minute;
+            command = (useReport) ? ZW_class.ZW_ClockReportFrame(zwClockbyte, zwMinute) : ZW_class.ZW_ClockSetFrame(zwClockbyte, zwMinute);
             // A frame is wrapped in a multi-command frame only when direct metadata sending is on.
             // The last send argument is true only for an unwrapped frame under that same setting.
             if (useMultiCmd && thermostatSendMetadataDirectly)
