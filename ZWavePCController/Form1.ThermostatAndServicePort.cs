@@ -238,9 +238,9 @@ namespace ZWavePCController
                 {
                     // Unused slots are sent as 00:00 with state 0x7F, so the report always keeps a
                     // fixed length.
-                    byteArray[arrayIndex++] = (byte)0x00;
-                    byteArray[arrayIndex++] = (byte)0x00;
-                    byteArray[arrayIndex++] = (byte)0x7fu;
+                    byteArray[arrayIndex++] = 0x00;
+                    byteArray[arrayIndex++] = 0x00;
+                    byteArray[arrayIndex++] = 0x7f;
                 }
             }
             command = ZW_class.ZW_ClimateScheduleReportFrame(weekDay, byteArray);
