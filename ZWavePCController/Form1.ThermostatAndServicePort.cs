@@ -435,7 +435,7 @@ namespace ZWavePCController
 
         }
 
-        private delegate void AssociationgDelegate(byte bNodeID, byte groupID);
+        private delegate void AssociationDelegate(byte bNodeID, byte groupID);
         private enum RegEntries
         {
             COMPORT,
