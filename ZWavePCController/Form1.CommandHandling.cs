@@ -407,23 +407,23 @@ namespace ZWavePCController
                     case cmdClass.COMMAND_CLASS_SENSOR_MULTILEVEL:
                         {
                             // sensor multilevel report
-                            if (cmd == 5)
+                            if ((cmdSensorMultilevel.cmds)cmd == cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_REPORT)
                             {
                                 if (data.Length > 4)
                                 {
-                                    int sensorType = (int)data[2];
+                                    int sensorType = data[2];
                                     // power sensor
-                                    if (sensorType == 4)
+                                    if (sensorType == (int)cmdSensorMultilevel.cmds.SENSOR_MULTILEVEL_TYPE_POWER)
                                     {
-                                        // Although named as a type, these top three bits are used
+                                        // The top three bits are used
                                         // as the decimal count; e.g. 0x42 gives 2 decimals, scale
                                         // 0 and 2 bytes, so 0x04D2 (1234) shows as 12.34 W.
-                                        uint meterSensorType = (uint)((data[3] & 0xe0) >> 5);
-                                        uint precision = (uint)((data[3] & 0x18) >> 3);
+                                        uint precision = (uint)((data[3] & 0xe0) >> 5);
+                                        uint scale = (uint)((data[3] & 0x18) >> 3);
                                         uint size = (uint)(data[3] & 0x07);
 
                                         // Watt scale is hard-coded as default
-                                        if (precision == 0)
+                                        if (scale == 0)
                                         {
                                             double watt = 0;
                                             // ReportTypes._1_BYTE_
@@ -433,24 +433,24 @@ namespace ZWavePCController
                                                 // 2 or 4 leaves the value at 0, and a frame shorter
                                                 // than its declared size throws.
                                                 sbyte b = (sbyte)(data[4]);
-                                                watt = (double)(b);
+                                                watt = b;
                                             }
                                             else if (size == 0x02)
                                             {
                                                 // ReportTypes._2_BYTE_
                                                 short s = (short)((data[4] << 8) | data[5]);
-                                                watt = (double)(s);
+                                                watt = s;
                                             }
                                             else if (size == 0x04)
                                             {
                                                 // ReportTypes._4_BYTE_
-                                                int i = (int)((data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7]);
-                                                watt = (double)(i);
+                                                int i = (data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7];
+                                                watt = i;
                                             }
-                                            while (meterSensorType > 0)
+                                            while (precision > 0)
                                             {
                                                 watt /= 10;
-                                                meterSensorType--;
+                                                precision--;
                                             }
 
                                             setWattMeter(source, watt, "Watt", watt);
@@ -464,18 +464,18 @@ namespace ZWavePCController
                         {
                             // Meter frames are only decoded while the meter tab is showing;
                             // otherwise they are dropped.
-                            if ((object)tabControl1.SelectedTab == (object)tabPageMeter)
+                            if (tabControl1.SelectedTab == tabPageMeter)
                             {
                                 // Byte 2 is checked for 1 as a whole byte, so any other flags set
                                 // in that byte skip the frame.
-                                if (data[2] == 1)                                    // means cmdMeter.cmds.METER_TYPE_ENERGY
+                                if (data[2] == (int)cmdMeter.cmds.METER_TYPE_ELECTRIC)
                                 {
                                     // V3
-                                    uint meterType = (uint)((data[3] & 0xe0) >> 5);
-                                    uint precision = (uint)((data[3] & 0x18) >> 3);
+                                    uint precision = (uint)((data[3] & 0xe0) >> 5);
+                                    uint scale = (uint)((data[3] & 0x18) >> 3);
                                     uint size = (uint)(data[3] & 0x07);
 
-                                    if (precision == 0)
+                                    if (scale == 0)
                                     {
                                         string unit = "kWh"; // default is electric meter kWh
                                         double kiloEnergyFactor = 1000;
@@ -484,10 +484,10 @@ namespace ZWavePCController
                                         // 3 subtracted before the decimal scaling, and no factor;
                                         // below 3 they mean kWh, and the last argument is
                                         // multiplied by 1000.
-                                        if (meterType >= 3)
+                                        if (precision >= 3)
                                         {
                                             unit = "Wh"; // default is electric meter Wh
-                                            meterType -= 3;
+                                            precision -= 3;
                                             kiloEnergyFactor = 1;
                                         }
 
@@ -496,26 +496,26 @@ namespace ZWavePCController
                                         if (size == 0x01)
                                         {
                                             sbyte b = (sbyte)(data[4]);
-                                            value = (double)(b);
+                                            value = b;
                                         }
                                         else if (size == 0x02)
                                         {
                                             // ReportTypes._2_BYTE_
                                             short s = (short)((data[4] << 8) | data[5]);
-                                            value = (double)(s);
+                                            value = s;
                                         }
                                         else if (size == 0x04)
                                         {
                                             // ReportTypes._4_BYTE_
-                                            int i = (int)((data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7]);
-                                            value = (double)(i);
+                                            int i = (data[4] << 24) | (data[5] << 16) | (data[6] << 8) | data[7];
+                                            value = i;
                                         }
                                         // e.g. 5 decimals, which is Wh with 2 after subtracting 3:
                                         // a raw 1500 gives 15.00 Wh.
-                                        while (meterType > 0)
+                                        while (precision > 0)
                                         {
                                             value /= 10;
-                                            meterType--;
+                                            precision--;
                                         }
 
                                         setWattHours(source, value, unit, value * kiloEnergyFactor);
@@ -596,9 +596,9 @@ namespace ZWavePCController
                                     // 00 0E 10 is 3600 s, shown as 60 minutes. Integer division
                                     // drops leftover seconds.
                                     uint sum = (((uint)i1) << 16) + (((uint)i2) << 8) + ((uint)i3);
-                                    wakeUpInterval = (uint)sum / 60;
+                                    wakeUpInterval = sum / 60;
                                     labelWakeUpTimeField.Text = String.Format(CultureInfo.CurrentCulture, "for Node Id {0} is {1} minutes", source, wakeUpInterval);
-                                    labelNextWakeUpThermostat.Text = System.DateTime.Now.AddSeconds((double)sum).ToString("G");
+                                    labelNextWakeUpThermostat.Text = System.DateTime.Now.AddSeconds(sum).ToString("G");
                                     // The interval report is the last expected reply, so this
                                     // stops the wake-up timers.
                                     this.EndWakeUp(source);
@@ -714,12 +714,12 @@ namespace ZWavePCController
             int changed = -1;
             if (select_SIS.Checked)
             {
-                select_SUC_or_SIS = (byte)1;
+                select_SUC_or_SIS = ZW_SUC_FUNC_NODEID_SERVER;
                 changed = 1;
             }
             else if (select_SUC.Checked)
             {
-                select_SUC_or_SIS = (byte)0;
+                select_SUC_or_SIS = ZW_SUC_FUNC_BASIC_SUC;
                 changed = 0;
             }
             else
