@@ -150,7 +150,7 @@ namespace ZWavePCController
             return ToHumanString(s);
         }
 
-        public string WriteNodeTypeParameters(byte cmdClass)
+        public string WriteCommandClass(byte cmdClass)
         {
             string s = ((cmdClass)cmdClass).ToString().Substring("COMMAND_CLASS_".Length);
             return ToHumanString(s);

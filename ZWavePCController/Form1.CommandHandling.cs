@@ -339,7 +339,7 @@ namespace ZWavePCController
                     case cmdClass.COMMAND_CLASS_CLOCK:
                         switch ((cmdClock.cmds)cmd)
                         {
-                            case cmdClock.cmds.CLOCK_WEEKDAY_SHIFT:
+                            case cmdClock.cmds.CLOCK_GET:
                                 // The clock reply goes back to the source, and isEmbedded tells
                                 // the handler whether the request came inside a multi-command
                                 // frame.
@@ -688,13 +688,13 @@ namespace ZWavePCController
             switch (changed)
             {
                 // 0 selects SUC, 1 selects SIS, and any other value, including 255, selects None.
-                case 0:
+                case ZW_SUC_FUNC_BASIC_SUC:
                     select_SUC.Checked = true;
                     break;
-                case 1:
+                case ZW_SUC_FUNC_NODEID_SERVER:
                     select_SIS.Checked = true;
                     break;
-                case 255:
+                case NODE_BROADCAST:
                     select_None.Checked = true;
                     break;
                 default:

@@ -396,7 +396,7 @@ namespace ZWavePCController
                     // The process is still waiting for the replacement device, so the buttons stay
                     // disabled and the user is told which action completes it. The wording depends
                     // on whether a node id server or real primary is present.
-                    case NodeFailedStatus.ModuleWaitingForOtherButUsedNeighborAddIsNotLocked:
+                    case NodeFailedStatus.WaitingForReplacement:
                         EnableButtons(false, true);
                         if (applicationLayer.NodeIdServerPresent || applicationLayer.ControllerIsRealPrimary)
                             this.ThreadSafe_labelStatusFieldText = "Failed node[" + failednode.ToString("00", CultureInfo.CurrentCulture) + "] Press button Receive Information.";
@@ -469,16 +469,16 @@ namespace ZWavePCController
                         }
                         switch ((NodeFailedStatus)status)
                         {
-                            case NodeFailedStatus.Success:
+                            case NodeFailedStatus.NodeOk:
                                 this.ThreadSafe_labelStatusFieldText = "Node is working properly.";
                                 break;
-                            case NodeFailedStatus.Busy:
+                            case NodeFailedStatus.NotRemoved:
                                 this.ThreadSafe_labelStatusFieldText = "Node was not removed. Removing process can not be completed.";
                                 break;
 
-                            // Only a Failed status means the controller removed the node, so only
+                            // Only a Removed status means the controller removed the node, so only
                             // then is it dropped from the local list and failednode cleared.
-                            case NodeFailedStatus.Failed:				// Node has been removed from network
+                            case NodeFailedStatus.Removed:				// Node has been removed from network
                                 RemoveNode(nodeId);
                                 failednode = 0x00;
                                 this.ThreadSafe_labelStatusFieldText = "Node has been removed from the network";

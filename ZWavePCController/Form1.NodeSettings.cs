@@ -386,7 +386,7 @@ namespace ZWavePCController
 						
 						try 
 						{
-                            tmpStr = dev.WriteNodeTypeParameters(i);
+                            tmpStr = dev.WriteCommandClass(i);
 							width   -= (Int16)(tmpStr.Length + 2);
 							
 							if (width < 0) 

@@ -507,7 +507,7 @@ namespace Pridevex.ZWave.Communication
 			DataPacket[] r = AskTwice(DataFrame.CommandType.CmdZWaveRemoveFailedNodeId, 30000, new byte[] { 0x02, 0x04, 0x08, 0x10, 0x20 }, out status, nodeId);
 			if (ReferenceEquals(r[0], null))
 				throw new ApplicationLayerException("No answer from the module");
-			if (First(r[1]) == (int)NodeFailedStatus.Failed)
+			if (First(r[1]) == (int)NodeFailedStatus.Removed)
 				SetNode(nodeId, null);
 			return r;
 		}

@@ -97,10 +97,10 @@ namespace Pridevex.ZWave.Communication
 	/// </summary>
 	public enum NodeFailedStatus : byte
 	{
-		Success = 0x00,
-		Failed = 0x01,
-		Busy = 0x02,
-		ModuleWaitingForOtherButUsedNeighborAddIsNotLocked = 0x03,
+		NodeOk = 0x00,
+		Removed = 0x01,
+		NotRemoved = 0x02,
+		WaitingForReplacement = 0x03,
 		NodeReplaceProcessCompleted = 0x04,
 		NodeReplaceProcessFailed = 0x05
 	}
