@@ -269,7 +269,7 @@ namespace ZWavePCController
 		/// does not depend on the locale.
 		/// </summary>
 		private void setWattMeter(byte source, double value, string unit, double baseValue) {
-			this.Group2();
+			this.GroupUnchecked();
 			for (int i = 0; i < nodeList.Count; i++) {
 				Pridevex.ZWave.Communication.Node n = applicationLayer.GetNode((byte)nodeList[i]);
 				if (source == n.Id) {
@@ -321,7 +321,7 @@ namespace ZWavePCController
 		}
 
 		private void setWattHours(byte source, double value, string unit, double baseValue) {
-			this.Group2();
+			this.GroupUnchecked();
 			for (int i = 0; i < nodeList.Count; i++) {
 				Pridevex.ZWave.Communication.Node n = applicationLayer.GetNode((byte)nodeList[i]);
 				if (source == n.Id) {

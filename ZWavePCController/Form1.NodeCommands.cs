@@ -110,7 +110,7 @@ namespace ZWavePCController
         /// Same selection-to-nodeList rebuild as Group() but without the 1 to 64 range check or any
         /// status message. The controller's own id is dropped silently.
         /// </summary>
-        private void Group2()
+        private void GroupUnchecked()
         {
             nodeList.Clear();
             ListView.SelectedListViewItemCollection items = listViewNodes.SelectedItems;
