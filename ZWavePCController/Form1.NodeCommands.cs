@@ -804,9 +804,9 @@ namespace ZWavePCController
                 }
                 else
                 {
-                    // cmdNo is the local 0x01 here, so empty text always hits this branch and
+                    // cmdNo is always SERIAL_GET here, so empty text always hits this branch and
                     // nothing is sent.
-                    if (cmdNo == 0x01)
+                    if (cmdNo == (byte)cmdSerial.SERIAL_GET)
                     {
                         ThreadSafe_labelStatusFieldText = "You can not send an invalid frame";
                         return;
